@@ -1,0 +1,5 @@
+namespace SytaDor.Features {
+    public abstract class MelderiaFeatureStringVal : MelderiaFeature {
+        protected MelderiaFeatureStringVal() { }
+    }
+}

@@ -1,0 +1,22 @@
+namespace SytaDor.Fgps
+{
+    public class CyritraFgpsFindUserRequest : MelderiaNetMsg
+    {
+        public const int OP_CODE = 0x406;
+        public override int OpCode
+        {
+            // A literal that must stay equal to OP_CODE.
+            get { return 0x406; }
+        }
+
+        /// <summary>
+        /// Subscriber unit id to look up.
+        /// </summary>
+        public int SuId { get; set; }
+
+        public override void Accept(IMelderiaNetMsgElementVisitor visitor)
+        {
+            visitor.Visit(this);
+        }
+    }
+}

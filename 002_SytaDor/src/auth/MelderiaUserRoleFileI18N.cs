@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using SytaDor.Util;
+
+namespace SytaDor.auth {
+    public class MelderiaUserRoleFileI18N : IMelderiaNetMsgElement {
+        public const int MAGIC_NUMBER = 0xAD00DE;
+
+        public const int FILE_VERSION = 2;
+
+        public int DecodedFileVersion = FILE_VERSION;
+
+        public LinkedList<MelderiaUserRoleI18N> UserRoles = new LinkedList<MelderiaUserRoleI18N>();
+        public void Accept(IMelderiaNetMsgElementVisitor visitor) {
+            visitor.Visit(this);
+        }
+    }
+}
