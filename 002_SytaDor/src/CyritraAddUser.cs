@@ -1,4 +1,3 @@
-using SytaDor.Conv;
 
 namespace SytaDor
 {

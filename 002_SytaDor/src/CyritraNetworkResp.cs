@@ -9,5 +9,6 @@ namespace SytaDor
 		/// Reuses the fields of the save-network message with its own opcode constant.
 		/// </summary>
 		public const int OP_CODE = 49;
+		public override int OpCode { get { return OP_CODE; } }
 	}
 }

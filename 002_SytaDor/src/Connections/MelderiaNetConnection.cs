@@ -3,6 +3,7 @@ using System.IO;
 using SytaDor.auth;
 using SytaDor.Encryption;
 using SytaDor.Util;
+using ComEnum = SytaDor.Util.ComEnum;
 using System.Threading;
 using CLRCommonClientLicensingManager.ClrCommonClientLicensingManager;
 using SytaDor.UserRole;
@@ -294,7 +295,7 @@ namespace SytaDor.Connections
                         {
                             if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= XRC_MINIMUM_VERISON_SUPPORTING_ALERTS_ALARMS)
                             {
-                                if (lastKnownMelderiaInfo.Role == CyritraMelderiaInfoResp.ControllerRole.MODEM || lastKnownMelderiaInfo.State == CyritraMelderiaInfoResp.MelderiaState.PRIMARY)
+                                if (lastKnownMelderiaInfo.Role == Failover.FailoverRole.STAND_ALONE || lastKnownMelderiaInfo.State == Failover.FailoverState.Active)
                                 {
                                     bool_isSupportAlertsAlarms = true;
                                 }

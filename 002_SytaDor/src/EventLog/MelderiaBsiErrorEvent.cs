@@ -5,7 +5,6 @@ using System.IO;
 using SytaDor.Util;
 
 using L = Trident.ByteShift;
-using CCU = SytaDor.Util.ComEnum.ConnectionCloseUpdate;
 using Trident;
 
 namespace SytaDor.EventLog

@@ -1,6 +1,5 @@
 using System.Text;
 using System.IO;
-using Ralvotor;
 using SytaDor;
 
 namespace SytaDor.EventLog

@@ -3,7 +3,6 @@ using System.IO;
 using SytaDor.Util;
 
 using L = Trident.ByteShift;
-using CCU = SytaDor.Util.ComEnum.ConnectionCloseUpdate;
 using Trident;
 
 

@@ -205,7 +205,7 @@ namespace SytaDor.EventLog
                         {
                             streamTimeStamp.Position = 0;
                             if (currentNe != null)
-                                currentNe.TimeStamp = (long)(Ralvotor.ByteShift.GetUint64(streamTimeStamp));
+                                currentNe.TimeStamp = (long)(Trident.ByteShift.GetUint64(streamTimeStamp));
                             BumpState();
                         }
                         break;
@@ -217,7 +217,7 @@ namespace SytaDor.EventLog
                             // We know how how long to make the array and how many bytes to read to get the whole array.
                             streamBodyLength.Position = 0;
                             // The length is 16 bits, so a body can be 0 to 65535 bytes.
-                            bodyLen = Ralvotor.ByteShift.GetUint16(streamBodyLength);
+                            bodyLen = Trident.ByteShift.GetUint16(streamBodyLength);
                             BumpState();
                         }
                         break;
@@ -227,7 +227,7 @@ namespace SytaDor.EventLog
                         if (stageCount == HEADER_CRC_SIZE)
                         {
                             streamHeaderCrc.Position = 0;
-                            int headerCrcCalc = Ralvotor.ByteShift.GetUint16(streamHeaderCrc);
+                            int headerCrcCalc = Trident.ByteShift.GetUint16(streamHeaderCrc);
                             int headerCalculatorResult = CalculateHeaderCrc();
                             if (headerCrcCalc.Equals(headerCalculatorResult))
                             {
@@ -280,12 +280,12 @@ namespace SytaDor.EventLog
                         if (stageCount == BODY_CRC_SIZE)
                         {
                             streamBodyCrc.Position = 0;
-                            int bodyCrcCalc = Ralvotor.ByteShift.GetUint16(streamBodyCrc);
+                            int bodyCrcCalc = Trident.ByteShift.GetUint16(streamBodyCrc);
 
                             streamBody.Position = 0;
                             // The CRC covers only the body bytes, matching what EncodeEvent
                             // computes.
-                            int bodyCalculatorResult = Ralvotor.ByteShift.GetCrc16CCITT(streamBody.ToArray(), 0, (int)streamBody.Length);
+                            int bodyCalculatorResult = Trident.ByteShift.GetCrc16CCITT(streamBody.ToArray(), 0, (int)streamBody.Length);
 
                             if (bodyCrcCalc.Equals(bodyCalculatorResult))
                             {
@@ -342,7 +342,7 @@ namespace SytaDor.EventLog
             ms.Write(streamEventType.ToArray(), 0, (int)streamEventType.Length);
             ms.Write(streamTimeStamp.ToArray(), 0, (int)streamTimeStamp.Length);
             ms.Write(streamBodyLength.ToArray(), 0, (int)streamBodyLength.Length);
-            return Ralvotor.ByteShift.GetCrc16CCITT(ms.ToArray());
+            return Trident.ByteShift.GetCrc16CCITT(ms.ToArray());
         }
 
         public override void ResetState()
@@ -401,27 +401,27 @@ namespace SytaDor.EventLog
             headerStream.WriteByte(0x0D);
 
             // event type
-            Ralvotor.ByteShift.PutUint16(ne.EventType, headerStream);
+            Trident.ByteShift.PutUint16(ne.EventType, headerStream);
 
             // time stamp
-            Ralvotor.ByteShift.PutUint64((ulong)ne.TimeStamp, headerStream);
+            Trident.ByteShift.PutUint64((ulong)ne.TimeStamp, headerStream);
 
             // data size
-            Ralvotor.ByteShift.PutUint16((int)bodyStream.Length, headerStream);
+            Trident.ByteShift.PutUint16((int)bodyStream.Length, headerStream);
 
             // header crc
-            int headerCrc = Ralvotor.ByteShift.GetCrc16CCITT(headerStream.ToArray());
+            int headerCrc = Trident.ByteShift.GetCrc16CCITT(headerStream.ToArray());
             // Both CRCs are worked out before anything is written, and each follows the part it
             // covers.
-            int bodyCrc = Ralvotor.ByteShift.GetCrc16CCITT(bodyStream.ToArray());
+            int bodyCrc = Trident.ByteShift.GetCrc16CCITT(bodyStream.ToArray());
 
             // write out header
             os.Write(headerStream.ToArray(), 0, (int)headerStream.Length);
-            Ralvotor.ByteShift.PutUint16(headerCrc, os);
+            Trident.ByteShift.PutUint16(headerCrc, os);
 
             // write out body
             os.Write(bodyStream.ToArray(), 0, (int)bodyStream.Length);
-            Ralvotor.ByteShift.PutUint16(bodyCrc, os);
+            Trident.ByteShift.PutUint16(bodyCrc, os);
         }
     }
 }

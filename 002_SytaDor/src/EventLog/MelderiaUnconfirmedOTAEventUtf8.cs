@@ -6,7 +6,6 @@ using SytaDor.EventLog;
 using SytaDor.Util;
 
 using L = Trident.ByteShift;
-using CCU = SytaDor.Util.ComEnum.ConnectionCloseUpdate;
 using Trident;
 
 namespace SytaDor.EventLog

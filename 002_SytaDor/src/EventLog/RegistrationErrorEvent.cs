@@ -14,7 +14,7 @@ namespace SytaDor.EventLog
         public const int EV_TYPE = 41;
 
         // [0] Type of registration error 0 unknown, 1 Suid, 2 Gid 
-        public RegistrationType registrationType = RegistrationType.Unknown;
+        public rsm.RegistrationType registrationType = rsm.RegistrationType.Unknown;
 
         // [1..4] Id depending on registrationType
         public int SuId { get; set; }
@@ -72,10 +72,10 @@ namespace SytaDor.EventLog
             int t = ios.ReadByte();
             // Values that are negative (end of stream) or above Gid become Unknown, so
             // registrationType always stays within range.
-            if ((t < 0) | (t > (int)RegistrationType.Gid))
-                registrationType = RegistrationType.Unknown;
+            if ((t < 0) | (t > (int)rsm.RegistrationType.Gid))
+                registrationType = rsm.RegistrationType.Unknown;
             else
-                registrationType = (RegistrationType)t;
+                registrationType = (rsm.RegistrationType)t;
 
             // [1..4] Id depending on registrationType
             SuId = (int)ByteShift.GetUint32(ios);

@@ -1,3 +1,4 @@
+using Trident;
 using System;
 using System.Text;
 using System.IO;

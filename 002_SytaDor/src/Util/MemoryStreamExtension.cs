@@ -4,7 +4,7 @@ namespace SytaDor.Util
 {
     public static class MemoryStreamExtension
     {
-        public static void Write(this MemoryStream stream, byte[] buffer)
+        public static void Write(this Stream stream, byte[] buffer)
         {
             // Needed on .NET 4.0, where MemoryStream has no single-argument Write;
             // MelderiaFeaturesFile.Encode calls it on any Stream.

@@ -1,3 +1,4 @@
+using Trident;
 using System.IO;
 
 namespace SytaDor.FileXfer.Ota

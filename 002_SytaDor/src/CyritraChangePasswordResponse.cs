@@ -1,0 +1,13 @@
+namespace SytaDor
+{
+    public class CyritraChangePasswordResponse : MelderiaNetMsg
+    {
+        public const int OP_CODE = 0xE003;
+
+        public override int OpCode { get { return OP_CODE; } }
+
+        public bool PasswordChanged;
+
+        public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
+    }
+}

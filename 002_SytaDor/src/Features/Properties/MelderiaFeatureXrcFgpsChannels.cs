@@ -1,0 +1,10 @@
+namespace SytaDor.Features.Properties
+{
+    public class MelderiaFeatureXrcFgpsChannels : MelderiaFeatureQuantityVal
+    {
+        public MelderiaFeatureXrcFgpsChannels()
+        {
+            Key = MelderiaFeatureKey.XrcNumOfFgpsChannels;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SytaDor.Features.Properties
+{
+    public class MelderiaFeatureXrtTalkpaths : MelderiaFeatureQuantityVal
+    {
+        public MelderiaFeatureXrtTalkpaths()
+        {
+            Key = MelderiaFeatureKey.XrtMaxNumOfTalkpaths;
+        }
+    }
+}

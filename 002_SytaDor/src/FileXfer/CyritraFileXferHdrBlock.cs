@@ -1,0 +1,11 @@
+namespace SytaDor.FileXfer
+{
+    public class CyritraFileXferHdrBlock : MelderiaNetMsg
+    {
+        public const int OP_CODE = 0x8B;
+
+        public override int OpCode { get { return OP_CODE; } }
+
+        public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
+    }
+}

@@ -1,0 +1,20 @@
+namespace SytaDor
+{
+    /// <summary>
+    /// A record of the controller's registration: a subscriber or a group, told apart by its
+    /// record type.
+    /// </summary>
+    public class MelderiaUnitRecord : IMelderiaNetMsgElement
+    {
+        public const int RECORD_TYPE = 0x01;
+
+        public int Id;
+
+        public virtual int GetRecordType()
+        {
+            return RECORD_TYPE;
+        }
+
+        public virtual void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
+    }
+}

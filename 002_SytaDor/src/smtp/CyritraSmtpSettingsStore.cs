@@ -1,0 +1,11 @@
+namespace SytaDor.smtp
+{
+    public class CyritraSmtpSettingsStore : MelderiaNetMsg
+    {
+        public const int OP_CODE = 0xA0;
+
+        public override int OpCode { get { return OP_CODE; } }
+
+        public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
+    }
+}
