@@ -19,7 +19,12 @@ namespace SytaDor.Connections
 
         public enum NncStatus { WaitForChallenge, WaitForChallengeResponse,
             WaitForTokenResponse, WaitForAccessResponse, Connected, Unauthorized,
-            Disconnected, Idle };
+            Disconnected, Idle, ConnectionEstablished };
+
+        /// <summary>
+        /// How a group file names the kind of a connection.
+        /// </summary>
+        public enum SecConnectionType { SOCKET = 1, SERIAL = 2 };
 
         private NncStatus status = NncStatus.Idle;
         private DateTime firstConnectionAttempt = DateTime.MinValue;
@@ -811,6 +816,10 @@ namespace SytaDor.Connections
                 }
             }
             isDownloadsAttempted = true;
+            if (retVal)
+            {
+                ChangeStatus(NncStatus.ConnectionEstablished);
+            }
 
             //notify attempt complete
             if (InitialDownloadsAttempted != null)

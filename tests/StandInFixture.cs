@@ -1,0 +1,58 @@
+using System;
+using System.Net;
+using System.Threading;
+using ControllerStandIn;
+using SytaDor.Connections;
+using Xunit;
+
+namespace SollaTra.Tests
+{
+    /// <summary>
+    /// A controller stand-in on a free loopback port, and the socket arguments to reach it.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public const string USER = "admin";
+        public const string PASSWORD = "secret";
+        public const string TOKEN = "TOKEN-1";
+
+        public StandIn(bool isXri = false)
+        {
+            State = new ControllerState(USER, PASSWORD, isXri ? "XRI-" + TOKEN : TOKEN) { IsXri = isXri };
+            Controller = new ControllerStandIn.ControllerStandIn(State);
+            Controller.Start(0);
+        }
+
+        public ControllerState State { get; private set; }
+        public ControllerStandIn.ControllerStandIn Controller { get; private set; }
+
+        public MelderiaSocketConnectionArgs Args(string token = null)
+        {
+            return new MelderiaSocketConnectionArgs
+            {
+                IpAddress = IPAddress.Loopback,
+                Port = Controller.Port,
+                UserName = USER,
+                SecurityToken = token ?? State.Token,
+                Device = State.IsXri ? AppType.STANDALONE : 0
+            };
+        }
+
+        public void Dispose()
+        {
+            Controller.Stop();
+        }
+
+        /// <summary>
+        /// Waits up to 10 s for the condition.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Thread.Sleep(50);
+            }
+            Assert.True(condition(), what);
+        }
+    }
+}
