@@ -605,7 +605,10 @@ namespace SytaDor.Failover {
     public enum FailoverRole {
         STAND_ALONE,
         PRIMARY,
-        SECONDARY
+        SECONDARY,
+        Standby,
+        AssocitedFailover,
+        MultipleFailovers
     }
     /// <summary>
     /// Active is 0 and the default, so an unset state reads as Active.
@@ -648,7 +651,9 @@ namespace SytaDor.Fgps
     public enum FgpsHeaderFlag
     {
         None = 0,
-        Reallocating = 0x01
+        Reallocating = 0x01,
+        CLEAR_AND_RESET = 0x02,
+        PreemptionNotif = 0x04
     }
 
     /// <summary>
@@ -760,7 +765,8 @@ namespace SytaDor.UserRole {
 		ADMIN,
         MANAGER,
         ACCOUNTANT,
-        MONITOR
+        MONITOR,
+        DISPATCHER
     }
 } // SytaDor.UserRole
 

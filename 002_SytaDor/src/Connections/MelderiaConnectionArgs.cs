@@ -68,6 +68,7 @@ namespace SytaDor.Connections
     /// </summary>
     public enum MelderiaConnectionDevices
     {
+        XRC = 0,
         XRC_MOBILE = AppType.STANDALONE
     }
 
