@@ -199,6 +199,10 @@ namespace ControllerStandIn
 
         private MelderiaNetMsg Handle(Session session, CyritraGetConfig request)
         {
+            if (State.IsXri)
+            {
+                return new SytaDor.Xri.CyritraXriConfigReturn { config = State.XriConfig };
+            }
             return new CyritraConfigReturn { config = State.ConfigBlob() };
         }
 

@@ -1,4 +1,5 @@
 // STAND-IN for the radio-network controller (a device); see ControllerStandIn.cs.
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Text;
 using SytaDor;
 using SytaDor.AlertsAlarms;
 using SytaDor.Failover;
+using SytaDor.Fgps;
 using SytaDor.UserRole;
 
 namespace ControllerStandIn
@@ -70,6 +72,46 @@ namespace ControllerStandIn
         public byte[] ConfigBlob()
         {
             return Encoding.UTF8.GetBytes(string.Concat(Config.Select(kv => kv.Key + "=" + kv.Value + "\n")));
+        }
+
+        /// <summary>
+        /// The XRI configuration as the program saves it (XriConfiguration XML).
+        /// </summary>
+        public byte[] XriConfig { get; set; } = Encoding.UTF8.GetBytes("<XriConfiguration><Alias>XRI</Alias></XriConfiguration>");
+
+        /// <summary>
+        /// The logged Fast GPS superframes; lock it while using it.
+        /// </summary>
+        public List<MelderiaFgpsSuperframe> FgpsHistory { get; private set; } = SampleFgpsHistory();
+
+        /// <summary>
+        /// Two superframes of repeater 1, slot 1, an hour apart: three windows in each frame.
+        /// </summary>
+        private static List<MelderiaFgpsSuperframe> SampleFgpsHistory()
+        {
+            List<MelderiaFgpsSuperframe> history = new List<MelderiaFgpsSuperframe>();
+            for (int i = 0; i < 2; i++)
+            {
+                MelderiaFgpsSuperframe superframe = new MelderiaFgpsSuperframe();
+                superframe.Header = new MelderiaFgpsSuperframeHeader
+                {
+                    Repeater = 1, Slot = 1, FrameIndex = MelderiaFgpsSuperframe.FRAME_COUNT - 1, FrameType = FgpsFrameType.Thirty_Sec,
+                    StartTime = new DateTime(2026, 1, 1, 8 + i, 0, 0, DateTimeKind.Utc).ToLocalTime(), TotalWindows = 3
+                };
+                for (int frame = 0; frame < MelderiaFgpsSuperframe.FRAME_COUNT; frame++)
+                {
+                    for (int window = 0; window < 3; window++)
+                    {
+                        superframe.AddFrameWindow(frame, new MelderiaFgpsWindow
+                        {
+                            FrameNumber = frame, WindowNumber = window, Suid = 1001 + window, NumberOfRequests = 2, NumberOfResponses = window == 2 ? 1 : 2,
+                            Flags = window == 2 ? MelderiaFgpsWindowFlags.RadioInCall : MelderiaFgpsWindowFlags.None
+                        });
+                    }
+                }
+                history.Add(superframe);
+            }
+            return history;
         }
     }
 }

@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using SytaDor;
+using SytaDor.auth;
+using SytaDor.Connections;
+using SytaDor.Fgps;
+using SytaDor.FileXfer;
+using Trident;
+using Xunit;
+
+namespace SollaTra.Tests
+{
+    public class FgpsHistoryTests
+    {
+        [Fact]
+        public void HistoryDownloadsDecodesAndExportsOneCsvRowPerWindow()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = LogIn(standIn);
+                CyritraFileXferHdr header = RequestHistoryHeader(conn.Con);
+                Assert.True(header.FileSize > ControllerStandIn.ControllerStandIn.FILE_BLOCK_SIZE, "more than one block");
+
+                ManualResetEventSlim done = new ManualResetEventSlim();
+                long packetBytes = 0;
+                TempFile file;
+                using (FileTransfer transfer = new FileTransfer(conn.Con, header, FileTransfer.FILE_DEST_TYPES.TempFile))
+                {
+                    transfer.PacketReceived += (bytes, length) => packetBytes += bytes;
+                    transfer.TransferCompleted += () => done.Set();
+                    transfer.Start();
+                    Assert.True(done.Wait(10000));
+                    Assert.True(transfer.TransferSuccessful);
+                    file = transfer.DownloadTempFile;
+                }
+                Assert.Equal((long)header.FileSize, packetBytes);
+
+                using (file)
+                {
+                    MelderiaFgpsHistDataFile history = new MelderiaFgpsHistDataFile(new MelderiaConfig(new MemoryStream(standIn.State.ConfigBlob())));
+                    using (FileStream input = new FileStream(file.FilePath, FileMode.Open, FileAccess.Read))
+                    {
+                        Assert.True(history.Decode(input, CancellationToken.None));
+                    }
+                    Assert.Equal(2, history.Superframes.Count);
+                    Assert.Equal(standIn.State.FgpsHistory[1].Header.StartTime, history.Superframes[1].Header.StartTime);
+
+                    MemoryStream csv = new MemoryStream();
+                    Assert.True(new MelderiaFgpsHistDataExporterCsv().Export(history, csv, CancellationToken.None));
+                    string[] lines = Encoding.UTF8.GetString(csv.ToArray()).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+
+                    Assert.Equal(1 + 2 * 16 * 3, lines.Length);
+                    Assert.Equal(MelderiaFgpsHistDataExportColsCsvExt.GetHeaderRow(), lines[0]);
+                    // Network 100, site 1, superframe 2 of repeater 1 slot 1, 3 windows, 30 s frames;
+                    // the last window of frame 16: SUID 1003, in a call, 2 requests, 1 answered.
+                    string[] last = lines.Last().Split(',');
+                    Assert.Equal(new[] { "100", "1" }, last.Take(2));
+                    Assert.Equal(new[] { "1", "1", "3", "30", "450", "16", "3", "1003", MelderiaFgpsWindowFlags.RadioInCall.Description(), "2", "1", "1" }, last.Skip(3));
+                }
+            }
+        }
+
+        [Fact]
+        public void ClearedHistoryComesAsAnEmptyFile()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = LogIn(standIn);
+                Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(new CyritraFgpsHistDataClear()));
+                Assert.Equal(0UL, RequestHistoryHeader(conn.Con).FileSize);
+            }
+        }
+
+        private static MelderiaNetConnection LogIn(StandIn standIn)
+        {
+            MelderiaNetConnection conn = new MelderiaNetConnection
+            {
+                Args = standIn.Args(""),
+                UserLoginArgs = new UserArgs { Username = StandIn.USER, EncryptedPasswordLegacy = ByteShift.EncryptPasswordAscii(StandIn.PASSWORD) }
+            };
+            Assert.True(conn.Connect());
+            StandIn.WaitFor(() => conn.Status == MelderiaNetConnection.NncStatus.Connected, "logged in");
+            return conn;
+        }
+
+        /// <summary>
+        /// As the historical-data window asks: the header comes back with the request's id.
+        /// </summary>
+        private static CyritraFileXferHdr RequestHistoryHeader(MelderiaConnection con)
+        {
+            CyritraFileXferReq request = new CyritraFileXferReq { FileType = ControllerStandIn.ControllerStandIn.FILE_TYPE_FGPS_HISTORY };
+            CyritraFileXferHdr header = null;
+            ManualResetEventSlim received = new ManualResetEventSlim();
+            CyritraHandler handler = (sender, msg) =>
+            {
+                if (msg is CyritraFileXferHdr && msg.MessageId.Equals(request.MessageId))
+                {
+                    header = (CyritraFileXferHdr)msg;
+                    received.Set();
+                }
+            };
+            con.CyritraReceived += handler;
+            con.Send(request);
+            Assert.True(received.Wait(10000));
+            con.CyritraReceived -= handler;
+            return header;
+        }
+    }
+}
