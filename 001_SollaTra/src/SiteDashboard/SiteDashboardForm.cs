@@ -492,7 +492,7 @@ namespace SollaTra.SiteDashboard
                 switch (col)
                 {
                     case SiteDashboardColumns.SiteNumber:
-                        if (netCon.Args.Device == DeviceType.XRC)
+                        if (netCon.Args.Device == (int)MelderiaConnectionDevices.XRC)
                         {
                             // A negative value means no site number is known yet, so the device
                             // type is shown instead.
@@ -505,7 +505,7 @@ namespace SollaTra.SiteDashboard
                                 strVal = "XRC";
                             }
                         }
-                        else if (netCon.Args.Device == DeviceType.XRI)
+                        else if (netCon.Args.Device == (int)MelderiaConnectionDevices.XRC_MOBILE)
                         {
                             strVal = "XRI";
                         }
@@ -548,9 +548,9 @@ namespace SollaTra.SiteDashboard
                         {
                             strVal = Translator.Lang.GetString("@SiteControl_KEY_11");
                         }
-                        else if (netCon.Status == MelderiaNetConnection.NncStatus.Connected || netCon.Status == MelderiaNetConnection.NncStatus.Disabled)
+                        else if (netCon.Status == MelderiaNetConnection.NncStatus.Connected || netCon.Status == MelderiaNetConnection.NncStatus.Unauthorized)
                         {
-                            // Disabled shows the same text as Connected. The update-required text
+                            // Unauthorized shows the same text as Connected. The update-required text
                             // applies to Connected only.
                             if (netCon.Status == MelderiaNetConnection.NncStatus.Connected && netCon.IsNmUpdateRequired(Application.ProductVersion))
                             {
@@ -570,7 +570,7 @@ namespace SollaTra.SiteDashboard
                     case SiteDashboardColumns.Status:
                         // The text starts as the established text. It is replaced when alerts or
                         // alarms are found, when alerts have not been read yet, or when the
-                        // failover state is not Online.
+                        // failover state is not Active.
                         if (netCon.Status == MelderiaNetConnection.NncStatus.ConnectionEstablished)
                         {
                             strVal = Translator.Lang.GetString("@SiteControl_KEY_11");
@@ -605,7 +605,7 @@ namespace SollaTra.SiteDashboard
                                     // Devices without alerts support report a failover state
                                     // instead. When no info has been received, the established
                                     // text remains.
-                                    if (netCon.LastKnownMelderiaInfo != null && netCon.LastKnownMelderiaInfo.State != FailoverState.Online)
+                                    if (netCon.LastKnownMelderiaInfo != null && netCon.LastKnownMelderiaInfo.State != FailoverState.Active)
                                     {
                                         strVal = Translator.Lang.GetString("@SiteControl_KEY_10");
                                     }
@@ -625,7 +625,7 @@ namespace SollaTra.SiteDashboard
                                 {
                                     // XRI needs only MelderiaInfo to be present; other devices also
                                     // need a configuration.
-                                    if (netCon.Args.Device == DeviceType.XRI)
+                                    if (netCon.Args.Device == (int)MelderiaConnectionDevices.XRC_MOBILE)
                                     {
                                         if (netCon.LastKnownMelderiaInfo == null)
                                         {
@@ -639,7 +639,7 @@ namespace SollaTra.SiteDashboard
                                 }
                             }
                         }
-                        else if (netCon.Status == MelderiaNetConnection.NncStatus.Disabled)
+                        else if (netCon.Status == MelderiaNetConnection.NncStatus.Unauthorized)
                         {
                             strVal = Translator.Lang.GetString("@SiteControl_KEY_4");
                         }
@@ -1093,19 +1093,19 @@ namespace SollaTra.SiteDashboard
                         {
                             switch (selNetCon.Status)
                             {
-                                case MelderiaNetConnection.NncStatus.Undefined:
-                                case MelderiaNetConnection.NncStatus.NoConnection:
-                                case MelderiaNetConnection.NncStatus.NegotiationError:
-                                case MelderiaNetConnection.NncStatus.UnknowHost:
+                                case MelderiaNetConnection.NncStatus.Idle:
+                                case MelderiaNetConnection.NncStatus.WaitForChallenge:
+                                case MelderiaNetConnection.NncStatus.WaitForTokenResponse:
+                                case MelderiaNetConnection.NncStatus.WaitForAccessResponse:
                                 // These states, including those where the link is not up, enable
                                 // only Disconnect.
                                 case MelderiaNetConnection.NncStatus.ConnectionEstablished:
                                     this.connectToolStripMenuItem.Enabled = false;
                                     this.disconnectToolStripMenuItem.Enabled = true;                                    
                                     break;
-                                case MelderiaNetConnection.NncStatus.Disabled:
+                                case MelderiaNetConnection.NncStatus.Unauthorized:
                                 case MelderiaNetConnection.NncStatus.Connected:
-                                case MelderiaNetConnection.NncStatus.NotConnected:
+                                case MelderiaNetConnection.NncStatus.Disconnected:
                                     // A site that is out of network, or for which
                                     // IsNmUpdateRequired is true, cannot be connected from here.
                                     if (selNetCon.IsOutOfNetwork || selNetCon.IsNmUpdateRequired(Application.ProductVersion))

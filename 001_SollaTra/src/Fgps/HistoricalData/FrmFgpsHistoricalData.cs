@@ -13,6 +13,7 @@ using SytaDor.Connections;
 using SytaDor.FileXfer;
 using SytaDor.Fgps;
 using SytaDor.Util;
+using Trident;
 
 namespace SollaTra.Fgps.HistoricalData
 {
@@ -73,6 +74,14 @@ namespace SollaTra.Fgps.HistoricalData
         private System.Windows.Forms.Timer timerFileTransferStartTimeout;
         private BackgroundWorker backgroundWorker;
         private Label lblStats;
+
+        /// <summary>
+        /// Without an exporter the downloaded file is saved as it is.
+        /// </summary>
+        public FrmFgpsHistoricalData(MelderiaConnection con, string defaultOutputPath)
+            : this(con, defaultOutputPath, null)
+        {
+        }
 
         public FrmFgpsHistoricalData(MelderiaConnection con, string defaultOutputPath, MelderiaFgpsHistDataExporter exporter)
         {
@@ -516,8 +525,8 @@ namespace SollaTra.Fgps.HistoricalData
             {
                 switch (transState)
                 {
-                    case CyritraTransState.ReceiveRejected:
-                    case CyritraTransState.TransactionComplete:
+                    case CyritraTransState.TIMEOUT:
+                    case CyritraTransState.RECEIVED:
                         mres.Set();
                         break;
                 }

@@ -222,8 +222,8 @@ namespace SollaTra.Fgps.TrackingWindow
                 MelderiaFgpsSuperframeHeader item = new MelderiaFgpsSuperframeHeader()
                 {
                     FrameIndex = 255,
-                    FrameType = FgpsFrameType.AUTO_REPORT_ENABLED,
-                    HeaderFlags = FgpsHeaderFlag.NONE,
+                    FrameType = FgpsFrameType.Thirty_Sec,
+                    HeaderFlags = FgpsHeaderFlag.None,
                     Repeater = i,
                     Slot = 1,
                     StartTime = DateTime.Now,

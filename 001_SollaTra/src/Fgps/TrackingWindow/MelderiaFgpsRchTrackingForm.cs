@@ -54,7 +54,7 @@ namespace SollaTra.Fgps.TrackingWindow
         /// can show the balloon.
         /// </summary>
         FormWindowState lastWinState = FormWindowState.Minimized;
-        UserRole.UserRolesEnum userRole = UserRole.UserRolesEnum.Dispatcher;
+        SytaDor.UserRole.UserRolesEnum userRole = SytaDor.UserRole.UserRolesEnum.DISPATCHER;
         Queue<MelderiaFgpsReportEventArg> pendingUpdates = new Queue<MelderiaFgpsReportEventArg>();
 
         public MelderiaFgpsRchTrackingForm(Main mainFrm, MelderiaNetConnection netCon)
@@ -103,7 +103,7 @@ namespace SollaTra.Fgps.TrackingWindow
         {
             foreach (MelderiaFgpsWindowFlags flags in MelderiaFgpsWindowFlagsExt.GetKeys())
             {
-                if (flags == MelderiaFgpsWindowFlags.NONE)
+                if (flags == MelderiaFgpsWindowFlags.None)
                     continue;
 
                 MelderiaFgpsDisplayFilterError filter = new MelderiaFgpsDisplayFilterError
@@ -356,7 +356,7 @@ namespace SollaTra.Fgps.TrackingWindow
                     // search panel stays disabled. Other roles can retry with Yes; No or Cancel
                     // closes the form.
                     case MelderiaFgpsRChTrackingController.ControllerStartResponse.NAK:
-                        if (userRole == UserRole.UserRolesEnum.Administrator || userRole == UserRole.UserRolesEnum.Dispatcher)
+                        if (userRole == SytaDor.UserRole.UserRolesEnum.ADMIN || userRole == SytaDor.UserRole.UserRolesEnum.DISPATCHER)
                         {
                             MessageBox.Show(this, Translator.Lang.GetString("@MelderiaFgpsRchTrackingForm_AccessDenied"));
                             return;
@@ -717,7 +717,7 @@ namespace SollaTra.Fgps.TrackingWindow
                     {
                         if (superframe.Header.Slot.Equals(e.Slot))
                         {
-                            ToggleReallocating(superframe.Header.HeaderFlags.HasFlag(FgpsHeaderFlag.REALLOCATING));
+                            ToggleReallocating(superframe.Header.HeaderFlags.HasFlag(FgpsHeaderFlag.Reallocating));
 
                             // Clear all the cells in the updated Frame
                             for (int i = 0; i < superframe.Header.TotalWindows; i++)
@@ -816,7 +816,7 @@ namespace SollaTra.Fgps.TrackingWindow
             {
                 panelInfo.Visible = false;
 
-                ToggleReallocating(superframe.Header.HeaderFlags.HasFlag(FgpsHeaderFlag.REALLOCATING));
+                ToggleReallocating(superframe.Header.HeaderFlags.HasFlag(FgpsHeaderFlag.Reallocating));
 
                 ResetGrid(superframe.Header.TotalWindows);
 

@@ -58,7 +58,7 @@ namespace SollaTra.Fgps.TrackingWindow
                         MelderiaFgpsSuperframeHeader header = new MelderiaFgpsSuperframeHeader();
                         header.HeaderFlags = FgpsHeaderFlag.None;
                         header.FrameIndex = 255;
-                        header.FrameType = FgpsFrameType.Report;
+                        header.FrameType = FgpsFrameType.Thirty_Sec;
                         header.Repeater = i;
                         header.Slot = 1;
                         header.StartTime = DateTime.Now;
@@ -144,7 +144,7 @@ namespace SollaTra.Fgps.TrackingWindow
                 report.Superframe.Header = header;
 
                 header.FrameIndex = frameIndex;
-                header.FrameType = FgpsFrameType.Report;
+                header.FrameType = FgpsFrameType.Thirty_Sec;
                 header.HeaderFlags = FgpsHeaderFlag.None;
 
                 if (IsReallocating)

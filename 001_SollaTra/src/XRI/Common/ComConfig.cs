@@ -1,5 +1,4 @@
 using System;
-using XriControlsLib.Controls.Config.LANConfig;
 
 namespace SollaTra.XRI.Common
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using SollaTra.XRI.Common;
-using SollaTra.XRI.XRIView.DataModel;
 using SytaDor;
 using SytaDor.Connections;
 
@@ -518,7 +517,7 @@ namespace SollaTra.XRI.Config
 		{
 			if (this.con != null)
 			{
-				CPFormsControlsLib.CyritraTrans t = new CPFormsControlsLib.CyritraTrans(con);
+				SytaDor.Connections.CyritraTrans t = new SytaDor.Connections.CyritraTrans(con);
 				CyritraGetConfig msg = new CyritraGetConfig();
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 				// Makes a single attempt. SendWait returns the reply directly, so the UI thread

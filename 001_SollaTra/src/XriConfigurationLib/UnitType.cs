@@ -1,0 +1,11 @@
+namespace XriConfigurationLib
+{
+    /// <summary>
+    /// What a unit id names.
+    /// </summary>
+    public enum UnitType
+    {
+        Individual,
+        Group
+    }
+}
