@@ -38,6 +38,17 @@ namespace SollaTra.Tests
             };
         }
 
+        /// <summary>
+        /// A connection logged in to the stand-in with its token.
+        /// </summary>
+        public MelderiaNetConnection Connect()
+        {
+            MelderiaNetConnection conn = new MelderiaNetConnection { Args = Args(), SecurityToken = State.Token };
+            conn.Connect();
+            WaitFor(() => conn.Status == MelderiaNetConnection.NncStatus.Connected, "logged in");
+            return conn;
+        }
+
         public void Dispose()
         {
             Controller.Stop();

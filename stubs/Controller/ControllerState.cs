@@ -32,6 +32,8 @@ namespace ControllerStandIn
             State = FailoverState.Active;
             ControllerFaults = new MelderiaAlarmsAlertsContainer();
             RepeaterAlarms = new List<MelderiaRepeaterAlarm>();
+            UploadedFiles = new List<UploadedFile>();
+            ServedFiles = new Dictionary<int, byte[]>();
             Config = new Dictionary<string, string>
             {
                 { "LOCAL_SITE_ID", "1" },
@@ -67,9 +69,35 @@ namespace ControllerStandIn
             get { return int.Parse(Config["LOCAL_SITE_ID"], CultureInfo.InvariantCulture); }
         }
 
+        /// <summary>
+        /// The files the program uploaded, newest last.
+        /// </summary>
+        public List<UploadedFile> UploadedFiles { get; private set; }
+
+        /// <summary>
+        /// The files the program can download, by file type.
+        /// </summary>
+        public Dictionary<int, byte[]> ServedFiles { get; private set; }
+
+        public void StoreUpload(int fileType, string fileName, byte[] content)
+        {
+            lock (UploadedFiles)
+            {
+                UploadedFiles.RemoveAll(f => f.FileType == fileType && f.FileName == fileName);
+                UploadedFiles.Add(new UploadedFile { FileType = fileType, FileName = fileName, Content = content });
+            }
+        }
+
         public byte[] ConfigBlob()
         {
             return Encoding.UTF8.GetBytes(string.Concat(Config.Select(kv => kv.Key + "=" + kv.Value + "\n")));
         }
+    }
+
+    public class UploadedFile
+    {
+        public int FileType;
+        public string FileName;
+        public byte[] Content;
     }
 }

@@ -27,6 +27,11 @@ namespace ControllerStandIn
         public bool IsAuthenticated { get; set; }
 
         /// <summary>
+        /// The file type of the upload the program announced last.
+        /// </summary>
+        public int UploadFileType { get; set; }
+
+        /// <summary>
         /// The messages the program sends, until it closes the connection.
         /// </summary>
         public IEnumerable<MelderiaNetMsg> Requests()
