@@ -846,7 +846,25 @@ namespace SytaDor.Util.ComEnum {
 		PacketData12,
 		DataReserved1,
 		DataReserved2,
-		Reserved5
+		Reserved5,
+		// Call types that the real-time display reports.
+		PRIORITY_CALL,
+		MAYDAY_CALL,
+		EMERGENCY_TALKGROUP_CALL,
+		EMERGENCY_MULTISITE_CALL,
+		MULTICHANNEL_CALL,
+		FORWARDED_MULTICHANNEL_CALL,
+		MULTISITE_CALL,
+		MULTISITE_FORWARDED_CALL,
+		RTD_TYPE_REPEATER_START,
+		RTD_TYPE_REPEATER_STOP,
+		RTD_TYPE_CC_TEST,
+		APMCALL_TYPE_AUDIO_CALL,
+		APMCALL_TYPE_DOWNLOAD,
+		APMCALL_TYPE_DTMF_TONE,
+		APMCALL_TYPE_USER_UDP,
+		APMCALL_TYPE_WIPE_RADIO,
+		APMCALL_TYPE_UPLOAD
   } // enum CallRequestTypeEnum
   /// <summary>
   /// Default value 0 is XRC.

@@ -50,7 +50,7 @@ namespace XRC9000WpfLib.Rtd.Converters
                 {
                     // A granted session is shown. A control-channel session is also shown while
                     // the BSI decode alarm is active, even if it is not granted.
-                    if ((session.SessionState == SessionStateEnum.Grant) ||
+                    if ((session.SessionState == SessionStateEnum.RepeaterAllocated) ||
                         (bsiDecodeFailedAlarm && session.IsControlChannel))
                     {
                         result = true;

@@ -44,7 +44,7 @@ namespace XRC9000WpfLib.Rtd.Converters
                     {
                         // An ended session is treated like no session, so a finished call stops
                         // showing as active.
-                        if ((sessionVM != null) && (sessionState != SessionStateEnum.ENDED))
+                        if ((sessionVM != null) && (sessionState != SessionStateEnum.Ended))
                         {
                             if (hasAlarm)
                             {

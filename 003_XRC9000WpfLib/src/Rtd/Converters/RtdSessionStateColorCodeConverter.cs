@@ -59,15 +59,15 @@ namespace XRC9000WpfLib.Rtd.Converters
 				case SessionStateEnum.SESSION_STATE_ALERT_RESPONSE:
 					return Brushes.LightCoral;
 
-				case SessionStateEnum.SESSION_STATE_PENDING_DELAY:
+				case SessionStateEnum.Pending:
 					return Brushes.LightYellow;
 
 				// A shutdown that completed, timed out or was rejected shows white; any other
 				// reason shows light coral.
-				case SessionStateEnum.SESSION_STATE_SHUTDOWN:
+				case SessionStateEnum.Ended:
 					switch(sessionShutdownReason)
 					{
-						case SessionShutdownEnum.SESSION_SHUTDOWN_COMPLETE:
+						case SessionShutdownEnum.NormalEnd:
 						case SessionShutdownEnum.SESSION_SHUTDOWN_TIMEOUT:
 						case SessionShutdownEnum.SESSION_SHUTDOWN_REJECTED:
 							return Brushes.White;

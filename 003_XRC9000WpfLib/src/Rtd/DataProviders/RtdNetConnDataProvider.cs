@@ -163,6 +163,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
 
         private void StartWorker()
         {
+            bool failedStart = false;
             // Serialises with Stop so a stop cannot interleave with a half-finished start.
             lock (lockStartStop)
             {
@@ -196,15 +197,16 @@ namespace XRC9000WpfLib.Rtd.DataProviders
                     if (!successfulStart)
                     {
                         isRunning = false;
-                        if (theDataSourceFailedEventHandler != null)
-                        {
-                            // Raised on the worker thread while the lock is held; subscribers must
-                            // marshal to the UI thread and must not call Stop synchronously from
-                            // another thread waiting on this.
-                            theDataSourceFailedEventHandler(this, new RtdDataProviderFailedEventArgs(RtdDataProviderFailedEventArgs.FailureTypeEnum.CONNECTION_LOSS));
-                        }
+                        failedStart = true;
                     }
                 }
+            }
+
+            // Raised on the worker thread after the lock is released, so a subscriber may call
+            // Stop (which takes the lock) from the UI thread while this thread waits for it.
+            if (failedStart && theDataSourceFailedEventHandler != null)
+            {
+                theDataSourceFailedEventHandler(this, new RtdDataProviderFailedEventArgs(RtdDataProviderFailedEventArgs.FailureTypeEnum.CONNECTION_LOSS));
             }
         }
 
@@ -240,7 +242,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
             bool isSuccess = false;
             // Only a reply of type CyritraAck counts as success; a timeout or any other reply leaves
             // the start failed.
-            if ((netConn != null) && (netConn.Status != MelderiaNetConnection.NncStatus.DISCONNECTED))
+            if ((netConn != null) && (netConn.Status != MelderiaNetConnection.NncStatus.Disconnected))
             {
                 CyritraWatchRtd msg = new CyritraWatchRtd();
 

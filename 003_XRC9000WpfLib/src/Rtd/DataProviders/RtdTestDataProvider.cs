@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using SytaDor.Util;
+using ComEnum = SytaDor.Util.ComEnum;
 using System.Timers;
 using XRC9000WpfLib.Rtd.Models;
 using SytaDor;
@@ -123,7 +124,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
          this.repeaterCount = repeaterCount;
          this.maxActiveTestSessions = maxActiveTestSessions;
          if (repeaterCount > MAX_REPEATER_COUNT)
-            repeaterCount = MAX_REPEATER_COUNT;
+            this.repeaterCount = MAX_REPEATER_COUNT;
 
       }
 
@@ -212,7 +213,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
          RtdSessionModel session = new RtdSessionModel();
          session.StartDt = DateTime.Now;
          session.SessionId = new Tuuid();
-         session.SessionType = ComEnum.CallRequestTypeEnum.Group;
+         session.SessionType = ComEnum.CallRequestTypeEnum.GroupCall;
          session.SourceId = 1;
          session.TargetId = 10000;
          session.RepeaterPeerId = 0;
@@ -260,7 +261,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
          RtdSessionModel session = new RtdSessionModel();
          session.StartDt = DateTime.Now;
          session.SessionId = new Tuuid();
-         session.SessionType = ComEnum.CallRequestTypeEnum.Group;
+         session.SessionType = ComEnum.CallRequestTypeEnum.GroupCall;
          session.SourceId = 1;
          session.TargetId = 10000;
          session.RepeaterPeerId = 2;
@@ -311,7 +312,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
          RtdSessionModel session = new RtdSessionModel();
          session.StartDt = DateTime.Now;
          session.SessionId = new Tuuid();
-         session.SessionType = ComEnum.CallRequestTypeEnum.Group;
+         session.SessionType = ComEnum.CallRequestTypeEnum.GroupCall;
          session.SourceId = GenereateId();
          session.TargetId = GenereateId();
          session.RepeaterPeerId = 1;
@@ -656,7 +657,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
          RtdSessionModel session = new RtdSessionModel();
          session.StartDt = DateTime.Now;
          session.SessionId = new Tuuid();
-         session.SessionType = ComEnum.CallRequestTypeEnum.Group;
+         session.SessionType = ComEnum.CallRequestTypeEnum.GroupCall;
          session.SourceId = GenereateId();
          session.TargetId = GenereateId();
          // The upper bound is exclusive, so priorities run from 2 to 7 and 8 is never produced.

@@ -124,7 +124,7 @@ namespace XRC9000WpfLib.Rtd.Models
 
                 if (SessionType == CallRequestTypeEnum.PRIORITY_CALL) 
                     isEmergency = true;
-                if (SessionType == CallRequestTypeEnum.EMERGENCY_CALL) 
+                if (SessionType == CallRequestTypeEnum.EmergencyCall) 
                     isEmergency = true;
                 if (SessionType == CallRequestTypeEnum.MAYDAY_CALL) 
                     isEmergency = true;
@@ -138,7 +138,7 @@ namespace XRC9000WpfLib.Rtd.Models
         }
 
         /// <summary>
-        /// Any call type not listed here, such as EMERGENCY_CALL, reads as non-voice.
+        /// Any call type not listed here, such as EmergencyCall, reads as non-voice.
         /// </summary>
         public bool IsVoiceCall
         {
@@ -146,9 +146,9 @@ namespace XRC9000WpfLib.Rtd.Models
             {
                 bool isVoiceCall = false;
 
-                if (SessionType == CallRequestTypeEnum.PRIVATE_CALL) 
+                if (SessionType == CallRequestTypeEnum.PrivateCall) 
                     isVoiceCall = true;
-                if (SessionType == CallRequestTypeEnum.GROUP_CALL) 
+                if (SessionType == CallRequestTypeEnum.GroupCall) 
                     isVoiceCall = true;
                 if (SessionType == CallRequestTypeEnum.MULTICHANNEL_CALL) 
                     isVoiceCall = true;

@@ -52,14 +52,14 @@ namespace XRC9000WpfLib.Rtd.ViewModels
                                         new UIPropertyMetadata(false));
 
         /// <summary>
-        /// Defaults to RSTAT_IDLE so an unset row reads as idle rather than an undefined enum
+        /// Defaults to Idle so an unset row reads as idle rather than an undefined enum
         /// value.
         /// </summary>
         public static readonly DependencyProperty PeerModeProperty =
             DependencyProperty.Register("PeerMode",
                                         typeof(SytaDor.rtd.RepeaterStatus),
                                         typeof(RtdResourceViewModel),
-                                        new UIPropertyMetadata(SytaDor.rtd.RepeaterStatus.RSTAT_IDLE));
+                                        new UIPropertyMetadata(SytaDor.rtd.RepeaterStatus.Idle));
 
         /// <summary>
         /// Stays null until a session is attached; converters treat null as "no active call".

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using XRC9000WpfLib.Rtd.Adorners;
-using XRC9000WpfLib.Rtd.OverlayControls;
 using System.Windows.Media.Animation;
 using XRC9000WpfLib.Util;
 using XRC9000WpfLib.Rtd.ViewModels;
