@@ -118,6 +118,7 @@ namespace ControllerStandIn
                     }
                 }
             }
+            StopRtd(session);
             lock (sessions)
             {
                 sessions.Remove(session);

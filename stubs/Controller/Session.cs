@@ -32,6 +32,11 @@ namespace ControllerStandIn
         public int UploadFileType { get; set; }
 
         /// <summary>
+        /// The real-time display feed, while the program watches it.
+        /// </summary>
+        public System.Threading.Timer RtdFeed { get; set; }
+
+        /// <summary>
         /// The messages the program sends, until it closes the connection.
         /// </summary>
         public IEnumerable<MelderiaNetMsg> Requests()
