@@ -27,6 +27,16 @@ namespace ControllerStandIn
         public bool IsAuthenticated { get; set; }
 
         /// <summary>
+        /// The file type of the upload the program announced last.
+        /// </summary>
+        public int UploadFileType { get; set; }
+
+        /// <summary>
+        /// The real-time display feed, while the program watches it.
+        /// </summary>
+        public System.Threading.Timer RtdFeed { get; set; }
+
+        /// <summary>
         /// The messages the program sends, until it closes the connection.
         /// </summary>
         public IEnumerable<MelderiaNetMsg> Requests()
