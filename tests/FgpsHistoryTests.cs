@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using SytaDor;
-using SytaDor.auth;
 using SytaDor.Connections;
 using SytaDor.Fgps;
 using SytaDor.FileXfer;
@@ -20,9 +19,9 @@ namespace SollaTra.Tests
         {
             using (StandIn standIn = new StandIn())
             {
-                MelderiaNetConnection conn = LogIn(standIn);
+                MelderiaNetConnection conn = standIn.Connect();
                 CyritraFileXferHdr header = RequestHistoryHeader(conn.Con);
-                Assert.True(header.FileSize > ControllerStandIn.ControllerStandIn.FILE_BLOCK_SIZE, "more than one block");
+                Assert.True(header.FileSize > ControllerStandIn.ControllerStandIn.BLOCK_SIZE, "more than one block");
 
                 ManualResetEventSlim done = new ManualResetEventSlim();
                 long packetBytes = 0;
@@ -46,7 +45,7 @@ namespace SollaTra.Tests
                         Assert.True(history.Decode(input, CancellationToken.None));
                     }
                     Assert.Equal(2, history.Superframes.Count);
-                    Assert.Equal(standIn.State.FgpsHistory[1].Header.StartTime, history.Superframes[1].Header.StartTime);
+                    Assert.Equal(new DateTime(2026, 1, 1, 9, 0, 0, DateTimeKind.Utc), history.Superframes[1].Header.StartTime.ToUniversalTime());
 
                     MemoryStream csv = new MemoryStream();
                     Assert.True(new MelderiaFgpsHistDataExporterCsv().Export(history, csv, CancellationToken.None));
@@ -68,22 +67,10 @@ namespace SollaTra.Tests
         {
             using (StandIn standIn = new StandIn())
             {
-                MelderiaNetConnection conn = LogIn(standIn);
+                MelderiaNetConnection conn = standIn.Connect();
                 Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(new CyritraFgpsHistDataClear()));
                 Assert.Equal(0UL, RequestHistoryHeader(conn.Con).FileSize);
             }
-        }
-
-        private static MelderiaNetConnection LogIn(StandIn standIn)
-        {
-            MelderiaNetConnection conn = new MelderiaNetConnection
-            {
-                Args = standIn.Args(""),
-                UserLoginArgs = new UserArgs { Username = StandIn.USER, EncryptedPasswordLegacy = ByteShift.EncryptPasswordAscii(StandIn.PASSWORD) }
-            };
-            Assert.True(conn.Connect());
-            StandIn.WaitFor(() => conn.Status == MelderiaNetConnection.NncStatus.Connected, "logged in");
-            return conn;
         }
 
         /// <summary>
@@ -91,7 +78,7 @@ namespace SollaTra.Tests
         /// </summary>
         private static CyritraFileXferHdr RequestHistoryHeader(MelderiaConnection con)
         {
-            CyritraFileXferReq request = new CyritraFileXferReq { FileType = ControllerStandIn.ControllerStandIn.FILE_TYPE_FGPS_HISTORY };
+            CyritraFileXferReq request = new CyritraFileXferReq { FileType = ControllerStandIn.ControllerState.FGPS_HISTORY_FILE_TYPE };
             CyritraFileXferHdr header = null;
             ManualResetEventSlim received = new ManualResetEventSlim();
             CyritraHandler handler = (sender, msg) =>

@@ -1,5 +1,4 @@
 // STAND-IN for the radio-network controller (a device); see ControllerStandIn.cs.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -7,7 +6,6 @@ using System.Text;
 using SytaDor;
 using SytaDor.AlertsAlarms;
 using SytaDor.Failover;
-using SytaDor.Fgps;
 using SytaDor.UserRole;
 
 namespace ControllerStandIn
@@ -16,7 +14,7 @@ namespace ControllerStandIn
     /// What the controller holds. It starts from a small default site and keeps what the program
     /// sends, so a saved value comes back on the next read.
     /// </summary>
-    public class ControllerState
+    public partial class ControllerState
     {
         /// <summary>
         /// Version 1.6 passes every feature gate of the program (the highest, Fast GPS, is
@@ -43,6 +41,7 @@ namespace ControllerStandIn
                 { "CC_ID", "1" },
                 { "VERSION", VERSION.ToString(CultureInfo.InvariantCulture) }
             };
+            ServedFiles[FGPS_HISTORY_FILE_TYPE] = SampleFgpsHistoryFile();
         }
 
         public string User { get; private set; }
@@ -93,46 +92,6 @@ namespace ControllerStandIn
         public byte[] ConfigBlob()
         {
             return Encoding.UTF8.GetBytes(string.Concat(Config.Select(kv => kv.Key + "=" + kv.Value + "\n")));
-        }
-
-        /// <summary>
-        /// The XRI configuration as the program saves it (XriConfiguration XML).
-        /// </summary>
-        public byte[] XriConfig { get; set; } = Encoding.UTF8.GetBytes("<XriConfiguration><Alias>XRI</Alias></XriConfiguration>");
-
-        /// <summary>
-        /// The logged Fast GPS superframes; lock it while using it.
-        /// </summary>
-        public List<MelderiaFgpsSuperframe> FgpsHistory { get; private set; } = SampleFgpsHistory();
-
-        /// <summary>
-        /// Two superframes of repeater 1, slot 1, an hour apart: three windows in each frame.
-        /// </summary>
-        private static List<MelderiaFgpsSuperframe> SampleFgpsHistory()
-        {
-            List<MelderiaFgpsSuperframe> history = new List<MelderiaFgpsSuperframe>();
-            for (int i = 0; i < 2; i++)
-            {
-                MelderiaFgpsSuperframe superframe = new MelderiaFgpsSuperframe();
-                superframe.Header = new MelderiaFgpsSuperframeHeader
-                {
-                    Repeater = 1, Slot = 1, FrameIndex = MelderiaFgpsSuperframe.FRAME_COUNT - 1, FrameType = FgpsFrameType.Thirty_Sec,
-                    StartTime = new DateTime(2026, 1, 1, 8 + i, 0, 0, DateTimeKind.Utc).ToLocalTime(), TotalWindows = 3
-                };
-                for (int frame = 0; frame < MelderiaFgpsSuperframe.FRAME_COUNT; frame++)
-                {
-                    for (int window = 0; window < 3; window++)
-                    {
-                        superframe.AddFrameWindow(frame, new MelderiaFgpsWindow
-                        {
-                            FrameNumber = frame, WindowNumber = window, Suid = 1001 + window, NumberOfRequests = 2, NumberOfResponses = window == 2 ? 1 : 2,
-                            Flags = window == 2 ? MelderiaFgpsWindowFlags.RadioInCall : MelderiaFgpsWindowFlags.None
-                        });
-                    }
-                }
-                history.Add(superframe);
-            }
-            return history;
         }
     }
 
