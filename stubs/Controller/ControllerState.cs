@@ -14,7 +14,7 @@ namespace ControllerStandIn
     /// What the controller holds. It starts from a small default site and keeps what the program
     /// sends, so a saved value comes back on the next read.
     /// </summary>
-    public class ControllerState
+    public partial class ControllerState
     {
         /// <summary>
         /// Version 1.6 passes every feature gate of the program (the highest, Fast GPS, is

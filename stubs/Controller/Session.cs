@@ -9,7 +9,7 @@ namespace ControllerStandIn
     /// <summary>
     /// One program connected to the stand-in.
     /// </summary>
-    public class Session
+    public partial class Session
     {
         private readonly TcpClient client;
         private readonly Stream stream;
