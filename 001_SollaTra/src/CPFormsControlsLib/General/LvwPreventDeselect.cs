@@ -20,6 +20,7 @@ namespace CPFormsControlsLib.General
     {
         private const int WM_KEYDOWN = 0x0100;
         private const int WM_LBUTTONDOWN = 0x0201;
+        private const int WM_LBUTTONUP = 0x0202;
         private const int WM_LBUTTONDBLCLK = 0x0203;
         private const int WM_RBUTTONDOWN = 0x0204;
         private const int WM_RBUTTONUP = 0x0205;
@@ -30,6 +31,11 @@ namespace CPFormsControlsLib.General
         public event EventHandler SelectValidNextItem;
         public event EventHandler SelectValidPrevItemVert;
         public event EventHandler SelectValidNextItemVert;
+
+        /// <summary>
+        /// A dropped left button press drops its release too, which some runtimes select on.
+        /// </summary>
+        private bool isLeftButtonDropped;
 
         protected override void OnHandleCreated(EventArgs e)
         {
@@ -45,7 +51,7 @@ namespace CPFormsControlsLib.General
 
         public bool PreFilterMessage(ref Message m)
         {
-            if (m.Msg != WM_KEYDOWN && m.Msg != WM_LBUTTONDOWN && m.Msg != WM_LBUTTONDBLCLK && m.Msg != WM_RBUTTONDOWN && m.Msg != WM_RBUTTONUP)
+            if (m.Msg != WM_KEYDOWN && m.Msg != WM_LBUTTONDOWN && m.Msg != WM_LBUTTONUP && m.Msg != WM_LBUTTONDBLCLK && m.Msg != WM_RBUTTONDOWN && m.Msg != WM_RBUTTONUP)
             {
                 return false;
             }
@@ -59,6 +65,13 @@ namespace CPFormsControlsLib.General
             if (m.Msg == WM_KEYDOWN)
             {
                 return OnArrowKey((Keys)(m.WParam.ToInt64() & 0xFFFF));
+            }
+
+            if (m.Msg == WM_LBUTTONUP)
+            {
+                bool isDropped = isLeftButtonDropped;
+                isLeftButtonDropped = false;
+                return isDropped;
             }
 
             long lParam = m.LParam.ToInt64();
@@ -82,7 +95,8 @@ namespace CPFormsControlsLib.General
 
             if (item == null)
             {
-                return SelectedItems.Count > 0 && point.Y >= ItemsTop();
+                isLeftButtonDropped = SelectedItems.Count > 0 && point.Y >= ItemsTop();
+                return isLeftButtonDropped;
             }
 
             ValidateItemSelectionCancelArgs args = new ValidateItemSelectionCancelArgs(item);
@@ -91,6 +105,7 @@ namespace CPFormsControlsLib.General
             {
                 validate(this, args);
             }
+            isLeftButtonDropped = args.Cancel;
             return args.Cancel;
         }
 

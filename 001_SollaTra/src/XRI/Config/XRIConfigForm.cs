@@ -67,7 +67,6 @@ namespace SollaTra.XRI.Config
             dgvMultisite.MaxXrcSiteNumber = MAX_SITE_NUMBER;
             dgvMultisite.MinXrtGatewayNumber = MIN_SITE_NUMBER;
             dgvMultisite.MaxXrtGatewayNumber = MAX_SITE_NUMBER;
-            dgvMultisite.CheckDirty += new EventHandler(dgvMultisite_CheckDirty);
             btnSave.Enabled = false;
         }
 
@@ -98,6 +97,7 @@ namespace SollaTra.XRI.Config
                 txtAlias.Text = config.Alias;
                 txtAlias.TextChanged += new EventHandler(txtAlias_TextChanged);
                 dgvMultisite.DataSource = new BindingSource { DataSource = config.SiteInfoList };
+                dgvMultisite.CheckDirty += new EventHandler(dgvMultisite_CheckDirty);
             }
         }
 
