@@ -254,7 +254,7 @@ namespace SollaTra
 
             foreach (MelderiaNetConnection netConn in this.connectionList)
             {
-                if (!netConn.IsAuthenticated && netConn.Status != MelderiaNetConnection.NncStatus.AuthFailed && netConn.Status != MelderiaNetConnection.NncStatus.Faulted)
+                if (!netConn.IsAuthenticated && netConn.Status != MelderiaNetConnection.NncStatus.Unauthorized && netConn.Status != MelderiaNetConnection.NncStatus.Disconnected)
                 {
                     allConnected = false;
                     break;

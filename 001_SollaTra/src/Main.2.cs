@@ -288,7 +288,7 @@ namespace SollaTra
                                         // Operational. For any other role it is left as it was.
                                         switch (selectedControlRole)
                                         {
-                                            case FailoverRole.Master:
+                                            case FailoverRole.PRIMARY:
                                                 switchToToolStripMenuItem.Text =
                                                     Translator.Lang.GetString("@Main_KEY_86");
                                                 switchToToolStripMenuItem.Enabled = false;
@@ -297,7 +297,7 @@ namespace SollaTra
                                             case FailoverRole.Standby:
                                                 this.switchToToolStripMenuItem.Text =
                                                     Translator.Lang.GetString("@Main_KEY_87");
-                                                if (selectedControlState == FailoverState.Operational)
+                                                if (selectedControlState == FailoverState.Inactive)
                                                 {
                                                     switchToToolStripMenuItem.Enabled = true;
                                                 }
@@ -307,10 +307,10 @@ namespace SollaTra
                                                 }
                                                 break;
 
-                                            case FailoverRole.Slave:
+                                            case FailoverRole.SECONDARY:
                                                 this.switchToToolStripMenuItem.Text =
                                                     Translator.Lang.GetString("@Main_KEY_88");
-                                                if (selectedControlState == FailoverState.Operational)
+                                                if (selectedControlState == FailoverState.Inactive)
                                                 {
                                                     switchToToolStripMenuItem.Enabled = true;
                                                 }
@@ -395,8 +395,8 @@ namespace SollaTra
                                     {
                                         // On a non-Master control after failover, this display is
                                         // unavailable whatever isEnabled says.
-                                        if (selectedControlRole != FailoverRole.Master &&
-                                             selectedControlState == FailoverState.FailedOver)
+                                        if (selectedControlRole != FailoverRole.PRIMARY &&
+                                             selectedControlState == FailoverState.Active)
                                         {
                                             toolStripMenuItem.Enabled = false;
                                         }
@@ -421,8 +421,8 @@ namespace SollaTra
                                 }
                                 else
                                 {
-                                    if (selectedControlRole != FailoverRole.Master &&
-                                        selectedControlState == FailoverState.FailedOver)
+                                    if (selectedControlRole != FailoverRole.PRIMARY &&
+                                        selectedControlState == FailoverState.Active)
                                     {
                                         toolStripMenuItem.Enabled = false;
                                     }
@@ -452,8 +452,8 @@ namespace SollaTra
                                             }
                                             else
                                             {
-                                                if (selectedControlRole != FailoverRole.Master &&
-                                                     selectedControlState == FailoverState.FailedOver)
+                                                if (selectedControlRole != FailoverRole.PRIMARY &&
+                                                     selectedControlState == FailoverState.Active)
                                                 {
                                                     subItem.Enabled = false;
                                                 }
@@ -478,8 +478,8 @@ namespace SollaTra
                                         // features, or no connection is selected. In that case
                                         // only Upload stays reachable, and only for the
                                         // property-change file.
-                                        if (selectedControlRole != FailoverRole.Master &&
-                                            selectedControlState == FailoverState.FailedOver)
+                                        if (selectedControlRole != FailoverRole.PRIMARY &&
+                                            selectedControlState == FailoverState.Active)
                                         {
                                             if (selectedConnection != null &&
                                                 !selectedConnection.IsSupport12Features)
@@ -551,8 +551,8 @@ namespace SollaTra
                                         // On an Admin menu, switch-over is off for a Master
                                         // control and for any FailedOver state. This differs from
                                         // the Manager rule, which keys on Operational.
-                                        if (selectedControlRole == FailoverRole.Master ||
-                                            selectedControlState == FailoverState.FailedOver)
+                                        if (selectedControlRole == FailoverRole.PRIMARY ||
+                                            selectedControlState == FailoverState.Active)
                                         {
                                             subItem.Enabled = false;
                                         }
@@ -571,7 +571,7 @@ namespace SollaTra
                                         // User health needs 1.4 feature support and a state that
                                         // is not FailedOver. When it passes those checks and is
                                         // not open, it is enabled even if isEnabled is false.
-                                        if (selectedControlState == FailoverState.FailedOver)
+                                        if (selectedControlState == FailoverState.Active)
                                         {
                                             subItem.Enabled = false;
                                         }
@@ -606,8 +606,8 @@ namespace SollaTra
                                         // Configuration, Users and Multi-Site are failover-gated.
                                         // Other named settings entries only follow isEnabled and
                                         // the open marker.
-                                        if (selectedControlRole != FailoverRole.Master &&
-                                            selectedControlState == FailoverState.FailedOver)
+                                        if (selectedControlRole != FailoverRole.PRIMARY &&
+                                            selectedControlState == FailoverState.Active)
                                         {
                                             subItem.Enabled = false;
                                         }
@@ -661,7 +661,7 @@ namespace SollaTra
                 // The window receives the connection and the MELDERIA version taken from the last known
                 // info. LastKnownMelderiaInfo must be non-null here, or this line throws.
                 var upload = new MelderiaPropertiesFileUpload(selectedConnection.Con,
-                    selectedConnection.LastKnownMelderiaInfo.GetMelderiaVersionLong);
+                    (ulong)selectedConnection.LastKnownMelderiaInfo.GetMelderiaVersionLong);
                 var window = AddWindowButton(upload);
                 // Tag holds the taskbar button so the close handler can remove it.
                 upload.Tag = window;

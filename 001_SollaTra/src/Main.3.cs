@@ -9,14 +9,9 @@ using System.Threading;
 using System.Windows.Forms;
 using CPFormsControlsLib;
 using CPFormsControlsLib.Firmware;
-using CPFormsControlsLib.L10n;
 using CPFormsControlsLib.UserRoles;
 using SytaDor;
 using SytaDor.Connections;
-using SytaDor.ConventionalPeerVersion;
-using SytaDor.Crypto;
-using SytaDor.FirstTimePasswords;
-using SytaDor.NetworkInfo.TwoWayTimer;
 using SytaDor.UserRole;
 using SollaTra.XRI.DeviceControl;
 using SollaTra.XRI.Log;
@@ -80,7 +75,7 @@ namespace SollaTra
                     tssNetworkId.Text = String.Format(Translator.Lang.GetString("@Main_KEY_18"), selCon.LastKnownConfiguration.LOCAL_NET_ID.ToString());
                     tssSiteNumber.Text = String.Format(Translator.Lang.GetString("@Main_KEY_19"), selCon.LastKnownConfiguration.LOCAL_SITE_ID.ToString());
                     // siteId keeps the last known local site id, for use outside this method.
-                    this.siteId = selCon.LastKnownConfiguration.LOCAL_SITE_ID;
+                    siteId = selCon.LastKnownConfiguration.LOCAL_SITE_ID;
                 }
                 else
                 {
@@ -148,7 +143,7 @@ namespace SollaTra
             {
                 switch (role)
                 {
-                    case UserRolesEnum.Admin:
+                    case UserRolesEnum.ADMIN:
                     {
                         this.xriSettingToolStripMenuItem.Enabled = true;
                         this.xriNetworkToolStripMenuItem.Enabled = true;
@@ -165,7 +160,7 @@ namespace SollaTra
                         }
                         break;
                     }
-                    case UserRolesEnum.Manager:
+                    case UserRolesEnum.MANAGER:
                     {
                         this.xriSettingToolStripMenuItem.Enabled = true;
                         this.xriNetworkToolStripMenuItem.Enabled = true;
@@ -189,7 +184,7 @@ namespace SollaTra
                         }
                         break;
                     }
-                    case UserRolesEnum.Monitor:
+                    case UserRolesEnum.MONITOR:
                     {
                         this.xriSettingToolStripMenuItem.Enabled = true;
                         this.xriConfigurationToolStripMenuItem.Enabled = true;
@@ -227,7 +222,7 @@ namespace SollaTra
                     }
                     // The Accountant role gets only the call log functions. Settings, network,
                     // site control and the event log are switched off.
-                    case UserRolesEnum.Accountant:
+                    case UserRolesEnum.ACCOUNTANT:
                     {
                         this.xriSettingToolStripMenuItem.Enabled = false;
                         this.xriNetworkToolStripMenuItem.Enabled = false;
@@ -255,16 +250,16 @@ namespace SollaTra
         {
             switch (CurrentUserRole)
             {
-                case UserRolesEnum.Admin:
+                case UserRolesEnum.ADMIN:
                     SetAdminXriMenuItems();
                     break;
-                case UserRolesEnum.Accountant:
+                case UserRolesEnum.ACCOUNTANT:
                     SetAccountantXriMenuItems();
                     break;
-                case UserRolesEnum.Manager:
+                case UserRolesEnum.MANAGER:
                     SetManagerXriMenuItems();
                     break;
-                case UserRolesEnum.Monitor:
+                case UserRolesEnum.MONITOR:
                     SetMonitorXriMenuItems();
                     break;
                 default:

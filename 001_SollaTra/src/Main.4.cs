@@ -3,39 +3,20 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using XirConfigurationLib;
-using SrHandler;
-using SollaTra.SharedResourceManager.ManageSharedResources;
-using Melderia.SystemManagement;
 using SytaDor.UserRole;
 using CPFormsControlsLib;
 using System.Diagnostics;
 using SytaDor;
 using SytaDor.Connections;
-using SytaDor.MelderiaFuture;
 using SollaTra.XRI;
 using SollaTra.XRI.Log.CallLog;
 using SollaTra.XRI.Log.EventLog;
 using CPFormsControlsLib.EventLogViewer;
 using CPFormsControlsLib.MelderiaDateTime;
 using System.ServiceModel;
-using SytaDor.MelderiaMota;
-using SollaTra.Pings;
-using SollaTra.CallMonitor;
 using CPFormsControlsLib.FileUpload;
-using SytaDor.Licensing.LoadKeyFile;
-using SollaTra.Licensing.FeatureLicensing;
-using SollaTra.Licensing.Registration;
-using SytaDor.ConfigurationFile;
-using SytaDor.Licensing;
-using SytaDor.Registration;
-using SollaTra.Fgps.Monitor.Flowable;
 using SollaTra.Fgps.HistoricalData;
 using System.IO.Ports;
-using SollaTra.Pcp.CCB;
-using SollaTra.Pcp.AudioSettingsMonitor;
-using SollaTra.Pcp.Keypad.MonitorKeypad;
-using SollaTra.Pcp.LedsMonitor;
 using SytaDor.Fgps;
 
 namespace SollaTra
@@ -57,7 +38,7 @@ namespace SollaTra
                 // log window exists at a time. xriEvForm_Closed restores it.
                 eventLogToolStripMenuItem.Enabled = false;
                 eventLogToolStripMenuItem.Text += OPEN_MENU_ITEM_SUFFIX;
-                var xriEvForm = new EventViewerDatabound(c.Con, UserRolesEnum.Admin, new XRI.Log.EventLog.EventLogAdapterXri(), myPath);
+                var xriEvForm = new EventViewerDatabound(c.Con, UserRolesEnum.ADMIN, new XRI.Log.EventLog.EventLogAdapterXri(), myPath);
 
                 xriEvForm.FormClosed += new FormClosedEventHandler(xriEvForm_Closed);
                 xriEvForm.MdiParent = this;
@@ -97,7 +78,7 @@ namespace SollaTra
             if (CheckForOpenSettings() && c != null)
             {
 
-                var xriDtForm = new DateTimeForm(c, SytaDor.Failover.FailoverState.Master);
+                var xriDtForm = new DateTimeForm(c, SytaDor.Failover.FailoverState.Active);
 
                 xriDtForm.Tag = AddWindowButton(xriDtForm);
                 xriDtForm.FormClosed += new FormClosedEventHandler(xriDt_FormClosed);
@@ -190,7 +171,7 @@ namespace SollaTra
             // find my way back to connection send context
             if (c != null)
             {
-                var frmFgpsDataLog = new FrmFgpsHistoricalData(c.Con, myPath);
+                var frmFgpsDataLog = new FrmFgpsHistoricalData(c.Con, myPath, null);
                 frmFgpsDataLog.Tag = AddWindowButton(frmFgpsDataLog);
                 frmFgpsDataLog.FormClosed += new FormClosedEventHandler(saFgpsLog_FormClosed);
                 frmFgpsDataLog.MdiParent = this;
@@ -290,7 +271,7 @@ namespace SollaTra
                 {
 
                     // SendWait blocks the UI thread until the site answers or the wait ends.
-                    CPFormsControlsLib.CyritraTrans trn = new CPFormsControlsLib.CyritraTrans(c.Con);
+                    SytaDor.Connections.CyritraTrans trn = new SytaDor.Connections.CyritraTrans(c.Con);
                     var fgpsClr = new SytaDor.Fgps.CyritraFgpsHistDataClear();
 
                     // Send the query
@@ -420,22 +401,6 @@ namespace SollaTra
                     c.Disconnect();
                 }
             }
-        }
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">
-        /// True if managed resources should be disposed; otherwise, false.
-        /// </param>
-        protected override void Dispose(bool disposing)
-        {
-            // components is null when the designer created no components.
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
     }

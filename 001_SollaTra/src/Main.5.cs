@@ -25,9 +25,9 @@ namespace SollaTra
         public static string appDataTempPath = myPath + "\\Connection\\";
         public static string appTempPath = Path.GetDirectoryName(Application.StartupPath);
         /// <summary>
-        /// Starts at Read, so the role stays at Read access until it is assigned.
+        /// Starts at MONITOR (read access), so the role stays at read access until it is assigned.
         /// </summary>
-        public static UserRole.UserRolesEnum CurrentUserRole = UserRole.UserRolesEnum.Read;
+        public static SytaDor.UserRole.UserRolesEnum CurrentUserRole = SytaDor.UserRole.UserRolesEnum.MONITOR;
         public static bool isDownloading = false;
         public static int siteId = 0;
         public static IPAddress localIpAddress = null;

@@ -572,7 +572,7 @@ namespace SollaTra
             // 
             resources.ApplyResources(this.usersToolStripMenuItem1, "usersToolStripMenuItem1");
             this.usersToolStripMenuItem1.Name = "usersToolStripMenuItem1";
-            this.usersToolStripMenuItem1.Click += new System.EventHandler(this.usersToolStripMenuItem_Click);
+            this.usersToolStripMenuItem1.Click += new System.EventHandler(this.usersToolStripMenuItem1_Click);
             // 
             // groupsToolStripMenuItem
             // 

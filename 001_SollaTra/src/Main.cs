@@ -9,6 +9,7 @@ using SytaDor.Util;
 using SytaDor.Failover;
 using System.IO;
 using SollaTra.XRI.Config;
+using ComEnum = SytaDor.Util.ComEnum;
 
 namespace SollaTra
 {
@@ -70,139 +71,6 @@ namespace SollaTra
         private List<UploadDownloadType> openUploadDownloadProcesses = new List<UploadDownloadType>();
 
         private CpDeviceInfoCache diCache = new CpDeviceInfoCache(myPath);
-
-        #endregion
-
-        #region Controls
-
-        private System.ComponentModel.IContainer components;
-        private MenuStrip menuStrip1;
-        private ToolStripMenuItem connectToolStripMenuItem;
-        private ToolStripMenuItem settingsToolStripMenuItem;
-        private ToolStripMenuItem configurationToolStripMenuItem;
-        private ToolStripMenuItem usersToolStripMenuItem;
-        private ToolStripMenuItem helpToolStripMenuItem;
-        private StatusStrip statusStrip1;
-        private ToolStripStatusLabel tssStatus;
-        private ToolStrip toolStrip1;
-        private ToolStripMenuItem networkToolStripMenuItem;
-        private ToolStripMenuItem settingsToolStripMenuItem1;
-        private ToolStripMenuItem multiSiteToolStripMenuItem;
-        private ToolStripMenuItem disconnectToolStripMenuItem1;
-        private ToolStripMenuItem siteControlToolStripMenuItem;
-        private ToolStripMenuItem rebootToolStripMenuItem;
-        private ToolStripMenuItem uploadToolStripMenuItem;
-        private ToolStripMenuItem oTAFirmwareFileToolStripMenuItem;
-        private ToolStripMenuItem firmwareToolStripMenuItem;
-        private ToolStripMenuItem aboutToolStripMenuItem;
-        private ToolStripMenuItem statusToolStripMenuItem;
-        private ToolStripStatusLabel tssSiteNumber;
-        private ToolStripStatusLabel tssSiteVersion;
-        private ToolStripMenuItem realTimeDisplayToolStripMenuItem;
-        private ToolStripMenuItem socketToolStripMenuItem;
-        private ToolStripMenuItem serialToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator3;
-        private ToolStripSeparator toolStripSeparator2;
-        private ToolStripMenuItem backupToolStripMenuItem;
-        private ToolStripLabel lblGenerate;
-        private ToolStripTextBox tbGenerate;
-        private ToolStripButton btnGenerate;
-        private ToolStripMenuItem generateToolStripMenuItem;
-        private ToolStripMenuItem usersToolStripMenuItem1;
-        private ToolStripMenuItem groupsToolStripMenuItem;
-        private ToolStripMenuItem dateTimeToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator1;
-        private ToolStripSeparator toolStripSeparator4;
-        private ToolStripMenuItem copyUsersToolStripMenuItem;
-        private ToolStripMenuItem logsToolStripMenuItem;
-        private ToolStripMenuItem userRolesToolStripMenuItem;
-        private FlowLayoutPanel flpWindowButtons;
-        private ToolStripMenuItem windowsToolStripMenuItem;
-        private ToolStripMenuItem cascadeToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator7;
-        private ToolStripMenuItem tileHorizontallyToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator8;
-        private ToolStripMenuItem tileVerticallyToolStripMenuItem;
-        private ToolStripMenuItem airTimeLogsToolStripMenuItem;
-        private ToolStripMenuItem saveAsToolStripMenuItem;
-        private ToolStripMenuItem exportToToolStripMenuItem;
-        private ToolStripMenuItem clearLogsToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator9;
-        private ToolStripMenuItem eventLogsToolStripMenuItem;
-        private ToolStripMenuItem contentsToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator10;
-        private ToolStripSeparator toolStripSeparator13;
-        private ToolStripSeparator toolStripSeparator12;
-        private ToolStripSeparator toolStripSeparator11;
-        private ToolStripMenuItem featuresToolStripMenuItem;
-        private ToolStripMenuItem sitedashboardToolStripMenuItem;
-        private ToolStripMenuItem faultToolStripMenuItem;
-        private ToolStripMenuItem managementStripMenuItem;
-        private ToolStripMenuItem notificationStripMenuItem;
-        private ToolStripMenuItem smtpStripMenuItem;
-        private ToolStripMenuItem oTAFrequencyFileToolStripMenuItem;
-        private ToolStripMenuItem oTACodeplugFileToolStripMenuItem;
-        private ToolStripMenuItem findUserToolStripMenuItem;
-        private ToolStripStatusLabel tssNetworkId;
-        private ToolStripMenuItem crStripMenuItem;
-        private ToolStripMenuItem switchToToolStripMenuItem;
-        private ToolStripStatusLabel tssControllerRole;
-        private ToolStripMenuItem propertiesChangeFileToolStripMenuItem;
-        private ToolStripMenuItem factoryDefaultToolStripMenuItem;
-        private ToolTip menuToolTip;
-        private ToolStripMenuItem resetSiteConfigurationToolStripMenuItem;
-        private ToolStripStatusLabel tssNumberOfReboots;
-        private ToolStripMenuItem userHealthToolStripMenuItem;
-        private MenuStrip xriMenuStrip;
-        private ToolStripMenuItem xriDisconnectToolStripMenuItem;
-        private ToolStripMenuItem xriSiteDashboardToolStripMenuItem;
-        private ToolStripMenuItem xriSettingToolStripMenuItem;
-        private ToolStripMenuItem xriConfigurationToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator14;
-        private ToolStripMenuItem xriMultiSitesToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator15;
-        private ToolStripMenuItem xriSiteCtrlToolStripMenuItem;
-        private ToolStripMenuItem xriNetworkToolStripMenuItem;
-        private ToolStripMenuItem xriLogToolStripMenuItem;
-        private ToolStripMenuItem xriWindowsToolStripMenuItem;
-        private ToolStripMenuItem xriHelpToolStripMenuItem;
-        private ToolStripMenuItem xriUploadToolStripMenuItem;
-        private ToolStripMenuItem xriPromptToolStripMenuItem;
-        private ToolStripMenuItem xriFirmwareToolStripMenuItem;
-        private ToolStripMenuItem xriUserRoleToolStripMenuItem;
-        private ToolStripMenuItem xriContactsToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator16;
-        private ToolStripMenuItem xriBackupRestoreToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator17;
-        private ToolStripMenuItem xriSiteStatusToolStripMenuItem;
-        private ToolStripMenuItem xriGatewayToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator18;
-        private ToolStripMenuItem callLogToolStripMenuItem;
-        private ToolStripMenuItem downLoadToolStripMenuItem;
-        private ToolStripMenuItem clearCallLogToolStripMenuItem;
-        private ToolStripMenuItem eventLogToolStripMenuItem;
-        private ToolStripStatusLabel tssSiteOsVersion;
-        private ToolStripMenuItem xriContentsToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator19;
-        private ToolStripMenuItem xriAboutToolStripMenuItem;
-        private ToolStripMenuItem xriRebootToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator20;
-        private ToolStripMenuItem xriDateTimeToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator21;
-        private ToolStripMenuItem xriCascadeToolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator22;
-        private ToolStripMenuItem xriTileHorizontoolStripMenuItem;
-        private ToolStripSeparator toolStripSeparator23;
-        private ToolStripMenuItem xriTileVerticalToolStripMenuItem;
-        private ToolStripMenuItem xriFeaturesToolStrip;
-        private ToolStripSeparator toolStripSep1;
-        private ToolStripMenuItem xriPropertiesChangeFileToolStripMenuItem;
-        private ToolStripMenuItem fgpsTwToolStripMenuItem;
-        private ToolStripMenuItem fgpsHistoricalDataLoggingToolStripMenuItem;
-        private ToolStripMenuItem saveAsToolStripMenuItem_FgpsLog;
-        private ToolStripMenuItem exportToToolStripMenuItem_FgpsLog;
-        private ToolStripMenuItem clearLogsToolStripMenuItem_FgpsLog;
-        private ToolStripMenuItem xriCallLogExportToolStripMenuItem;
 
         #endregion
 
@@ -590,7 +458,7 @@ namespace SollaTra
                 // menus and app type, as for a non-XRC device.
                 if (args.NewSelConnection != null)
                 {
-                    MelderiaConnectionArgs conArgs = args.NewSelConnection.Args;
+                    MelderiaSingleConnectionArgs conArgs = args.NewSelConnection.Args;
                     if (sdb != null)
                     {
                         if (sdb.WindowState == FormWindowState.Minimized)
@@ -605,18 +473,18 @@ namespace SollaTra
                     // type.
                     if(conArgs.Device == (int)MelderiaConnectionDevices.XRC_MOBILE) {
                         SetXRIMainMenuItem(true);
-                        AppIdentifier.Instance.AppType = ComEnum.DeviceTypeEnum.XRC9000_REPEATER;
+                        AppIdentifier.Instance.AppType = ComEnum.DeviceTypeEnum.XRI;
                         HandleXriSelConnChanged(args);
                     } else {
                         SetXRIMainMenuItem(false);
-                        AppIdentifier.Instance.AppType = ComEnum.DeviceTypeEnum.CP_REPEATER;
+                        AppIdentifier.Instance.AppType = ComEnum.DeviceTypeEnum.XRC;
                         HandleSelConnChanged(args);
                     }                    
                 }
                 else
                 {
                     SetXRIMainMenuItem(false);
-                    AppIdentifier.Instance.AppType = ComEnum.DeviceTypeEnum.CP_REPEATER;
+                    AppIdentifier.Instance.AppType = ComEnum.DeviceTypeEnum.XRC;
                     HandleSelConnChanged(args);
                 }
 

@@ -17,7 +17,7 @@ namespace SollaTra {
 
             // If connected to a site, then launch
             if (cyritraCon != null) {
-                CPFormsControlsLib.AirLog.AirLogger eh = new CPFormsControlsLib.AirLog.AirLogger(cyritraCon.Con, this.myPath);
+                CPFormsControlsLib.AirLog.AirLogger eh = new CPFormsControlsLib.AirLog.AirLogger(cyritraCon.Con, myPath);
 
 
                 // Setup taskbar button
@@ -114,7 +114,7 @@ namespace SollaTra {
                 Translator.Lang.GetString("@Main_KEY_50"), MessageBoxButtons.YesNoCancel) == DialogResult.Yes) {
                 SytaDor.Connections.MelderiaNetConnection cyritraCon = SelectedConnection;
                 if (cyritraCon != null) {
-                    CPFormsControlsLib.CyritraTrans nn4 = new CPFormsControlsLib.CyritraTrans(cyritraCon.Con);
+                    SytaDor.Connections.CyritraTrans nn4 = new SytaDor.Connections.CyritraTrans(cyritraCon.Con);
 
                     SytaDor.CyritraAirLoggerClear cyritraAirClear = new SytaDor.CyritraAirLoggerClear();
 
@@ -141,7 +141,7 @@ namespace SollaTra {
 
             // If connected to a site, then launch
             if (cyritraCon != null) {
-                CPFormsControlsLib.EventLogViewer.NewEventViewer nel = new CPFormsControlsLib.EventLogViewer.NewEventViewer(cyritraCon, this.myPath, this.appDataTempPath);
+                CPFormsControlsLib.EventLogViewer.NewEventViewer nel = new CPFormsControlsLib.EventLogViewer.NewEventViewer(cyritraCon, myPath, appDataTempPath);
                             
                 // Setup taskbar button
                 nel.Tag = AddWindowButton(nel);
@@ -692,7 +692,7 @@ namespace SollaTra {
                         case SytaDor.Failover.FailoverRole.MultipleFailovers:
                             sb.Append(Translator.Lang.GetString("@Main_KEY_71"));
                             break;
-                        case SytaDor.Failover.FailoverRole.StandAlone:
+                        case SytaDor.Failover.FailoverRole.STAND_ALONE:
                         default:
                             sb.Append(Translator.Lang.GetString("@Main_KEY_72"));
                             break;
@@ -723,7 +723,7 @@ namespace SollaTra {
                     // Disable the Main menu entirely except for the Help Menu
                     ToggleMainMenuStatePreserveX(false);
 
-                    CPFormsControlsLib.CyritraTrans nn4 = new CPFormsControlsLib.CyritraTrans(ncn.Con);
+                    SytaDor.Connections.CyritraTrans nn4 = new SytaDor.Connections.CyritraTrans(ncn.Con);
 
                     SytaDor.CyritraSwitchControllerRequest nnmr = new SytaDor.CyritraSwitchControllerRequest();
 
@@ -736,7 +736,7 @@ namespace SollaTra {
                             sb.Append(Translator.Lang.GetString("@Main_KEY_76"));
                             if (ncn.LastKnownMelderiaInfo != null) {
                                 switch (ncn.LastKnownMelderiaInfo.Role) {
-                                    case SytaDor.Failover.FailoverRole.StandAlone:
+                                    case SytaDor.Failover.FailoverRole.STAND_ALONE:
                                         sb.Append(Translator.Lang.GetString("@Main_KEY_77"));
                                         break;
                                     case SytaDor.Failover.FailoverRole.AssocitedFailover:

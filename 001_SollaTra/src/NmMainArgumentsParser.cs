@@ -42,6 +42,17 @@ namespace SollaTra
             PATH_TO_GROUP_FILE = 3,
         }
 
+        /// <summary>
+        /// Where a caller building a group start line puts the user, the connection type and the
+        /// group file; the same positions as GROUP_ARG_POSITIONS.
+        /// </summary>
+        public enum ARG_POSITIONS
+        {
+            USER = GROUP_ARG_POSITIONS.USERNAME,
+            AUTOLOGIN = GROUP_ARG_POSITIONS.CONNECTION_TYPE,
+            GROUP_FILE = GROUP_ARG_POSITIONS.PATH_TO_GROUP_FILE,
+        }
+
         public enum GROUP_FILE_CONNECTION_TYPES
         {
             SOCKET_CONNECTION = 1,
@@ -277,7 +288,7 @@ namespace SollaTra
                                 connWithStatusArgs.SecurityToken = token;
                             }
 
-                            var connectionStatus = MelderiaNetConnection.NncStatus.NCC_OFFLINE;
+                            var connectionStatus = MelderiaNetConnection.NncStatus.Disconnected;
                             Int32 fromGroupFileStatus;
                             if (Int32.TryParse(connInfo[i + (Int32)GROUP_FILE_TOKEN_POSITIONS.CONNECTION_STATUS_OFFSET], out fromGroupFileStatus))
                             {
@@ -285,13 +296,13 @@ namespace SollaTra
                             }
                             // Any status other than online or ready, or one that fails to parse,
                             // starts as offline.
-                            if (connectionStatus == MelderiaNetConnection.NncStatus.NCC_ONLINE || connectionStatus == MelderiaNetConnection.NncStatus.NNC_READY)
+                            if (connectionStatus == MelderiaNetConnection.NncStatus.ConnectionEstablished || connectionStatus == MelderiaNetConnection.NncStatus.Connected)
                             {
                                 connWithStatusArgs.InitialStatus = connectionStatus;
                             }
                             else
                             {
-                                connWithStatusArgs.InitialStatus = MelderiaNetConnection.NncStatus.NCC_OFFLINE;
+                                connWithStatusArgs.InitialStatus = MelderiaNetConnection.NncStatus.Disconnected;
                             }
 
                             connWithStatusArgs.TimeoutIntervalMs = 30000;

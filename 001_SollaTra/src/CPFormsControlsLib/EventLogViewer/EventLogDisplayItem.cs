@@ -1,0 +1,23 @@
+using System;
+
+namespace CPFormsControlsLib.EventLogViewer
+{
+    /// <summary>
+    /// One row of an event log viewer.
+    /// </summary>
+    public class EventLogDisplayItem
+    {
+        public EventLogDisplayItem(DateTime time, string eventType, string details)
+        {
+            Time = time;
+            EventType = eventType;
+            Details = details;
+        }
+
+        public DateTime Time { get; private set; }
+
+        public string EventType { get; private set; }
+
+        public string Details { get; private set; }
+    }
+}
