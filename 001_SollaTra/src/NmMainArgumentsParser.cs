@@ -153,10 +153,9 @@ namespace SollaTra
             connArgs.UserName = args[(Int32)SOCKET_ARG_POSITIONS.USERNAME];
             connArgs.Host = args[(Int32)SOCKET_ARG_POSITIONS.IPADDRESS];
 
-            Int16 port = 0;
-            // A port that does not fit Int16 (above 32767) fails to parse and the port is left
-            // unset.
-            if (Int16.TryParse(args[(Int32)SOCKET_ARG_POSITIONS.PORT], out port))
+            Int32 port = 0;
+            // A port that fails to parse is left unset.
+            if (Int32.TryParse(args[(Int32)SOCKET_ARG_POSITIONS.PORT], out port))
             {
                 connArgs.Port = port;
             }
