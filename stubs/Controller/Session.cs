@@ -9,7 +9,7 @@ namespace ControllerStandIn
     /// <summary>
     /// One program connected to the stand-in.
     /// </summary>
-    public class Session
+    public partial class Session
     {
         private readonly TcpClient client;
         private readonly Stream stream;
@@ -25,6 +25,16 @@ namespace ControllerStandIn
         public byte[] ChallengeCode { get; set; }
         public bool IsChallengePassed { get; set; }
         public bool IsAuthenticated { get; set; }
+
+        /// <summary>
+        /// The file type of the upload the program announced last.
+        /// </summary>
+        public int UploadFileType { get; set; }
+
+        /// <summary>
+        /// The real-time display feed, while the program watches it.
+        /// </summary>
+        public System.Threading.Timer RtdFeed { get; set; }
 
         /// <summary>
         /// The messages the program sends, until it closes the connection.
