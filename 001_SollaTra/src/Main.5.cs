@@ -12,7 +12,7 @@ namespace SollaTra
     public partial class Main : Form, IMainFrm
     {
         public static string VERSION_TYPE = "R";
-        public static string VERSION = VERSION_TYPE + "01.60." + Assembly.GetExecutingAssembly().GetName().Version.Build.ToString() + "." + Assembly.GetEntryAssembly().GetName().Version.Revision.ToString();
+        public static string VERSION = VERSION_TYPE + "01.60." + Assembly.GetExecutingAssembly().GetName().Version.Build.ToString() + "." + Assembly.GetExecutingAssembly().GetName().Version.Revision.ToString();
         public static string myPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\GARLEVIK Connect Plus Network Manager";
         /// <summary>
         /// This takes the parent folder of CommonAppDataPath, not the path itself.
