@@ -1011,7 +1011,8 @@ namespace SollaTra
                     sdb.MdiParent = this;
                     sdb.Show();
                     xriSiteDashboardToolStripMenuItem.Enabled = false;
-                    xriSiteDashboardToolStripMenuItem.Text += OPEN_MENU_ITEM_SUFFIX;
+                    if (!xriSiteDashboardToolStripMenuItem.Text.Contains(OPEN_MENU_ITEM_SUFFIX))
+                        xriSiteDashboardToolStripMenuItem.Text += OPEN_MENU_ITEM_SUFFIX;
 
                 }
                 else if (sdb.WindowState == FormWindowState.Minimized)
