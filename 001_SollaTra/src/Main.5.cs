@@ -12,7 +12,7 @@ namespace SollaTra
     public partial class Main : Form, IMainFrm
     {
         public static string VERSION_TYPE = "R";
-        public static string VERSION = VERSION_TYPE + "01.60." + Assembly.GetExecutingAssembly().GetName().Version.Build.ToString() + "." + Assembly.GetEntryAssembly().GetName().Version.Revision.ToString();
+        public static string VERSION = VERSION_TYPE + "01.60." + Assembly.GetExecutingAssembly().GetName().Version.Build.ToString() + "." + Assembly.GetExecutingAssembly().GetName().Version.Revision.ToString();
         public static string myPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\GARLEVIK Connect Plus Network Manager";
         /// <summary>
         /// This takes the parent folder of CommonAppDataPath, not the path itself.
@@ -25,9 +25,9 @@ namespace SollaTra
         public static string appDataTempPath = myPath + "\\Connection\\";
         public static string appTempPath = Path.GetDirectoryName(Application.StartupPath);
         /// <summary>
-        /// Starts at Read, so the role stays at Read access until it is assigned.
+        /// Starts at MONITOR (read access), so the role stays at read access until it is assigned.
         /// </summary>
-        public static UserRole.UserRolesEnum CurrentUserRole = UserRole.UserRolesEnum.Read;
+        public static SytaDor.UserRole.UserRolesEnum CurrentUserRole = SytaDor.UserRole.UserRolesEnum.MONITOR;
         public static bool isDownloading = false;
         public static int siteId = 0;
         public static IPAddress localIpAddress = null;

@@ -42,6 +42,17 @@ namespace SollaTra
             PATH_TO_GROUP_FILE = 3,
         }
 
+        /// <summary>
+        /// Where a caller building a group start line puts the user, the connection type and the
+        /// group file; the same positions as GROUP_ARG_POSITIONS.
+        /// </summary>
+        public enum ARG_POSITIONS
+        {
+            USER = GROUP_ARG_POSITIONS.USERNAME,
+            AUTOLOGIN = GROUP_ARG_POSITIONS.CONNECTION_TYPE,
+            GROUP_FILE = GROUP_ARG_POSITIONS.PATH_TO_GROUP_FILE,
+        }
+
         public enum GROUP_FILE_CONNECTION_TYPES
         {
             SOCKET_CONNECTION = 1,
@@ -142,10 +153,9 @@ namespace SollaTra
             connArgs.UserName = args[(Int32)SOCKET_ARG_POSITIONS.USERNAME];
             connArgs.Host = args[(Int32)SOCKET_ARG_POSITIONS.IPADDRESS];
 
-            Int16 port = 0;
-            // A port that does not fit Int16 (above 32767) fails to parse and the port is left
-            // unset.
-            if (Int16.TryParse(args[(Int32)SOCKET_ARG_POSITIONS.PORT], out port))
+            Int32 port = 0;
+            // A port that fails to parse is left unset.
+            if (Int32.TryParse(args[(Int32)SOCKET_ARG_POSITIONS.PORT], out port))
             {
                 connArgs.Port = port;
             }
@@ -277,7 +287,7 @@ namespace SollaTra
                                 connWithStatusArgs.SecurityToken = token;
                             }
 
-                            var connectionStatus = MelderiaNetConnection.NncStatus.NCC_OFFLINE;
+                            var connectionStatus = MelderiaNetConnection.NncStatus.Disconnected;
                             Int32 fromGroupFileStatus;
                             if (Int32.TryParse(connInfo[i + (Int32)GROUP_FILE_TOKEN_POSITIONS.CONNECTION_STATUS_OFFSET], out fromGroupFileStatus))
                             {
@@ -285,13 +295,13 @@ namespace SollaTra
                             }
                             // Any status other than online or ready, or one that fails to parse,
                             // starts as offline.
-                            if (connectionStatus == MelderiaNetConnection.NncStatus.NCC_ONLINE || connectionStatus == MelderiaNetConnection.NncStatus.NNC_READY)
+                            if (connectionStatus == MelderiaNetConnection.NncStatus.ConnectionEstablished || connectionStatus == MelderiaNetConnection.NncStatus.Connected)
                             {
                                 connWithStatusArgs.InitialStatus = connectionStatus;
                             }
                             else
                             {
-                                connWithStatusArgs.InitialStatus = MelderiaNetConnection.NncStatus.NCC_OFFLINE;
+                                connWithStatusArgs.InitialStatus = MelderiaNetConnection.NncStatus.Disconnected;
                             }
 
                             connWithStatusArgs.TimeoutIntervalMs = 30000;
