@@ -297,7 +297,7 @@ namespace SollaTra
                                             case FailoverRole.Standby:
                                                 this.switchToToolStripMenuItem.Text =
                                                     Translator.Lang.GetString("@Main_KEY_87");
-                                                if (selectedControlState == FailoverState.Inactive)
+                                                if (selectedControlState == FailoverState.Active)
                                                 {
                                                     switchToToolStripMenuItem.Enabled = true;
                                                 }
@@ -310,7 +310,7 @@ namespace SollaTra
                                             case FailoverRole.SECONDARY:
                                                 this.switchToToolStripMenuItem.Text =
                                                     Translator.Lang.GetString("@Main_KEY_88");
-                                                if (selectedControlState == FailoverState.Inactive)
+                                                if (selectedControlState == FailoverState.Active)
                                                 {
                                                     switchToToolStripMenuItem.Enabled = true;
                                                 }
@@ -396,7 +396,7 @@ namespace SollaTra
                                         // On a non-Master control after failover, this display is
                                         // unavailable whatever isEnabled says.
                                         if (selectedControlRole != FailoverRole.PRIMARY &&
-                                             selectedControlState == FailoverState.Active)
+                                             selectedControlState == FailoverState.Inactive)
                                         {
                                             toolStripMenuItem.Enabled = false;
                                         }
@@ -422,7 +422,7 @@ namespace SollaTra
                                 else
                                 {
                                     if (selectedControlRole != FailoverRole.PRIMARY &&
-                                        selectedControlState == FailoverState.Active)
+                                        selectedControlState == FailoverState.Inactive)
                                     {
                                         toolStripMenuItem.Enabled = false;
                                     }
@@ -453,7 +453,7 @@ namespace SollaTra
                                             else
                                             {
                                                 if (selectedControlRole != FailoverRole.PRIMARY &&
-                                                     selectedControlState == FailoverState.Active)
+                                                     selectedControlState == FailoverState.Inactive)
                                                 {
                                                     subItem.Enabled = false;
                                                 }
@@ -479,7 +479,7 @@ namespace SollaTra
                                         // only Upload stays reachable, and only for the
                                         // property-change file.
                                         if (selectedControlRole != FailoverRole.PRIMARY &&
-                                            selectedControlState == FailoverState.Active)
+                                            selectedControlState == FailoverState.Inactive)
                                         {
                                             if (selectedConnection != null &&
                                                 !selectedConnection.IsSupport12Features)
@@ -552,7 +552,7 @@ namespace SollaTra
                                         // control and for any FailedOver state. This differs from
                                         // the Manager rule, which keys on Operational.
                                         if (selectedControlRole == FailoverRole.PRIMARY ||
-                                            selectedControlState == FailoverState.Active)
+                                            selectedControlState == FailoverState.Inactive)
                                         {
                                             subItem.Enabled = false;
                                         }
@@ -571,7 +571,7 @@ namespace SollaTra
                                         // User health needs 1.4 feature support and a state that
                                         // is not FailedOver. When it passes those checks and is
                                         // not open, it is enabled even if isEnabled is false.
-                                        if (selectedControlState == FailoverState.Active)
+                                        if (selectedControlState == FailoverState.Inactive)
                                         {
                                             subItem.Enabled = false;
                                         }
@@ -607,7 +607,7 @@ namespace SollaTra
                                         // Other named settings entries only follow isEnabled and
                                         // the open marker.
                                         if (selectedControlRole != FailoverRole.PRIMARY &&
-                                            selectedControlState == FailoverState.Active)
+                                            selectedControlState == FailoverState.Inactive)
                                         {
                                             subItem.Enabled = false;
                                         }
