@@ -14,6 +14,7 @@ using CPFormsControlsLib.MelderiaDateTime;
 using CPFormsControlsLib.MultiSite;
 using CPFormsControlsLib.SiteStatus;
 using CPFormsControlsLib.UserReg;
+using CPFormsControlsLib.XclControlsLib;
 using SytaDor;
 using SytaDor.Connections;
 using SytaDor.Failover;
@@ -372,8 +373,9 @@ namespace SollaTra
         /// <summary>
         /// Sends the reboot request to the site of the connection; isConfirmed is true after a saved
         /// change that the user already agreed to reboot for, otherwise the user is asked first.
-        /// When the site acknowledges, the connection is closed, the user is told, and the
-        /// connection manager reconnects once the site has had REBOOT_TIMEOUT_MS to restart.
+        /// When the site acknowledges, the connection is closed, the user is told and gives the
+        /// login, and the connection manager reconnects once the site has had REBOOT_TIMEOUT_MS to
+        /// restart.
         /// </summary>
         private void RebootSite(MelderiaConnection connection, bool isConfirmed)
         {
@@ -392,9 +394,18 @@ namespace SollaTra
                 if (reply is CyritraAck)
                 {
                     netConnMgr.Disconnect(netConnection);
-                    Task.Delay(CommonConfig.REBOOT_TIMEOUT_MS).ContinueWith(task => netConnMgr.Reconnect(netConnection));
                     MessageBox.Show(this, Translator.Lang.GetString("@Main_Reboot_KEY_3"), Translator.Lang.GetString("@Main_Reboot_KEY_2"),
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    // A reconnect logs in afresh, so the user gives the login, as for the site
+                    // dashboard's Connect.
+                    using (SiteReconnectForm login = new SiteReconnectForm(netConnection))
+                    {
+                        if (login.ShowDialog(this) == DialogResult.OK)
+                        {
+                            netConnection.UserLoginArgs = login.UserLoginArgs;
+                            Task.Delay(CommonConfig.REBOOT_TIMEOUT_MS).ContinueWith(task => netConnMgr.Reconnect(netConnection));
+                        }
+                    }
                 }
                 else
                 {

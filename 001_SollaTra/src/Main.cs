@@ -215,14 +215,19 @@ namespace SollaTra
         }
 
         /// <summary>
-        /// Offline mode turns off every menu and disconnect but re-enables Help, so that Help is
-        /// the only menu that stays usable.
+        /// Offline mode turns off every menu and disconnect but re-enables Help, and Settings >
+        /// Features, which shows the features kept from earlier connections.
         /// </summary>
         private void DoOfflineMode() {
         	this.isOfflineMode = true;
             this.SetMenuStatus(false);
             disconnectToolStripMenuItem1.Enabled = false;
             this.helpToolStripMenuItem.Enabled = true;
+            foreach (ToolStripItem item in settingsToolStripMenuItem.DropDownItems)
+            {
+                item.Enabled = item == featuresToolStripMenuItem;
+            }
+            settingsToolStripMenuItem.Enabled = true;
 		}
 
 		private void netConnMgr_WinnerNetworkIdChosen(object sender, EventArgs e)

@@ -6,6 +6,11 @@ namespace SytaDor
 
         public override int OpCode { get { return OP_CODE; } }
 
+        /// <summary>
+        /// The site's clock, in milliseconds since 1970-01-01 UTC.
+        /// </summary>
+        public long Time;
+
         public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
     }
 }

@@ -5,6 +5,10 @@ namespace SytaDor.SiteStatus
     /// </summary>
     public class SiteStatusInfo : IMelderiaNetMsgElement
     {
+        public int SiteId;
+        public string IpAddress = "";
+        public bool IsOnline;
+
         public void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
     }
 }

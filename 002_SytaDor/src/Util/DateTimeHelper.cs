@@ -15,6 +15,14 @@ namespace SytaDor.Util
         }
 
         /// <summary>
+        /// A time as milliseconds since 1970-01-01 UTC.
+        /// </summary>
+        public static long DateTimeToJavaTime(DateTime dateTime)
+        {
+            return (long)(dateTime.ToUniversalTime() - JAVA_EPOCH).TotalMilliseconds;
+        }
+
+        /// <summary>
         /// A span as hours, minutes and seconds, e.g. "01:02:03".
         /// </summary>
         public static string GetElapsedTimeString(TimeSpan span)

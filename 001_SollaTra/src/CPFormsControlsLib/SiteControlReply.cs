@@ -1,0 +1,33 @@
+using SytaDor;
+
+namespace CPFormsControlsLib
+{
+    /// <summary>
+    /// The status line of the site control windows for a request that did not get the reply it
+    /// asked for.
+    /// </summary>
+    internal static class SiteControlReply
+    {
+        /// <summary>
+        /// NakReasonCode of a request the user's role may not make.
+        /// </summary>
+        public const int NAK_NO_PRIVILEGE = 12;
+
+        /// <summary>
+        /// No reply, a refusal for the user's role, or another refusal.
+        /// </summary>
+        public static string Describe(MelderiaNetMsg reply)
+        {
+            CyritraNak nak = reply as CyritraNak;
+            if (reply == null)
+            {
+                return Translator.Lang.GetString("@SiteControlReply_KEY_1");
+            }
+            if (nak != null && nak.NakReasonCode == NAK_NO_PRIVILEGE)
+            {
+                return Translator.Lang.GetString("@SiteControlReply_KEY_2");
+            }
+            return Translator.Lang.GetString("@SiteControlReply_KEY_3");
+        }
+    }
+}

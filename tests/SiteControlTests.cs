@@ -1,0 +1,276 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using CPFormsControlsLib.Failover;
+using CPFormsControlsLib.Features;
+using CPFormsControlsLib.MelderiaDateTime;
+using CPFormsControlsLib.SiteStatus;
+using CPFormsControlsLib.XclControlsLib;
+using MSI;
+using SytaDor;
+using SytaDor.Connections;
+using SytaDor.Failover;
+using SytaDor.Features.Cll;
+using SytaDor.Features.Disconnected;
+using SytaDor.UserRole;
+using SytaDor.Util;
+using Xunit;
+
+namespace SollaTra.Tests
+{
+    /// <summary>
+    /// The site control windows, opened on a connection to the stand-in and used through their
+    /// own controls.
+    /// </summary>
+    public class SiteControlTests
+    {
+        /// <summary>
+        /// As Main's RebootSite: the acknowledged site drops the connection, and the reconnect with
+        /// the login the user gives finds it counting the reboot.
+        /// </summary>
+        [Fact]
+        public void RebootedSiteIsReconnectedAndCountsTheReboot()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnMgr mgr = new MelderiaNetConnMgr(standIn.Args(), new CpDeviceInfoCache("."));
+                mgr.Start();
+                MelderiaNetConnection conn = mgr.Connections[0];
+                StandIn.WaitFor(() => conn.Status == MelderiaNetConnection.NncStatus.ConnectionEstablished, "connected");
+
+                Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(new CyritraReboot()));
+                StandIn.WaitFor(() => standIn.Controller.Sessions.Count == 0, "connection dropped");
+                mgr.Disconnect(conn);
+                OnUiThread(() =>
+                {
+                    using (SiteReconnectForm login = new SiteReconnectForm(conn))
+                    {
+                        login.Show();
+                        Find<TextBox>(login, "txtPassword").Text = StandIn.PASSWORD;
+                        Find<Button>(login, "btnOk").PerformClick();
+                        conn.UserLoginArgs = login.UserLoginArgs;
+                    }
+                });
+                mgr.Reconnect(conn);
+
+                StandIn.WaitFor(() => conn.Status == MelderiaNetConnection.NncStatus.ConnectionEstablished, "reconnected");
+                Assert.Equal(1UL, conn.LastKnownMelderiaInfo.MelderiaReboots);
+            }
+        }
+
+        [Fact]
+        public void NetworkSettingsSavedInTheFormComeBackUntilTheConfigurationIsReset()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = standIn.Connect();
+                string gateway = IPAddress.Loopback.ToString();
+                OnUiThread(() =>
+                {
+                    using (FrmControllerIpAddress form = new FrmControllerIpAddress(conn.Con))
+                    {
+                        form.Show();
+                        Assert.Equal("1", Find<TextBox>(form, "txtSiteId").Text);
+                        Find<TextBox>(form, "txtSiteId").Text = "7";
+                        Find<TextBox>(form, "txtGateway").Text = gateway;
+                        Find<Button>(form, "btnSave").PerformClick();
+                        Assert.True(form.disconnect);
+                    }
+                    using (FrmControllerIpAddress form = new FrmControllerIpAddress(conn.Con))
+                    {
+                        form.Show();
+                        Assert.Equal("7", Find<TextBox>(form, "txtSiteId").Text);
+                        Assert.Equal(gateway, Find<TextBox>(form, "txtGateway").Text);
+                    }
+                });
+
+                // As Main's FactoryDefaultMelderiaConfiguration.
+                CyritraResetConfiguration reset = new CyritraResetConfiguration { ResetFlags = CommonConfig.RESET_CONFIGURATION };
+                Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(reset));
+                Assert.True(conn.UpdateConfiguration());
+                Assert.Equal(1, conn.LastKnownConfiguration.LOCAL_SITE_ID);
+            }
+        }
+
+        [Fact]
+        public void SaveRefusedToAMonitorIsReportedAndNeedsNoReconnect()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                standIn.State.UserRole = UserRolesEnum.MONITOR;
+                MelderiaNetConnection conn = standIn.Connect();
+                OnUiThread(() =>
+                {
+                    using (FrmControllerIpAddress form = new FrmControllerIpAddress(conn.Con))
+                    {
+                        form.Show();
+                        Find<TextBox>(form, "txtSiteId").Text = "7";
+                        Find<Button>(form, "btnSave").PerformClick();
+                        Assert.Equal("@SiteControlReply_KEY_2", Find<Label>(form, "lblStatus").Text);
+                        Assert.False(form.disconnect);
+                    }
+                });
+                Assert.Equal(1, standIn.State.SiteId);
+            }
+        }
+
+        /// <summary>
+        /// The role and an address saved in the window come back in it; then, as Main's
+        /// SwitchSiteController, the active controller of the pair hands over.
+        /// </summary>
+        [Fact]
+        public void ControllerRoleSavedInTheFormComesBackAndTheActiveControllerSwitches()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = standIn.Connect();
+                string activeIp = IPAddress.Loopback.ToString();
+                OnUiThread(() =>
+                {
+                    using (FrmControllerRole form = new FrmControllerRole(conn.Con))
+                    {
+                        form.Show();
+                        Assert.Equal(FailoverRole.STAND_ALONE, Find<ComboBox>(form, "cmbRole").SelectedItem);
+                        Find<ComboBox>(form, "cmbRole").SelectedItem = FailoverRole.SECONDARY;
+                        Find<TextBox>(form, "txtActiveIp").Text = activeIp;
+                        Find<Button>(form, "btnSave").PerformClick();
+                    }
+                    using (FrmControllerRole form = new FrmControllerRole(conn.Con))
+                    {
+                        form.Show();
+                        Assert.Equal(FailoverRole.SECONDARY, Find<ComboBox>(form, "cmbRole").SelectedItem);
+                        Assert.Equal(activeIp, Find<TextBox>(form, "txtActiveIp").Text);
+                    }
+                });
+
+                Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(new CyritraSwitchControllerRequest()));
+                Assert.True(conn.UpdateMelderiaInfo());
+                Assert.Equal(FailoverRole.SECONDARY, conn.LastKnownMelderiaInfo.Role);
+                Assert.Equal(FailoverState.Inactive, conn.LastKnownMelderiaInfo.State);
+            }
+        }
+
+        [Fact]
+        public void SiteTimeSetInTheFormIsReadBackAndNeedsAReconnect()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = standIn.Connect();
+                DateTime target = DateTime.Now.AddDays(1).AddHours(2);
+                OnUiThread(() =>
+                {
+                    using (DateTimeForm form = new DateTimeForm(conn, FailoverState.Active))
+                    {
+                        form.Show();
+                        DateTimePicker newTime = Find<DateTimePicker>(form, "dtpNewTime");
+                        Assert.InRange(newTime.Value, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+                        newTime.Value = target;
+                        Find<Button>(form, "btnSet").PerformClick();
+                        Assert.True(form.DisconnectNeeded);
+                    }
+                    using (DateTimeForm form = new DateTimeForm(conn, FailoverState.Inactive))
+                    {
+                        form.Show();
+                        Assert.InRange(Find<DateTimePicker>(form, "dtpNewTime").Value, target.AddMinutes(-1), target.AddMinutes(1));
+                        Assert.False(Find<Button>(form, "btnSet").Enabled);
+                    }
+                });
+            }
+        }
+
+        [Fact]
+        public void SiteStatusListsThisSiteThenTheOthers()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = standIn.Connect();
+                OnUiThread(() =>
+                {
+                    using (FrmSiteStatus form = new FrmSiteStatus(conn.Con))
+                    {
+                        form.Show();
+                        DataGridView sites = Find<DataGridView>(form, "dgvSiteStatus");
+                        Assert.Equal(1 + standIn.State.OtherSites.Count, sites.Rows.Count);
+                        Assert.Equal(standIn.State.SiteId, sites.Rows[0].Cells[0].Value);
+                        Assert.Equal("@FrmSiteStatus_KEY_4", sites.Rows[0].Cells[2].Value);
+                        Assert.Equal("@FrmSiteStatus_KEY_5", sites.Rows[2].Cells[2].Value);
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// The licensing stand-in refuses every audit; the refusal is what the window shows.
+        /// </summary>
+        [Fact]
+        public void FeaturesReadOnlineShowTheLicenceRefusalAndAreKeptForTheOfflineView()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = standIn.Connect();
+                string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                try
+                {
+                    OnUiThread(() =>
+                    {
+                        using (FrmFeatureStatus form = new FrmFeatureStatus(conn.Con, UserRolesEnum.ADMIN, null, folder))
+                        {
+                            form.Show();
+                            Assert.Equal("STANDIN0001", Find<Label>(form, "lblSerialNumberValue").Text);
+                            Assert.Equal(CllCode.CLL_NO_LICENSE_AVAILABLE.Description(), Find<Label>(form, "lblLicenseAuditValue").Text);
+                            DataGridView features = Find<DataGridView>(form, "dgvFeatures");
+                            Assert.Equal(2, features.Rows.Count);
+                            Assert.Equal("4", features.Rows[1].Cells[2].Value);
+                        }
+                        using (FrmFeatureStatus form = new FrmFeatureStatus(new CpDeviceInfoCache(folder)))
+                        {
+                            form.Show();
+                            DataGridView features = Find<DataGridView>(form, "dgvFeatures");
+                            Assert.Equal(2, features.Rows.Count);
+                            Assert.Equal("STANDIN0001", features.Rows[1].Cells[0].Value);
+                            Assert.Equal("4", features.Rows[1].Cells[2].Value);
+                        }
+                    });
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Runs the action on a thread of its own, as the windows need, and fails as it fails.
+        /// </summary>
+        private static void OnUiThread(Action action)
+        {
+            ExceptionDispatchInfo failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    failure = ExceptionDispatchInfo.Capture(e);
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+            {
+                failure.Throw();
+            }
+        }
+    }
+}
