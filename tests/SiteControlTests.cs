@@ -87,11 +87,14 @@ namespace SollaTra.Tests
                     }
                 });
 
-                // As Main's FactoryDefaultMelderiaConfiguration.
+                // As Main's FactoryDefaultMelderiaConfiguration, which then closes the connection
+                // as frmRoleNetwork_FormClosed does: the site is disconnected.
                 CyritraResetConfiguration reset = new CyritraResetConfiguration { ResetFlags = CommonConfig.RESET_CONFIGURATION };
                 Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(reset));
                 Assert.True(conn.UpdateConfiguration());
                 Assert.Equal(1, conn.LastKnownConfiguration.LOCAL_SITE_ID);
+                conn.Con.Disconnect();
+                StandIn.WaitFor(() => conn.Status == MelderiaNetConnection.NncStatus.Disconnected, "site disconnected");
             }
         }
 

@@ -85,8 +85,10 @@ namespace SytaDor.Connections
             catch (Exception)
             {
             }
-            // Only a loss that this side did not ask for is reported.
-            if (running && input == stream)
+            // The end of the current socket is reported, also when this side closed it: the
+            // program's windows disconnect a site by closing its connection. The end of a socket
+            // replaced by a new Connect is not.
+            if (input == stream)
             {
                 running = false;
                 Disconnected();
