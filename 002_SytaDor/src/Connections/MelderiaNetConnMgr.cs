@@ -174,6 +174,11 @@ namespace SytaDor.Connections
                     handler(this, EventArgs.Empty);
                 }
             }
+            else if (conn == CurrentlySelectedConnection)
+            {
+                // The selected site came back (after a reboot or a reconnect): it is shown afresh.
+                ChangeSelectedSite(conn);
+            }
         }
 
         private void RaiseAllAttempted()
