@@ -29,17 +29,19 @@ namespace SollaTra.Tests
     {
         /// <summary>
         /// As Main's RebootSite: the acknowledged site drops the connection, and the reconnect with
-        /// the login the user gives finds it counting the reboot.
+        /// the login the user gives finds it counting the reboot and selects it again.
         /// </summary>
         [Fact]
-        public void RebootedSiteIsReconnectedAndCountsTheReboot()
+        public void RebootedSiteComesBackSelectedAndCountsTheReboot()
         {
             using (StandIn standIn = new StandIn())
             {
                 MelderiaNetConnMgr mgr = new MelderiaNetConnMgr(standIn.Args(), new CpDeviceInfoCache("."));
+                int selections = 0;
+                mgr.SelConnChanged += (sender, e) => selections++;
                 mgr.Start();
                 MelderiaNetConnection conn = mgr.Connections[0];
-                StandIn.WaitFor(() => conn.Status == MelderiaNetConnection.NncStatus.ConnectionEstablished, "connected");
+                StandIn.WaitFor(() => selections == 1, "selected");
 
                 Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(new CyritraReboot()));
                 StandIn.WaitFor(() => standIn.Controller.Sessions.Count == 0, "connection dropped");
@@ -56,7 +58,7 @@ namespace SollaTra.Tests
                 });
                 mgr.Reconnect(conn);
 
-                StandIn.WaitFor(() => conn.Status == MelderiaNetConnection.NncStatus.ConnectionEstablished, "reconnected");
+                StandIn.WaitFor(() => selections == 2, "reconnected and selected again");
                 Assert.Equal(1UL, conn.LastKnownMelderiaInfo.MelderiaReboots);
             }
         }
