@@ -7,7 +7,6 @@ using SytaDor.Features;
 using SytaDor.SiteStatus;
 using SytaDor.UserRole;
 using SytaDor.Util;
-using Trident;
 
 namespace ControllerStandIn
 {

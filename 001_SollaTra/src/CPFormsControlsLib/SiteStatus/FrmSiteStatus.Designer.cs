@@ -58,7 +58,7 @@ namespace CPFormsControlsLib.SiteStatus
             // 
             this.colStatus.Name = "colStatus";
             this.colStatus.ReadOnly = true;
-            this.colStatus.Width = 120;
+            this.colStatus.Width = 150;
             // 
             // pnlButtons
             // 
