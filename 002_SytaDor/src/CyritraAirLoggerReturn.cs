@@ -6,6 +6,12 @@ namespace SytaDor
 
         public override int OpCode { get { return OP_CODE; } }
 
+        /// <summary>
+        /// The site's air-time log as the controller keeps it: MelderiaAirLogRecord after
+        /// MelderiaAirLogRecord.
+        /// </summary>
+        public byte[] Log;
+
         public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
     }
 }

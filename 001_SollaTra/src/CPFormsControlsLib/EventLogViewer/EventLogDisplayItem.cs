@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using CPFormsControlsLib.General;
 
 namespace CPFormsControlsLib.EventLogViewer
 {
@@ -19,5 +21,13 @@ namespace CPFormsControlsLib.EventLogViewer
         public string EventType { get; private set; }
 
         public string Details { get; private set; }
+
+        /// <summary>
+        /// The row as the viewers list and export it: time, event type, details.
+        /// </summary>
+        public string[] ToTexts()
+        {
+            return new[] { Time.ToString(CsvFile.DATE_FORMAT, CultureInfo.InvariantCulture), EventType, Details };
+        }
     }
 }
