@@ -717,6 +717,8 @@ namespace SollaTra
             // tbGenerate
             // 
             resources.ApplyResources(this.tbGenerate, "tbGenerate");
+            // Mono lays a ToolStripTextBox out at its TextBox's preferred width, which is 0 there.
+            this.tbGenerate.TextBox.MinimumSize = new System.Drawing.Size(this.tbGenerate.Width, 0);
             this.tbGenerate.Name = "tbGenerate";
             // 
             // btnGenerate
@@ -725,6 +727,7 @@ namespace SollaTra
             this.btnGenerate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnGenerate.Image = global::SollaTra.Properties.Resources.MainBtnGenerateImage;
             this.btnGenerate.Name = "btnGenerate";
+            this.btnGenerate.Click += new System.EventHandler(this.btnGenerate_Click);
             // 
             // flpWindowButtons
             // 

@@ -584,13 +584,20 @@ namespace SollaTra {
             GenerateGroups();
         } // End groupsToolStripMenuItem_Click
 
+        /// <summary>
+        /// What btnGenerate creates: groups (Generate > Groups) or users (Generate > Users).
+        /// </summary>
+        private bool isGenerateGroups;
+
         private void GenerateGroups() {
             lblGenerate.Text = Translator.Lang.GetString("@Main_KEY_63");
+            isGenerateGroups = true;
             ShowGenerate();
         } // End GenerateGroups
 
         private void GenerateUsers() {
             lblGenerate.Text = Translator.Lang.GetString("@Main_KEY_64");
+            isGenerateGroups = false;
             ShowGenerate();
         } // End GenerateUsers
 
@@ -600,8 +607,34 @@ namespace SollaTra {
             btnGenerate.Visible = true;
         } // End ShowGenerate
 
+        /// <summary>
+        /// Creates the typed number of users or groups on the selected site, each with the next id
+        /// the controller gives (CyritraNewUser/CyritraNewGroup, then CyritraAddUser/CyritraAddGroup).
+        /// </summary>
         private void btnGenerate_Click(object sender, System.EventArgs e) {
+            SytaDor.Connections.MelderiaNetConnection cyritraCon = SelectedConnection;
+            int count;
+            if (cyritraCon == null || !CheckForOpenSettings()) return;
+            if (!int.TryParse(tbGenerate.Text, out count) || count < 1) {
+                MessageBox.Show(this, Translator.Lang.GetString("@Main_Generate_KEY_1"), lblGenerate.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
+            SytaDor.Connections.CyritraTrans trans = new SytaDor.Connections.CyritraTrans(cyritraCon.Con);
+            for (int created = 0; created < count; created++) {
+                SytaDor.MelderiaNetMsg reply = trans.SendWait(isGenerateGroups ? (SytaDor.MelderiaNetMsg)new SytaDor.CyritraNewGroup() : new SytaDor.CyritraNewUser());
+                SytaDor.CyritraUserReturn userReturn = reply as SytaDor.CyritraUserReturn;
+                if (userReturn != null && userReturn.Records.Count > 0) {
+                    SytaDor.MelderiaUnitRecord record = userReturn.Records[0];
+                    reply = trans.SendWait(isGenerateGroups ? (SytaDor.MelderiaNetMsg)new SytaDor.CyritraAddGroup { Record = (SytaDor.MelderiaGroup)record }
+                        : new SytaDor.CyritraAddUser((SytaDor.MelderiaSu)record));
+                }
+                if (!(reply is SytaDor.CyritraAck)) {
+                    CPFormsControlsLib.General.RefusalMessage.Show(this, reply);
+                    return;
+                }
+            }
+            MessageBox.Show(this, Translator.Lang.GetString("@Main_Generate_KEY_2") + " " + count, lblGenerate.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
         } // End btnGenerate_Click
 
         private void frmControllerRole_FormClosed(object sender, FormClosedEventArgs e) {

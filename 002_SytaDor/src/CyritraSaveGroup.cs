@@ -4,6 +4,8 @@ namespace SytaDor
     {
         public const int OP_CODE = 0x21;
 
+        public MelderiaGroup Record;
+
         public override int OpCode { get { return OP_CODE; } }
 
         public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }

@@ -9,6 +9,7 @@ namespace SytaDor
         public const int RECORD_TYPE = 0x01;
 
         public int Id;
+        public string Alias = "";
 
         public virtual int GetRecordType()
         {

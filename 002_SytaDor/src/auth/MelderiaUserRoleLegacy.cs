@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace SytaDor.auth
 {
     /// <summary>
@@ -5,6 +7,16 @@ namespace SytaDor.auth
     /// </summary>
     public class MelderiaUserRoleLegacy : IMelderiaNetMsgElement
     {
+        /// <summary>
+        /// The role in US English (ADMIN, MANAGER, ACCOUNTANT, MONITOR).
+        /// </summary>
+        public string RoleName = "";
+
+        /// <summary>
+        /// The op codes of the messages the role may send.
+        /// </summary>
+        public List<int> OpCodes = new List<int>();
+
         public void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
     }
 }
