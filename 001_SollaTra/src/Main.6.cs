@@ -586,7 +586,10 @@ namespace SollaTra
             MelderiaNetConnection selCon = SelectedConnection;
             if (selCon != null)
             {
-                ShowChildWindow(new RtdHost(new RtdNetConnDataProvider(selCon)), realTimeDisplayToolStripMenuItem);
+                RtdHost rtdHost = new RtdHost(new RtdNetConnDataProvider(selCon));
+                // A double-clicked repeater slot opens the Fast GPS tracking window on that channel.
+                rtdHost.ResourceDoubleClicked += (s, args) => ShowFgpsTrackingWindow(args.RepeaterPeerID, args.RepeaterSlot);
+                ShowChildWindow(rtdHost, realTimeDisplayToolStripMenuItem);
             }
         }
 
