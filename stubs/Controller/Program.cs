@@ -17,6 +17,7 @@ namespace ControllerStandIn
                 return 2;
             }
             ControllerState state = new ControllerState(args[1], args[2], args[3]);
+            state.SetSampleAlertsAlarms();
             for (int i = 4; i < args.Length; i++)
             {
                 if (args[i] == "--xri")

@@ -6,6 +6,8 @@ namespace SytaDor.AlertsAlarms
 
         public override int OpCode { get { return OP_CODE; } }
 
+        public MelderiaFaultNotificationGroup FaultNotificationGroup;
+
         public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
     }
 }

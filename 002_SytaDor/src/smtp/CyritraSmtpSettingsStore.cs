@@ -6,6 +6,8 @@ namespace SytaDor.smtp
 
         public override int OpCode { get { return OP_CODE; } }
 
+        public MelderiaSmtpSettings SmtpSettings = new MelderiaSmtpSettings();
+
         public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
     }
 }
