@@ -186,11 +186,15 @@ namespace SollaTra.Tests
             }
         }
 
+        /// <summary>
+        /// The sites of the multi-site table: the stand-in reaches only its own.
+        /// </summary>
         [Fact]
-        public void SiteStatusListsThisSiteThenTheOthers()
+        public void SiteStatusListsTheSitesOfTheNetwork()
         {
             using (StandIn standIn = new StandIn())
             {
+                standIn.State.Sites.Add(new MelderiaSite { SiteNumber = standIn.State.SiteId + 1 });
                 MelderiaNetConnection conn = standIn.Connect();
                 OnUiThread(() =>
                 {
@@ -198,10 +202,11 @@ namespace SollaTra.Tests
                     {
                         form.Show();
                         DataGridView sites = Find<DataGridView>(form, "dgvSiteStatus");
-                        Assert.Equal(1 + standIn.State.OtherSites.Count, sites.Rows.Count);
+                        Assert.Equal(2, sites.Rows.Count);
                         Assert.Equal(standIn.State.SiteId, sites.Rows[0].Cells[0].Value);
                         Assert.Equal("@FrmSiteStatus_KEY_4", sites.Rows[0].Cells[2].Value);
-                        Assert.Equal("@FrmSiteStatus_KEY_5", sites.Rows[2].Cells[2].Value);
+                        Assert.Equal(standIn.State.SiteId + 1, sites.Rows[1].Cells[0].Value);
+                        Assert.Equal("@FrmSiteStatus_KEY_5", sites.Rows[1].Cells[2].Value);
                     }
                 });
             }

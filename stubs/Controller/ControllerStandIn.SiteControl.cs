@@ -1,27 +1,22 @@
 // STAND-IN for the radio-network controller (a device); see ControllerStandIn.cs.
 using System;
 using System.Globalization;
+using System.Linq;
 using SytaDor;
 using SytaDor.Failover;
 using SytaDor.Features;
 using SytaDor.SiteStatus;
-using SytaDor.UserRole;
 using SytaDor.Util;
 
 namespace ControllerStandIn
 {
     /// <summary>
     /// Site control: reboot, configuration reset, switch of the active controller, failover
-    /// configuration, LAN settings, clock, site status list and features. Only an administrator
-    /// or a manager may change anything.
+    /// configuration, LAN settings, clock, site status list and features. A change is made only
+    /// when the role file grants it to the user's role.
     /// </summary>
     public partial class ControllerStandIn
     {
-        private bool IsChangeAllowed
-        {
-            get { return State.UserRole == UserRolesEnum.ADMIN || State.UserRole == UserRolesEnum.MANAGER; }
-        }
-
         private static CyritraNak NoPrivilege()
         {
             return new CyritraNak { NakReasonCode = NAK_NO_PRIVILEGE };
@@ -33,7 +28,7 @@ namespace ControllerStandIn
         /// </summary>
         private MelderiaNetMsg Handle(Session session, CyritraReboot request)
         {
-            if (!IsChangeAllowed)
+            if (!State.IsPermitted(request.OpCode))
             {
                 return NoPrivilege();
             }
@@ -45,7 +40,7 @@ namespace ControllerStandIn
 
         private MelderiaNetMsg Handle(Session session, CyritraResetConfiguration request)
         {
-            if (!IsChangeAllowed)
+            if (!State.IsPermitted(request.OpCode))
             {
                 return NoPrivilege();
             }
@@ -62,7 +57,7 @@ namespace ControllerStandIn
         /// </summary>
         private MelderiaNetMsg Handle(Session session, CyritraSwitchControllerRequest request)
         {
-            if (!IsChangeAllowed)
+            if (!State.IsPermitted(request.OpCode))
             {
                 return NoPrivilege();
             }
@@ -97,7 +92,7 @@ namespace ControllerStandIn
         /// </summary>
         private MelderiaNetMsg Handle(Session session, CyritraFailoverConfigSet request)
         {
-            if (!IsChangeAllowed)
+            if (!State.IsPermitted(request.OpCode))
             {
                 return NoPrivilege();
             }
@@ -123,7 +118,7 @@ namespace ControllerStandIn
         /// </summary>
         private MelderiaNetMsg Handle(Session session, CyritraSaveNetwork request)
         {
-            if (!IsChangeAllowed)
+            if (!State.IsPermitted(request.OpCode))
             {
                 return NoPrivilege();
             }
@@ -142,7 +137,7 @@ namespace ControllerStandIn
 
         private MelderiaNetMsg Handle(Session session, CyritraTimeSet request)
         {
-            if (!IsChangeAllowed)
+            if (!State.IsPermitted(request.OpCode))
             {
                 return NoPrivilege();
             }
@@ -151,13 +146,20 @@ namespace ControllerStandIn
         }
 
         /// <summary>
-        /// This site first, then the others.
+        /// The sites of the multi-site table, by number. The stand-in reaches no other controller:
+        /// only this site is online.
         /// </summary>
         private MelderiaNetMsg Handle(Session session, CyritraSiteStatusListReq request)
         {
             CyritraSiteStatusListResp resp = new CyritraSiteStatusListResp();
-            resp.ssiList.Add(new SiteStatusInfo { SiteId = State.SiteId, IpAddress = State.IpAddress, IsOnline = true });
-            resp.ssiList.AddRange(State.OtherSites);
+            lock (State.Sites)
+            {
+                foreach (MelderiaSite site in State.Sites.OrderBy(s => s.SiteNumber))
+                {
+                    bool isThisSite = site.SiteNumber == State.SiteId;
+                    resp.ssiList.Add(new SiteStatusInfo { SiteId = site.SiteNumber, IpAddress = isThisSite ? State.IpAddress : site.IpAddress, IsOnline = isThisSite });
+                }
+            }
             resp.cnt = resp.ssiList.Count;
             return resp;
         }

@@ -1,16 +1,14 @@
 // STAND-IN for the radio-network controller (a device); see ControllerStandIn.cs.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
 using SytaDor.Failover;
-using SytaDor.SiteStatus;
 
 namespace ControllerStandIn
 {
     /// <summary>
-    /// Site control: the clock, the LAN settings, the failover configuration, the other sites of
-    /// the network and the features of the controller.
+    /// Site control: the clock, the LAN settings, the failover configuration and the features of
+    /// the controller.
     /// </summary>
     public partial class ControllerState
     {
@@ -37,15 +35,6 @@ namespace ControllerStandIn
         /// The addresses of the failover configuration; the role and state are Role and State.
         /// </summary>
         public CyritraFailoverConfigResp FailoverConfig { get; set; } = new CyritraFailoverConfigResp();
-
-        /// <summary>
-        /// The other sites of the network, as this controller sees them.
-        /// </summary>
-        public List<SiteStatusInfo> OtherSites { get; private set; } = new List<SiteStatusInfo>
-        {
-            new SiteStatusInfo { SiteId = 2, IpAddress = IPAddress.Loopback.ToString(), IsOnline = true },
-            new SiteStatusInfo { SiteId = 3, IpAddress = "", IsOnline = false }
-        };
 
         /// <summary>
         /// The controller's features, as the NAME=value lines of its feature file.

@@ -59,7 +59,8 @@ namespace ControllerStandIn
 
         /// <summary>
         /// The administrator may change users, groups, sites and roles; the manager users and
-        /// groups; the accountant users; the monitor nothing.
+        /// groups; the accountant users; the monitor nothing. The administrator and the manager
+        /// may also control the site (reboot, reset, switch, failover, network, time).
         /// </summary>
         private static MelderiaUserRoleFileLegacy DefaultUserRoleFile()
         {
@@ -78,9 +79,14 @@ namespace ControllerStandIn
                 CyritraNewSite.OP_CODE, CyritraSaveSite.OP_CODE, CyritraDeleteSite.OP_CODE, CyritraRemoveMultiSites.OP_CODE,
                 CyritraUserRolesSave.OP_CODE, CyritraUserRolesSaveI18N.OP_CODE
             };
+            int[] siteControl =
+            {
+                CyritraReboot.OP_CODE, CyritraResetConfiguration.OP_CODE, CyritraSwitchControllerRequest.OP_CODE,
+                SytaDor.Failover.CyritraFailoverConfigSet.OP_CODE, CyritraSaveNetwork.OP_CODE, CyritraTimeSet.OP_CODE
+            };
             MelderiaUserRoleFileLegacy file = new MelderiaUserRoleFileLegacy();
-            file.UserRoles.AddLast(new MelderiaUserRoleLegacy { RoleName = "ADMIN", OpCodes = users.Concat(groups).Concat(sitesAndRoles).ToList() });
-            file.UserRoles.AddLast(new MelderiaUserRoleLegacy { RoleName = "MANAGER", OpCodes = users.Concat(groups).ToList() });
+            file.UserRoles.AddLast(new MelderiaUserRoleLegacy { RoleName = "ADMIN", OpCodes = users.Concat(groups).Concat(sitesAndRoles).Concat(siteControl).ToList() });
+            file.UserRoles.AddLast(new MelderiaUserRoleLegacy { RoleName = "MANAGER", OpCodes = users.Concat(groups).Concat(siteControl).ToList() });
             file.UserRoles.AddLast(new MelderiaUserRoleLegacy { RoleName = "ACCOUNTANT", OpCodes = users.ToList() });
             file.UserRoles.AddLast(new MelderiaUserRoleLegacy { RoleName = "MONITOR" });
             return file;
