@@ -1,11 +1,14 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Text;
 
 namespace SytaDor
 {
     /// <summary>
     /// The site configuration as the controller sends it: UTF-8 text, one NAME=value line per
-    /// parameter.
+    /// parameter. Every parameter is kept, in the controller's order, so an edited configuration
+    /// goes back with the ones the program does not know.
     /// </summary>
     public class MelderiaConfig
     {
@@ -20,6 +23,9 @@ namespace SytaDor
         /// </summary>
         public ulong Version;
 
+        private readonly List<string> names = new List<string>();
+        private readonly Dictionary<string, string> values = new Dictionary<string, string>();
+
         public MelderiaConfig(Stream input)
         {
             StreamReader reader = new StreamReader(input);
@@ -31,15 +37,53 @@ namespace SytaDor
                 {
                     continue;
                 }
-                string value = line.Substring(eq + 1).Trim();
-                switch (line.Substring(0, eq).Trim())
+                this[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
+            }
+        }
+
+        /// <summary>
+        /// The parameter names, in the order the controller sent them.
+        /// </summary>
+        public IList<string> Names
+        {
+            get { return names.AsReadOnly(); }
+        }
+
+        /// <summary>
+        /// A parameter's value as text. Setting one also sets the field of that name; a value that
+        /// field cannot hold throws (FormatException, OverflowException) and changes nothing.
+        /// </summary>
+        public string this[string name]
+        {
+            get { return values[name]; }
+            set
+            {
+                switch (name)
                 {
                     case "LOCAL_SITE_ID": LOCAL_SITE_ID = int.Parse(value, CultureInfo.InvariantCulture); break;
                     case "LOCAL_NET_ID": LOCAL_NET_ID = int.Parse(value, CultureInfo.InvariantCulture); break;
                     case "CC_ID": CC_ID = int.Parse(value, CultureInfo.InvariantCulture); break;
                     case "VERSION": Version = ulong.Parse(value, CultureInfo.InvariantCulture); break;
                 }
+                if (!values.ContainsKey(name))
+                {
+                    names.Add(name);
+                }
+                values[name] = value;
             }
+        }
+
+        /// <summary>
+        /// Writes the parameters as the controller reads them (CyritraSaveConfig).
+        /// </summary>
+        public void Save(Stream output)
+        {
+            StreamWriter writer = new StreamWriter(output, new UTF8Encoding(false));
+            foreach (string name in names)
+            {
+                writer.Write(name + "=" + values[name] + "\n");
+            }
+            writer.Flush();
         }
     }
 }
