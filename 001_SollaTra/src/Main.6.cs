@@ -94,6 +94,9 @@ namespace SollaTra
             Form form = (Form)((Button)sender).Tag;
             if (form.WindowState == FormWindowState.Minimized)
             {
+                // Mono gives a minimized MDI child its size back only on the way from Maximized;
+                // straight to Normal it keeps the size of its minimized bar.
+                form.WindowState = FormWindowState.Maximized;
                 form.WindowState = FormWindowState.Normal;
             }
             form.Activate();
@@ -408,25 +411,71 @@ namespace SollaTra
 
         #region Menu Handlers
 
+        /// <summary>
+        /// Connect > Socket: asks for the host and port, offering the ones used last (Ip.txt,
+        /// Port.txt), and connects that controller with the program's login.
+        /// </summary>
         private void socketToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Connects the selected site again when it is reached over TCP and not logged in.
-            MelderiaNetConnection selCon = SelectedConnection;
-            if (selCon != null && selCon.Args is MelderiaSocketConnectionArgs && !selCon.IsAuthenticated)
+            if (netConnMgr != null)
             {
-                netConnMgr.Reconnect(selCon);
+                using (SocketConnectForm dlg = new SocketConnectForm())
+                {
+                    int port;
+                    if (File.Exists(pathToRecentIp))
+                    {
+                        dlg.Host = File.ReadAllText(pathToRecentIp).Trim();
+                    }
+                    if (File.Exists(pathToRecentPort) && Int32.TryParse(File.ReadAllText(pathToRecentPort).Trim(), out port))
+                    {
+                        dlg.Port = port;
+                    }
+
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
+                    {
+                        File.WriteAllText(pathToRecentIp, dlg.Host);
+                        File.WriteAllText(pathToRecentPort, dlg.Port.ToString());
+                        ConnectSite(new MelderiaSocketConnectionArgs { Host = dlg.Host, Port = dlg.Port });
+                    }
+                }
             }
         }
 
+        /// <summary>
+        /// Connect > Serial: asks for the COM port and baud rate and connects that controller with
+        /// the program's login.
+        /// </summary>
         private void serialToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Connects the selected site again when it is reached over a serial line or a modem and
-            // not logged in.
-            MelderiaNetConnection selCon = SelectedConnection;
-            if (selCon != null && selCon.Args is MelderiaSerialConnectionArgs && !selCon.IsAuthenticated)
+            if (netConnMgr != null)
             {
-                netConnMgr.Reconnect(selCon);
+                using (SerialConnectForm dlg = new SerialConnectForm())
+                {
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
+                    {
+                        ConnectSite(new MelderiaSerialConnectionArgs { PortName = dlg.PortName, BaudRate = dlg.BaudRate });
+                    }
+                }
             }
+        }
+
+        /// <summary>
+        /// Hands a controller to the connection manager with the user, token and device type the
+        /// program was started with, and opens the dashboard again so that it lists it.
+        /// </summary>
+        private void ConnectSite(MelderiaSingleConnectionArgs args)
+        {
+            MelderiaSingleConnectionArgs startArgs = netConnMgr.Connections[0].Args;
+            args.UserName = startArgs.UserName;
+            args.SecurityToken = startArgs.SecurityToken;
+            args.Device = startArgs.Device;
+            netConnMgr.AddConnection(args);
+
+            if (sdb != null)
+            {
+                sdb.Close();
+            }
+            LoadSiteDashBoard();
         }
 
         private void configurationToolStripMenuItem_Click(object sender, EventArgs e)
@@ -434,7 +483,20 @@ namespace SollaTra
             MelderiaNetConnection selCon = SelectedConnection;
             if (CheckForOpenSettings() && selCon != null)
             {
-                ShowChildWindow(new MelderiaConfigForm(selCon, DisplayAdvancedTab), configurationToolStripMenuItem);
+                MelderiaConfigForm configForm = new MelderiaConfigForm(selCon, DisplayAdvancedTab);
+                configForm.FormClosed += configForm_FormClosed;
+                ShowChildWindow(configForm, configurationToolStripMenuItem);
+            }
+        }
+
+        /// <summary>
+        /// A saved configuration can change the site number and network id the status bar shows.
+        /// </summary>
+        private void configForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (((MelderiaConfigForm)sender).IsSaved)
+            {
+                DisplaySiteDetails();
             }
         }
 

@@ -15,7 +15,8 @@ namespace SytaDor.Connections
     }
 
     /// <summary>
-    /// The program's controllers: one connection for each controller the start arguments name.
+    /// The program's controllers: one connection for each controller the start arguments name,
+    /// and for each one the Connect menu adds.
     /// Start connects them all, each on a worker thread, and runs each one's initial downloads once
     /// it is logged in. The first controller whose downloads succeed names the network
     /// (WinnerNetworkIdChosen) and becomes the selected site; a controller of another network is
@@ -50,10 +51,7 @@ namespace SytaDor.Connections
                 MelderiaNetConnection conn = withStatus != null && withStatus.InitialStatus == MelderiaNetConnection.NncStatus.Disconnected
                     ? new MelderiaNetConnection(MelderiaNetConnection.NncStatus.Disconnected)
                     : new MelderiaNetConnection();
-                conn.Args = single;
-                conn.SecurityToken = single.SecurityToken ?? "";
-                conn.UserLoginArgs = new UserArgs { Username = single.UserName };
-                Connections.Add(conn);
+                Add(conn, single);
             }
         }
 
@@ -91,6 +89,26 @@ namespace SytaDor.Connections
                 ThreadPool.QueueUserWorkItem(state => ConnectAndDownload((MelderiaNetConnection)state, false), conn);
             }
             return Connections.Count > 0;
+        }
+
+        /// <summary>
+        /// Adds a controller (the Connect menu) and connects it as Start does; a later
+        /// AllConnectionsAndDownloadsAttempted follows its attempt too.
+        /// </summary>
+        public void AddConnection(MelderiaSingleConnectionArgs args)
+        {
+            MelderiaNetConnection conn = new MelderiaNetConnection();
+            Add(conn, args);
+            Interlocked.Increment(ref attemptsLeft);
+            ThreadPool.QueueUserWorkItem(state => ConnectAndDownload(conn, false));
+        }
+
+        private void Add(MelderiaNetConnection conn, MelderiaSingleConnectionArgs args)
+        {
+            conn.Args = args;
+            conn.SecurityToken = args.SecurityToken ?? "";
+            conn.UserLoginArgs = new UserArgs { Username = args.UserName };
+            Connections.Add(conn);
         }
 
         public void ChangeSelectedSite(MelderiaNetConnection conn)
