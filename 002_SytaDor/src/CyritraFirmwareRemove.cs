@@ -6,6 +6,8 @@ namespace SytaDor
 
         public override int OpCode { get { return OP_CODE; } }
 
+        public string FileName = "";
+
         public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
     }
 }

@@ -6,6 +6,13 @@ namespace SytaDor
 
         public override int OpCode { get { return OP_CODE; } }
 
+        /// <summary>
+        /// The uploaded properties-change file to apply; the controller answers with the same
+        /// message, telling whether the change takes effect only after it reboots.
+        /// </summary>
+        public string FileName = "";
+        public bool IsRebootRequired;
+
         public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
     }
 }

@@ -44,6 +44,11 @@ namespace SytaDor.Util
         public const long MINIMUM_VERSION_SUPPORTING_NEW_DATE_TIME_MSG = 0x00000104020000E7;        /* 1.4.xxxx.xxxx */
         public const long MINIMUM_VERSION_SUPPORTING_OS_VERSION = 0x00000104180000FBL;
         public const long MINIMUM_VERSION_SUPPORTING_VARIABLE_BLOCK_SIZES = 0x00000104180001FEL;
+        /// <summary>
+        /// The upload block size for a controller that takes variable block sizes (the others take
+        /// MelderiaFileUpload's 1024 bytes).
+        /// </summary>
+        public const int VARIABLE_BLOCK_SIZE = 8192;
         public const long MINIMUM_VERSION_SUPPORTING_DIAGNOSTIC_ENHANCED_LOGGING = 0x00000104180001FEL;
         public const long MINIMUM_VERSION_SUPPORTING_REDUNDANT_XRT = 0x0105000000000000;
 

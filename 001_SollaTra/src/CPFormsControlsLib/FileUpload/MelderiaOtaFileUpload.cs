@@ -1,13 +1,20 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
+using SytaDor;
 using SytaDor.Connections;
+using SytaDor.FileXfer;
+using SytaDor.FileXfer.Ota;
 
 namespace CPFormsControlsLib.FileUpload
 {
     /// <summary>
-    /// Uploads a file for over-the-air programming of the radios (Site Control > Upload). It
-    /// opens empty until the uploads job fills it.
+    /// Uploads a file for over-the-air programming of the radios (Site Control > Upload): a radio
+    /// firmware file or a network frequency file. The file's header is checked before anything is
+    /// sent; the controller then takes the file as a new OTA file (the upload's file type is
+    /// CyritraNewOtaFile's opcode) and queues it for the radios.
     /// </summary>
-    public class MelderiaOtaFileUpload : Form
+    public partial class MelderiaOtaFileUpload : Form, IUploadDownload
     {
         public enum UPLOAD_TYPES
         {
@@ -17,11 +24,161 @@ namespace CPFormsControlsLib.FileUpload
 
         private readonly MelderiaNetConnection netConnection;
         private readonly UPLOAD_TYPES uploadType;
+        private MelderiaFileUpload fileUpload;
+
+        public event EventHandler<UploadDownloadStateChangedEventArgs> UploadDownloadStateChange;
 
         public MelderiaOtaFileUpload(MelderiaNetConnection netConnection, UPLOAD_TYPES uploadType)
         {
+            InitializeComponent();
             this.netConnection = netConnection;
             this.uploadType = uploadType;
+            this.Text = uploadType == UPLOAD_TYPES.FIRMWARE
+                ? Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_1")
+                : Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_2");
+        }
+
+        private UploadDownloadType UdType
+        {
+            get { return uploadType == UPLOAD_TYPES.FIRMWARE ? UploadDownloadType.UPLOAD_FIRMWARE : UploadDownloadType.UPLOAD_FREQUENCY; }
+        }
+
+        private void btnBrowse_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog openFileDlg = new OpenFileDialog();
+            openFileDlg.CheckFileExists = true;
+            openFileDlg.CheckPathExists = true;
+            openFileDlg.Filter = String.Format("{0} (*.*)|*.*", Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_3"));
+            if (openFileDlg.ShowDialog(this) == DialogResult.OK)
+            {
+                tbFile.Text = openFileDlg.FileName;
+            }
+        }
+
+        /// <summary>
+        /// A file whose header does not check out is refused here, before the upload starts.
+        /// </summary>
+        private void btnUpload_Click(object sender, EventArgs e)
+        {
+            string path = tbFile.Text;
+            progressBarUpload.Value = 0;
+            if (!File.Exists(path))
+            {
+                lblStatus.Text = Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_4");
+                return;
+            }
+            byte[] fileBytes = File.ReadAllBytes(path);
+            ObOtaFile otaFile = ReadOtaFile(fileBytes);
+            if (otaFile == null)
+            {
+                lblStatus.Text = Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_5");
+                return;
+            }
+
+            fileUpload = new MelderiaFileUpload(netConnection, path, fileBytes, CyritraNewOtaFile.OP_CODE);
+            fileUpload.BytesUploaded += fileUpload_BytesUploaded;
+            fileUpload.TransferComplete += fileUpload_TransferComplete;
+            progressBarUpload.Maximum = fileBytes.Length;
+            lblStatus.Text = String.Format(Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_6"), otaFile.FileType, otaFile.FileHeader.Version);
+            SetUploading(true);
+
+            if (!fileUpload.SendFileHeader())
+            {
+                UploadFinished(fileUpload, false);
+            }
+        }
+
+        /// <summary>
+        /// The file as the OTA file classes read it: null when its type is not one this upload
+        /// sends, when its header is cut short, or when an enhanced firmware file's header or body
+        /// CRC does not match.
+        /// </summary>
+        private ObOtaFile ReadOtaFile(byte[] fileBytes)
+        {
+            ObOtaFile otaFile;
+            try
+            {
+                otaFile = new ObOtaFileFactory().Read(new MemoryStream(fileBytes));
+            }
+            catch (EndOfStreamException)
+            {
+                otaFile = null;
+            }
+            bool isWantedType = uploadType == UPLOAD_TYPES.FIRMWARE ? otaFile is ObFirmwareFile : otaFile is ObNetFrequencyFile;
+            ObFirmwareFileEnhanced enhancedFile = otaFile as ObFirmwareFileEnhanced;
+            return isWantedType && (enhancedFile == null || enhancedFile.IsAllCrcValid()) ? otaFile : null;
+        }
+
+        private void fileUpload_BytesUploaded(long bytesSent, long totalBytes)
+        {
+            BeginInvoke(new Action(() => progressBarUpload.Value = (int)Math.Min(progressBarUpload.Maximum, progressBarUpload.Value + bytesSent)));
+        }
+
+        private void fileUpload_TransferComplete(MelderiaFileUpload sender, bool transferSuccessful)
+        {
+            BeginInvoke(new Action(() => UploadFinished(sender, transferSuccessful)));
+        }
+
+        /// <summary>
+        /// After a complete upload the controller is asked to queue the file for the radios, by
+        /// the name the upload gave it. An upload stopped by closing the window is over already.
+        /// </summary>
+        private void UploadFinished(MelderiaFileUpload upload, bool transferSuccessful)
+        {
+            if (upload != fileUpload)
+            {
+                return;
+            }
+            StopListening();
+            SetUploading(false);
+            if (!transferSuccessful)
+            {
+                lblStatus.Text = Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_7");
+                return;
+            }
+
+            CyritraTrans trans = new CyritraTrans(netConnection.Con);
+            MelderiaNetMsg reply = trans.SendWait(new CyritraQueueOtaFile { FileName = upload.fileName });
+            lblStatus.Text = reply is CyritraAck
+                ? Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_8")
+                : Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_9");
+        }
+
+        private void StopListening()
+        {
+            fileUpload.BytesUploaded -= fileUpload_BytesUploaded;
+            fileUpload.TransferComplete -= fileUpload_TransferComplete;
+            fileUpload = null;
+        }
+
+        private void SetUploading(bool isUploading)
+        {
+            tbFile.Enabled = !isUploading;
+            btnBrowse.Enabled = !isUploading;
+            btnUpload.Enabled = !isUploading;
+            if (UploadDownloadStateChange != null)
+            {
+                UploadDownloadStateChange(this, new UploadDownloadStateChangedEventArgs(UdType, isUploading));
+            }
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Closing the window stops an upload still running.
+        /// </summary>
+        private void MelderiaOtaFileUpload_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (fileUpload != null)
+            {
+                MelderiaFileUpload running = fileUpload;
+                StopListening();
+                running.StopUpload();
+                SetUploading(false);
+            }
         }
     }
 }

@@ -1,18 +1,29 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
+using SytaDor;
 using SytaDor.Connections;
+using SytaDor.FileXfer;
+using SytaDor.Util;
 
 namespace CPFormsControlsLib.Firmware
 {
     /// <summary>
-    /// Picks the firmware the site controller is upgraded to (Site Control > Firmware). It opens
-    /// empty until its job fills it.
+    /// The firmware files the site controller holds (Site Control > Firmware): a file is uploaded
+    /// to the controller (the upload's file type is CyritraFirmwareFileUpload's opcode), removed
+    /// from it, or picked for an upgrade, which MelderiaFirmwareUpgradeStatus runs once this window
+    /// has closed.
     /// </summary>
-    public class MelderiaFirmwareForm : Form
+    public partial class MelderiaFirmwareForm : Form, IUploadDownload
     {
         private readonly MelderiaNetConnection netConnection;
+        private MelderiaFileUpload fileUpload;
+
+        public event EventHandler<UploadDownloadStateChangedEventArgs> UploadDownloadStateChange;
 
         public MelderiaFirmwareForm(MelderiaNetConnection netConnection)
         {
+            InitializeComponent();
             this.netConnection = netConnection;
         }
 
@@ -22,5 +33,169 @@ namespace CPFormsControlsLib.Firmware
         public bool IsFirmwareUpgrade { get; private set; }
 
         public string FirmwareUpgradeFileName { get; private set; }
+
+        private void MelderiaFirmwareForm_Shown(object sender, EventArgs e)
+        {
+            RefreshFirmwareList();
+        }
+
+        private void RefreshFirmwareList()
+        {
+            lbFirmware.Items.Clear();
+            CyritraTrans trans = new CyritraTrans(netConnection.Con);
+            CyritraFirmwareFileListResp list = trans.SendWait(new CyritraFirmwareFileListReq()) as CyritraFirmwareFileListResp;
+            if (list == null)
+            {
+                lblStatus.Text = Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_1");
+            }
+            else
+            {
+                foreach (string fileName in list.FileNames)
+                {
+                    lbFirmware.Items.Add(fileName);
+                }
+            }
+            EnableFileButtons();
+        }
+
+        private void lbFirmware_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            EnableFileButtons();
+        }
+
+        private void EnableFileButtons()
+        {
+            btnRemove.Enabled = lbFirmware.SelectedItem != null;
+            btnUpgrade.Enabled = lbFirmware.SelectedItem != null;
+        }
+
+        /// <summary>
+        /// A controller that takes variable block sizes gets the file in larger blocks.
+        /// </summary>
+        private void btnUpload_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog openFileDlg = new OpenFileDialog();
+            openFileDlg.CheckFileExists = true;
+            openFileDlg.CheckPathExists = true;
+            openFileDlg.Filter = String.Format("{0} (*.*)|*.*", Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_2"));
+            if (openFileDlg.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            string path = openFileDlg.FileName;
+            byte[] fileBytes = File.ReadAllBytes(path);
+
+            if (netConnection.IsSupportsVariableBlockSizes)
+            {
+                fileUpload = new MelderiaFileUpload(netConnection.Con, path, fileBytes, CyritraFirmwareFileUpload.OP_CODE, CommonConfig.VARIABLE_BLOCK_SIZE);
+            }
+            else
+            {
+                fileUpload = new MelderiaFileUpload(netConnection, path, fileBytes, CyritraFirmwareFileUpload.OP_CODE);
+            }
+            fileUpload.BytesUploaded += fileUpload_BytesUploaded;
+            fileUpload.TransferComplete += fileUpload_TransferComplete;
+            progressBarUpload.Maximum = fileBytes.Length;
+            progressBarUpload.Value = 0;
+            lblStatus.Text = Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_3");
+            SetUploading(true);
+
+            if (!fileUpload.SendFileHeader())
+            {
+                UploadFinished(fileUpload, false);
+            }
+        }
+
+        private void fileUpload_BytesUploaded(long bytesSent, long totalBytes)
+        {
+            BeginInvoke(new Action(() => progressBarUpload.Value = (int)Math.Min(progressBarUpload.Maximum, progressBarUpload.Value + bytesSent)));
+        }
+
+        private void fileUpload_TransferComplete(MelderiaFileUpload sender, bool transferSuccessful)
+        {
+            BeginInvoke(new Action(() => UploadFinished(sender, transferSuccessful)));
+        }
+
+        /// <summary>
+        /// An upload stopped by closing the window is over already.
+        /// </summary>
+        private void UploadFinished(MelderiaFileUpload upload, bool transferSuccessful)
+        {
+            if (upload != fileUpload)
+            {
+                return;
+            }
+            StopListening();
+            SetUploading(false);
+            lblStatus.Text = transferSuccessful
+                ? Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_4")
+                : Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_5");
+            RefreshFirmwareList();
+        }
+
+        private void StopListening()
+        {
+            fileUpload.BytesUploaded -= fileUpload_BytesUploaded;
+            fileUpload.TransferComplete -= fileUpload_TransferComplete;
+            fileUpload = null;
+        }
+
+        private void SetUploading(bool isUploading)
+        {
+            lbFirmware.Enabled = !isUploading;
+            btnUpload.Enabled = !isUploading;
+            btnRemove.Enabled = !isUploading && lbFirmware.SelectedItem != null;
+            btnUpgrade.Enabled = !isUploading && lbFirmware.SelectedItem != null;
+            if (UploadDownloadStateChange != null)
+            {
+                UploadDownloadStateChange(this, new UploadDownloadStateChangedEventArgs(UploadDownloadType.UPLOAD_FIRMWARE, isUploading));
+            }
+        }
+
+        private void btnRemove_Click(object sender, EventArgs e)
+        {
+            string fileName = (string)lbFirmware.SelectedItem;
+            if (MessageBox.Show(this, String.Format(Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_6"), fileName),
+                    Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                CyritraTrans trans = new CyritraTrans(netConnection.Con);
+                MelderiaNetMsg reply = trans.SendWait(new CyritraFirmwareRemove { FileName = fileName });
+                RefreshFirmwareList();
+                lblStatus.Text = reply is CyritraAck
+                    ? Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_7")
+                    : Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_8");
+            }
+        }
+
+        private void btnUpgrade_Click(object sender, EventArgs e)
+        {
+            string fileName = (string)lbFirmware.SelectedItem;
+            if (MessageBox.Show(this, String.Format(Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_9"), fileName),
+                    Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                FirmwareUpgradeFileName = fileName;
+                IsFirmwareUpgrade = true;
+                Close();
+            }
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Closing the window stops an upload still running.
+        /// </summary>
+        private void MelderiaFirmwareForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (fileUpload != null)
+            {
+                MelderiaFileUpload running = fileUpload;
+                StopListening();
+                running.StopUpload();
+                SetUploading(false);
+            }
+        }
     }
 }
