@@ -218,10 +218,10 @@ namespace SytaDor.FileXfer {
                     Console.WriteLine("fileName : " + fileName);
                 }
                 CyritraFileXferHdr header = new CyritraFileXferHdr(tmpId, fileName, fileSize);
-                remoteHost.Send(header);
                 // Starts the 15-second timeout before the first block request can arrive.
                 timer.Start();
                 running = true;
+                remoteHost.Send(header);
                 retVal = true;
             }
             return retVal;
