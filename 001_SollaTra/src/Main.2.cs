@@ -507,11 +507,9 @@ namespace SollaTra
                                                         if (subToolStripMenuItem ==
                                                             propertiesChangeFileToolStripMenuItem)
                                                         {
-                                                            // This tests the Upload parent's text, not the
-                                                            // property-change item's own text. The click handler
-                                                            // appends the suffix only to the property-change
-                                                            // item, so this branch does not see that marker.
-                                                            if (subItem.Text
+                                                            // The click handler appends the suffix to the
+                                                            // property-change item while its window is open.
+                                                            if (subToolStripMenuItem.Text
                                                                 .EndsWith(OPEN_MENU_ITEM_SUFFIX))
                                                             {
                                                                 subToolStripMenuItem.Enabled =
