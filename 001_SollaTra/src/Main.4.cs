@@ -171,7 +171,7 @@ namespace SollaTra
             // find my way back to connection send context
             if (c != null)
             {
-                var frmFgpsDataLog = new FrmFgpsHistoricalData(c.Con, myPath, null);
+                var frmFgpsDataLog = new FrmFgpsHistoricalData(c.Con, myPath);
                 frmFgpsDataLog.Tag = AddWindowButton(frmFgpsDataLog);
                 frmFgpsDataLog.FormClosed += new FormClosedEventHandler(saFgpsLog_FormClosed);
                 frmFgpsDataLog.MdiParent = this;
