@@ -181,6 +181,7 @@ namespace SollaTra
                     resources.ApplyResources(this.btnCancel, "btnCancel");
                     this.btnCancel.Name = "btnCancel";
                     this.btnCancel.UseVisualStyleBackColor = true;
+                    this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
                     // 
                     // XriBackup
                     // 

@@ -200,6 +200,11 @@ namespace SollaTra
                     }
                 }
 
+                private void btnCancel_Click(object sender, EventArgs e)
+                {
+                    this.Close();
+                }
+
                 private void btnStartRestore_Click(object sender, EventArgs e)
                 {
                     if (!String.IsNullOrEmpty(tbRestoreFilename.Text))

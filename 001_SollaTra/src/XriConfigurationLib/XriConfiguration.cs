@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using SollaTra.XRI.Common;
 
 namespace XriConfigurationLib
 {
@@ -12,6 +13,9 @@ namespace XriConfigurationLib
     /// <code>
     /// &lt;XriConfiguration&gt;
     ///   &lt;Alias&gt;XRI&lt;/Alias&gt;
+    ///   &lt;TelephoneMode&gt;MANUAL&lt;/TelephoneMode&gt; (or VOX)
+    ///   &lt;Sip&gt;&lt;Server&gt;..&lt;/Server&gt;&lt;Port&gt;5060&lt;/Port&gt;&lt;UserName&gt;..&lt;/UserName&gt;&lt;Password&gt;..&lt;/Password&gt;&lt;/Sip&gt;
+    ///   &lt;Pin&gt;..&lt;/Pin&gt;
     ///   &lt;Lan1&gt;&lt;IpAddress&gt;..&lt;/IpAddress&gt;&lt;NetMask&gt;..&lt;/NetMask&gt;&lt;Gateway&gt;..&lt;/Gateway&gt;&lt;DNS&gt;..&lt;/DNS&gt;&lt;/Lan1&gt; (to Lan6)
     ///   &lt;SipContacts&gt;&lt;SipContactLookupEntry&gt;&lt;Alias&gt;..&lt;/Alias&gt;&lt;Unit&gt;&lt;Id&gt;..&lt;/Id&gt;&lt;Type&gt;Individual&lt;/Type&gt;&lt;/Unit&gt;&lt;/SipContactLookupEntry&gt;&lt;/SipContacts&gt;
     ///   &lt;SiteInfoList&gt;&lt;XriSiteInfo&gt;&lt;NetworkId&gt;..&lt;/NetworkId&gt;&lt;Type&gt;XRC&lt;/Type&gt;&lt;SiteId&gt;..&lt;/SiteId&gt;&lt;Alias/&gt;&lt;Host/&gt;&lt;Port/&gt;&lt;Note/&gt;&lt;/XriSiteInfo&gt;&lt;/SiteInfoList&gt;
@@ -29,6 +33,8 @@ namespace XriConfigurationLib
         public XriConfiguration()
         {
             Alias = string.Empty;
+            Sip = new XriSipConfig();
+            Pin = string.Empty;
             Lan1 = new XriLanConfig();
             Lan2 = new XriLanConfig();
             Lan3 = new XriLanConfig();
@@ -40,6 +46,14 @@ namespace XriConfigurationLib
         }
 
         public string Alias { get; set; }
+        public TelephoneMode TelephoneMode { get; set; }
+        public XriSipConfig Sip { get; set; }
+
+        /// <summary>
+        /// The XRI's PIN, digits only; empty for none.
+        /// </summary>
+        public string Pin { get; set; }
+
         public XriLanConfig Lan1 { get; set; }
         public XriLanConfig Lan2 { get; set; }
         public XriLanConfig Lan3 { get; set; }

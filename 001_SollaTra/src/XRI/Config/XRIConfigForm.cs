@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using SollaTra.XRI.Common;
@@ -11,11 +10,12 @@ using XriConfigurationLib;
 namespace SollaTra.XRI.Config
 {
     /// <summary>
-    /// The XRI's configuration in tabs: the XRI's alias, and its multisite list. The configuration
-    /// is fetched when the form is shown; Save sends it back whole, after which the XRI must reboot
+    /// The XRI's configuration in tabs (ComConfig's tab page indexes): the XRI's alias and
+    /// telephone mode, its multisite list, its SIP account and its PIN. The configuration is
+    /// fetched when the form is shown; Save sends it back whole, after which the XRI must reboot
     /// (IsRebootNeeded). Closing without saving drops the edits.
     /// </summary>
-    public class XRIConfigForm : Form
+    public partial class XRIConfigForm : Form
     {
         /// <summary>
         /// The tabs, by index (ComConfig's tab page indexes).
@@ -25,6 +25,11 @@ namespace SollaTra.XRI.Config
             Configuration = ComConfig.CONFIG_TAB_PAGE_INDEX,
             Multisite = ComConfig.MULTISITES_TAB_PAGE_INDEX
         }
+
+        /// <summary>
+        /// NAK reason code of a request the user has no privilege for.
+        /// </summary>
+        private const int NakReasonNoPrivilege = 12;
 
         /// <summary>
         /// Limits of the multisite list: up to 10 XRC sites, site numbers 1 to 254, and up to 10
@@ -41,17 +46,6 @@ namespace SollaTra.XRI.Config
         private long melderiaVersion;
         private bool isRebootNeeded;
 
-        private IContainer components = null;
-        private TabControl tabConfig;
-        private TabPage tabPageConfiguration;
-        private Label lblAlias;
-        private TextBox txtAlias;
-        private TabPage tabPageMultisite;
-        private XriDgvConfigMultisite dgvMultisite;
-        private Panel pnlButtons;
-        private Button btnSave;
-        private Button btnClose;
-
         public XRIConfigForm(MelderiaNetConnection selConn, int tab, long melderiaVersion)
         {
             InitializeComponent();
@@ -67,6 +61,7 @@ namespace SollaTra.XRI.Config
             dgvMultisite.MaxXrcSiteNumber = MAX_SITE_NUMBER;
             dgvMultisite.MinXrtGatewayNumber = MIN_SITE_NUMBER;
             dgvMultisite.MaxXrtGatewayNumber = MAX_SITE_NUMBER;
+            cboTelephoneMode.DataSource = Enum.GetValues(typeof(TelephoneMode));
             btnSave.Enabled = false;
         }
 
@@ -89,13 +84,30 @@ namespace SollaTra.XRI.Config
             Activate();
         }
 
+        /// <summary>
+        /// The controls are filled before their change handlers are attached, so the loaded values
+        /// do not count as edits.
+        /// </summary>
         private void XRIConfigForm_Shown(object sender, EventArgs e)
         {
             GetXriConfiguration();
             if (config != null)
             {
                 txtAlias.Text = config.Alias;
+                cboTelephoneMode.SelectedItem = config.TelephoneMode;
+                txtSipServer.Text = config.Sip.Server;
+                nudSipPort.Value = config.Sip.Port;
+                txtSipUserName.Text = config.Sip.UserName;
+                txtSipPassword.Text = config.Sip.Password;
+                txtPin.Text = config.Pin;
+
                 txtAlias.TextChanged += new EventHandler(txtAlias_TextChanged);
+                cboTelephoneMode.SelectedIndexChanged += new EventHandler(cboTelephoneMode_SelectedIndexChanged);
+                txtSipServer.TextChanged += new EventHandler(sip_Changed);
+                nudSipPort.ValueChanged += new EventHandler(sip_Changed);
+                txtSipUserName.TextChanged += new EventHandler(sip_Changed);
+                txtSipPassword.TextChanged += new EventHandler(sip_Changed);
+                txtPin.TextChanged += new EventHandler(txtPin_TextChanged);
                 dgvMultisite.DataSource = new BindingSource { DataSource = config.SiteInfoList };
                 dgvMultisite.CheckDirty += new EventHandler(dgvMultisite_CheckDirty);
             }
@@ -110,21 +122,60 @@ namespace SollaTra.XRI.Config
             MelderiaNetMsg msg = trans.SendWait(new CyritraGetConfig());
             Cursor = Cursors.Default;
 
-            if (msg is CyritraNak && ((CyritraNak)msg).NakReasonCode == 12)
-            {
-                MessageBox.Show(this, Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
-                Close();
-            }
-            else if (msg is CyritraXriConfigReturn)
+            if (msg != null && CheckAccess(msg) && msg is CyritraXriConfigReturn)
             {
                 XriConfiguration.Load(new MemoryStream(((CyritraXriConfigReturn)msg).config));
                 config = XriConfiguration.GetInstance();
             }
         }
 
+        /// <summary>
+        /// Returns false only for a no-privilege NAK, after telling the user and closing the form.
+        /// </summary>
+        private bool CheckAccess(MelderiaNetMsg msg)
+        {
+            bool proceed = true;
+            if (msg is CyritraNak && ((CyritraNak)msg).NakReasonCode == NakReasonNoPrivilege)
+            {
+                MessageBox.Show(this, Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
+                proceed = false;
+                Close();
+            }
+            return proceed;
+        }
+
         private void txtAlias_TextChanged(object sender, EventArgs e)
         {
             config.Alias = txtAlias.Text;
+            CheckConfigDirty();
+        }
+
+        private void cboTelephoneMode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            config.TelephoneMode = (TelephoneMode)cboTelephoneMode.SelectedItem;
+            CheckConfigDirty();
+        }
+
+        private void sip_Changed(object sender, EventArgs e)
+        {
+            config.Sip.Server = txtSipServer.Text;
+            config.Sip.Port = (int)nudSipPort.Value;
+            config.Sip.UserName = txtSipUserName.Text;
+            config.Sip.Password = txtSipPassword.Text;
+            CheckConfigDirty();
+        }
+
+        private void txtPin_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
+            {
+                e.Handled = true;
+            }
+        }
+
+        private void txtPin_TextChanged(object sender, EventArgs e)
+        {
+            config.Pin = txtPin.Text;
             CheckConfigDirty();
         }
 
@@ -150,6 +201,10 @@ namespace SollaTra.XRI.Config
             return false;
         }
 
+        /// <summary>
+        /// A refused save (no privilege) is told and closes the form; any other NAK, or no reply,
+        /// leaves the form open with the edits for another try.
+        /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
             if (IsGridError() || !dgvMultisite.EndEdit())
@@ -164,15 +219,22 @@ namespace SollaTra.XRI.Config
 
                 CyritraTrans trans = new CyritraTrans(con);
                 MelderiaNetMsg msg = trans.SendWait(new CyritraXriSaveConfig(stream.ToArray()));
-                if (msg == null || msg is CyritraNak)
+                if (msg == null)
                 {
                     MessageBox.Show(this, Translator.Lang.GetString("@Xri_Config_KEY_9"));
                 }
-                else
+                else if (CheckAccess(msg))
                 {
-                    MessageBox.Show(this, Translator.Lang.GetString("@Xri_Config_KEY_12"));
-                    isRebootNeeded = true;
-                    Close();
+                    if (msg is CyritraNak)
+                    {
+                        MessageBox.Show(this, Translator.Lang.GetString("@Xri_Config_KEY_9"));
+                    }
+                    else
+                    {
+                        MessageBox.Show(this, Translator.Lang.GetString("@Xri_Config_KEY_12"));
+                        isRebootNeeded = true;
+                        Close();
+                    }
                 }
             }
         }
@@ -186,113 +248,6 @@ namespace SollaTra.XRI.Config
         {
             dgvMultisite.Cleanup();
             e.Cancel = false;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(XRIConfigForm));
-            tabConfig = new TabControl();
-            tabPageConfiguration = new TabPage();
-            lblAlias = new Label();
-            txtAlias = new TextBox();
-            tabPageMultisite = new TabPage();
-            dgvMultisite = new XriDgvConfigMultisite();
-            pnlButtons = new Panel();
-            btnSave = new Button();
-            btnClose = new Button();
-            tabConfig.SuspendLayout();
-            tabPageConfiguration.SuspendLayout();
-            tabPageMultisite.SuspendLayout();
-            ((ISupportInitialize)dgvMultisite).BeginInit();
-            pnlButtons.SuspendLayout();
-            SuspendLayout();
-            // 
-            // tabConfig
-            // 
-            tabConfig.Controls.Add(tabPageConfiguration);
-            tabConfig.Controls.Add(tabPageMultisite);
-            resources.ApplyResources(tabConfig, "tabConfig");
-            tabConfig.Name = "tabConfig";
-            tabConfig.SelectedIndex = 0;
-            // 
-            // tabPageConfiguration
-            // 
-            tabPageConfiguration.Controls.Add(lblAlias);
-            tabPageConfiguration.Controls.Add(txtAlias);
-            resources.ApplyResources(tabPageConfiguration, "tabPageConfiguration");
-            tabPageConfiguration.Name = "tabPageConfiguration";
-            tabPageConfiguration.UseVisualStyleBackColor = true;
-            // 
-            // lblAlias
-            // 
-            resources.ApplyResources(lblAlias, "lblAlias");
-            lblAlias.Name = "lblAlias";
-            // 
-            // txtAlias
-            // 
-            resources.ApplyResources(txtAlias, "txtAlias");
-            txtAlias.Name = "txtAlias";
-            // 
-            // tabPageMultisite
-            // 
-            tabPageMultisite.Controls.Add(dgvMultisite);
-            resources.ApplyResources(tabPageMultisite, "tabPageMultisite");
-            tabPageMultisite.Name = "tabPageMultisite";
-            tabPageMultisite.UseVisualStyleBackColor = true;
-            // 
-            // dgvMultisite
-            // 
-            dgvMultisite.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            resources.ApplyResources(dgvMultisite, "dgvMultisite");
-            dgvMultisite.Name = "dgvMultisite";
-            // 
-            // pnlButtons
-            // 
-            pnlButtons.Controls.Add(btnSave);
-            pnlButtons.Controls.Add(btnClose);
-            resources.ApplyResources(pnlButtons, "pnlButtons");
-            pnlButtons.Name = "pnlButtons";
-            // 
-            // btnSave
-            // 
-            resources.ApplyResources(btnSave, "btnSave");
-            btnSave.Name = "btnSave";
-            btnSave.UseVisualStyleBackColor = true;
-            btnSave.Click += new EventHandler(btnSave_Click);
-            // 
-            // btnClose
-            // 
-            resources.ApplyResources(btnClose, "btnClose");
-            btnClose.Name = "btnClose";
-            btnClose.UseVisualStyleBackColor = true;
-            btnClose.Click += new EventHandler(btnClose_Click);
-            // 
-            // XRIConfigForm
-            // 
-            resources.ApplyResources(this, "$this");
-            AutoScaleMode = AutoScaleMode.Font;
-            Controls.Add(tabConfig);
-            Controls.Add(pnlButtons);
-            Name = "XRIConfigForm";
-            ShowIcon = false;
-            FormClosing += new FormClosingEventHandler(XRIConfigForm_FormClosing);
-            Shown += new EventHandler(XRIConfigForm_Shown);
-            tabConfig.ResumeLayout(false);
-            tabPageConfiguration.ResumeLayout(false);
-            tabPageConfiguration.PerformLayout();
-            tabPageMultisite.ResumeLayout(false);
-            ((ISupportInitialize)dgvMultisite).EndInit();
-            pnlButtons.ResumeLayout(false);
-            ResumeLayout(false);
         }
     }
 }

@@ -365,7 +365,7 @@ namespace SollaTra.XRI.DeviceControl
                         string prm = dicPrompt.FirstOrDefault(x => x.Value == this.lstVoicePrompt.SelectedItems[0].Text).Key;
                         if (prm != null && prm != String.Empty)
                         {
-                            StartUpload(prm, aFileType);
+                            StartUpload(prm, folderPath);
                         }
                     }
                 }
