@@ -1,12 +1,11 @@
-using System;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using CPFormsControlsLib.UserReg;
 using SytaDor;
 using SytaDor.Connections;
 using SytaDor.UserRole;
 using Xunit;
+using static SollaTra.Tests.FormRunner;
 
 namespace SollaTra.Tests
 {
@@ -59,73 +58,12 @@ namespace SollaTra.Tests
                 {
                     DataGridView grid = (DataGridView)form.Controls.Find("dgvUsers", true)[0];
                     grid.Rows[0].Cells["colAlias"].Value = "New";
-                    using (System.Windows.Forms.Timer closeMessage = new System.Windows.Forms.Timer { Interval = 100 })
-                    {
-                        closeMessage.Tick += (sender, e) =>
-                        {
-                            Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Modal);
-                            if (message != null)
-                            {
-                                reported = message.Text;
-                                message.Close();
-                            }
-                        };
-                        closeMessage.Start();
-                        Click(form, "btnSave");
-                    }
+                    reported = CloseMessages(form, () => Click(form, "btnSave"));
                 });
 
                 Assert.Equal("@RefusalMessage_KEY_1", reported);
                 Assert.Equal("Old", ((MelderiaSu)standIn.State.UnitRecords.Single()).Alias);
             }
-        }
-
-        private static void Click(Form form, string buttonName)
-        {
-            ToolStripItem toolItem = form.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Name == buttonName);
-            if (toolItem != null)
-            {
-                toolItem.PerformClick();
-            }
-            else
-            {
-                ((Button)form.Controls.Find(buttonName, true)[0]).PerformClick();
-            }
-        }
-
-        /// <summary>
-        /// Shows the window on its own UI thread, runs the steps once it has loaded, and closes it.
-        /// </summary>
-        private static void RunWindow(Form form, Action<Form> steps)
-        {
-            Exception failure = null;
-            Thread uiThread = new Thread(() =>
-            {
-                try
-                {
-                    form.Shown += (sender, e) => form.BeginInvoke((Action)(() =>
-                    {
-                        try
-                        {
-                            steps(form);
-                        }
-                        catch (Exception ex)
-                        {
-                            failure = ex;
-                        }
-                        form.Close();
-                    }));
-                    Application.Run(form);
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-            });
-            uiThread.SetApartmentState(ApartmentState.STA);
-            uiThread.Start();
-            Assert.True(uiThread.Join(60000), "window closed");
-            Assert.Null(failure);
         }
     }
 }
