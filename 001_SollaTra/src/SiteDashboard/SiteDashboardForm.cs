@@ -1089,7 +1089,7 @@ namespace SollaTra.SiteDashboard
                     {
                         // Only socket connections get Connect or Disconnect; for any other
                         // connection type both are disabled.
-                        if (selNetCon.Con is MelderiaSocketConnection)
+                        if (selNetCon.Args is MelderiaSocketConnectionArgs)
                         {
                             switch (selNetCon.Status)
                             {

@@ -37,6 +37,14 @@ namespace CPFormsControlsLib.General
         /// </summary>
         private bool isLeftButtonDropped;
 
+        /// <summary>
+        /// The owner's validation may pump messages (Application.DoEvents); a release pumped then
+        /// would reach the list before its press, and the list would keep the mouse. Such a
+        /// release is dropped, and the click is applied here.
+        /// </summary>
+        private bool isValidating;
+        private bool isReleasedWhileValidating;
+
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
@@ -69,6 +77,11 @@ namespace CPFormsControlsLib.General
 
             if (m.Msg == WM_LBUTTONUP)
             {
+                if (isValidating)
+                {
+                    isReleasedWhileValidating = true;
+                    return true;
+                }
                 bool isDropped = isLeftButtonDropped;
                 isLeftButtonDropped = false;
                 return isDropped;
@@ -103,7 +116,25 @@ namespace CPFormsControlsLib.General
             EventHandler<ValidateItemSelectionCancelArgs> validate = ValidateItemSelection;
             if (validate != null)
             {
-                validate(this, args);
+                isValidating = true;
+                isReleasedWhileValidating = false;
+                try
+                {
+                    validate(this, args);
+                }
+                finally
+                {
+                    isValidating = false;
+                }
+            }
+            if (isReleasedWhileValidating)
+            {
+                isReleasedWhileValidating = false;
+                if (!args.Cancel)
+                {
+                    item.Selected = true;
+                }
+                return true;
             }
             isLeftButtonDropped = args.Cancel;
             return args.Cancel;
