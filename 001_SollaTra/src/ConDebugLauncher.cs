@@ -359,6 +359,7 @@ namespace SollaTra
                 }
             }
 
+            Directory.CreateDirectory(Path.GetDirectoryName(groupFilePath));
             using (FileStream fs = new FileStream(groupFilePath, FileMode.Create))
             {
                 byte[] info = Encoding.ASCII.GetBytes(sb.ToString());
