@@ -6,6 +6,11 @@ using Xunit;
 
 namespace SollaTra.Tests
 {
+    /// <summary>
+    /// Windows Forms under Mono serves one UI thread at a time: the tests that run a window share
+    /// one collection, so they do not run in parallel.
+    /// </summary>
+    [Collection("Main window")]
     public class MainFormTests
     {
         /// <summary>
