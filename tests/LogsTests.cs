@@ -16,6 +16,7 @@ using Xunit;
 
 namespace SollaTra.Tests
 {
+    [Collection("Main window")]
     public class LogsTests
     {
         [Fact]

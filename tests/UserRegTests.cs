@@ -10,6 +10,7 @@ using Xunit;
 
 namespace SollaTra.Tests
 {
+    [Collection("Main window")]
     public class UserRegTests
     {
         /// <summary>
