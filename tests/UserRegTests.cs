@@ -9,6 +9,7 @@ using static SollaTra.Tests.FormRunner;
 
 namespace SollaTra.Tests
 {
+    [Collection("Main window")]
     public class UserRegTests
     {
         /// <summary>
