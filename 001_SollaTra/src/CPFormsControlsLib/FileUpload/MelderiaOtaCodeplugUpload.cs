@@ -15,7 +15,7 @@ namespace CPFormsControlsLib.FileUpload
     public partial class MelderiaOtaCodeplugUpload : Form, IUploadDownload
     {
         private readonly MelderiaNetConnection netConnection;
-        private MelderiaFileUpload fileUpload;
+        private readonly FileUploadRun uploadRun;
 
         public event EventHandler<UploadDownloadStateChangedEventArgs> UploadDownloadStateChange;
 
@@ -23,17 +23,15 @@ namespace CPFormsControlsLib.FileUpload
         {
             InitializeComponent();
             this.netConnection = netConnection;
+            this.uploadRun = new FileUploadRun(this, progressBarUpload, UploadFinished);
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFileDlg = new OpenFileDialog();
-            openFileDlg.CheckFileExists = true;
-            openFileDlg.CheckPathExists = true;
-            openFileDlg.Filter = String.Format("{0} (*.*)|*.*", Translator.Lang.GetString("@MelderiaOtaCodeplugUpload_KEY_1"));
-            if (openFileDlg.ShowDialog(this) == DialogResult.OK)
+            string path = FileUploadRun.ChooseFile(this, Translator.Lang.GetString("@MelderiaOtaCodeplugUpload_KEY_1"));
+            if (path != null)
             {
-                tbFile.Text = openFileDlg.FileName;
+                tbFile.Text = path;
             }
         }
 
@@ -48,40 +46,18 @@ namespace CPFormsControlsLib.FileUpload
             }
             byte[] fileBytes = File.ReadAllBytes(path);
 
-            fileUpload = new MelderiaFileUpload(netConnection, path, fileBytes, CyritraNewOtaCodeplugFile.OP_CODE);
-            fileUpload.BytesUploaded += fileUpload_BytesUploaded;
-            fileUpload.TransferComplete += fileUpload_TransferComplete;
-            progressBarUpload.Maximum = fileBytes.Length;
+            MelderiaFileUpload fileUpload = new MelderiaFileUpload(netConnection, path, fileBytes, CyritraNewOtaCodeplugFile.OP_CODE);
             lblStatus.Text = Translator.Lang.GetString("@MelderiaOtaCodeplugUpload_KEY_3");
             SetUploading(true);
-
-            if (!fileUpload.SendFileHeader())
-            {
-                UploadFinished(fileUpload, false);
-            }
-        }
-
-        private void fileUpload_BytesUploaded(long bytesSent, long totalBytes)
-        {
-            BeginInvoke(new Action(() => progressBarUpload.Value = (int)Math.Min(progressBarUpload.Maximum, progressBarUpload.Value + bytesSent)));
-        }
-
-        private void fileUpload_TransferComplete(MelderiaFileUpload sender, bool transferSuccessful)
-        {
-            BeginInvoke(new Action(() => UploadFinished(sender, transferSuccessful)));
+            uploadRun.Start(fileUpload);
         }
 
         /// <summary>
         /// After a complete upload the controller is asked to queue the codeplug for the radios,
-        /// by the name the upload gave it. An upload stopped by closing the window is over already.
+        /// by the name the upload gave it.
         /// </summary>
         private void UploadFinished(MelderiaFileUpload upload, bool transferSuccessful)
         {
-            if (upload != fileUpload)
-            {
-                return;
-            }
-            StopListening();
             SetUploading(false);
             if (!transferSuccessful)
             {
@@ -94,13 +70,6 @@ namespace CPFormsControlsLib.FileUpload
             lblStatus.Text = reply is CyritraAck
                 ? Translator.Lang.GetString("@MelderiaOtaCodeplugUpload_KEY_5")
                 : Translator.Lang.GetString("@MelderiaOtaCodeplugUpload_KEY_6");
-        }
-
-        private void StopListening()
-        {
-            fileUpload.BytesUploaded -= fileUpload_BytesUploaded;
-            fileUpload.TransferComplete -= fileUpload_TransferComplete;
-            fileUpload = null;
         }
 
         private void SetUploading(bool isUploading)
@@ -124,11 +93,8 @@ namespace CPFormsControlsLib.FileUpload
         /// </summary>
         private void MelderiaOtaCodeplugUpload_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (fileUpload != null)
+            if (uploadRun.Stop())
             {
-                MelderiaFileUpload running = fileUpload;
-                StopListening();
-                running.StopUpload();
                 SetUploading(false);
             }
         }

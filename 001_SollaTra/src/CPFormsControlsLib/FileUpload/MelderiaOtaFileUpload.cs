@@ -24,7 +24,7 @@ namespace CPFormsControlsLib.FileUpload
 
         private readonly MelderiaNetConnection netConnection;
         private readonly UPLOAD_TYPES uploadType;
-        private MelderiaFileUpload fileUpload;
+        private readonly FileUploadRun uploadRun;
 
         public event EventHandler<UploadDownloadStateChangedEventArgs> UploadDownloadStateChange;
 
@@ -33,6 +33,7 @@ namespace CPFormsControlsLib.FileUpload
             InitializeComponent();
             this.netConnection = netConnection;
             this.uploadType = uploadType;
+            this.uploadRun = new FileUploadRun(this, progressBarUpload, UploadFinished);
             this.Text = uploadType == UPLOAD_TYPES.FIRMWARE
                 ? Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_1")
                 : Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_2");
@@ -45,13 +46,10 @@ namespace CPFormsControlsLib.FileUpload
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFileDlg = new OpenFileDialog();
-            openFileDlg.CheckFileExists = true;
-            openFileDlg.CheckPathExists = true;
-            openFileDlg.Filter = String.Format("{0} (*.*)|*.*", Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_3"));
-            if (openFileDlg.ShowDialog(this) == DialogResult.OK)
+            string path = FileUploadRun.ChooseFile(this, Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_3"));
+            if (path != null)
             {
-                tbFile.Text = openFileDlg.FileName;
+                tbFile.Text = path;
             }
         }
 
@@ -75,17 +73,10 @@ namespace CPFormsControlsLib.FileUpload
                 return;
             }
 
-            fileUpload = new MelderiaFileUpload(netConnection, path, fileBytes, CyritraNewOtaFile.OP_CODE);
-            fileUpload.BytesUploaded += fileUpload_BytesUploaded;
-            fileUpload.TransferComplete += fileUpload_TransferComplete;
-            progressBarUpload.Maximum = fileBytes.Length;
+            MelderiaFileUpload fileUpload = new MelderiaFileUpload(netConnection, path, fileBytes, CyritraNewOtaFile.OP_CODE);
             lblStatus.Text = String.Format(Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_6"), otaFile.FileType, otaFile.FileHeader.Version);
             SetUploading(true);
-
-            if (!fileUpload.SendFileHeader())
-            {
-                UploadFinished(fileUpload, false);
-            }
+            uploadRun.Start(fileUpload);
         }
 
         /// <summary>
@@ -109,27 +100,12 @@ namespace CPFormsControlsLib.FileUpload
             return isWantedType && (enhancedFile == null || enhancedFile.IsAllCrcValid()) ? otaFile : null;
         }
 
-        private void fileUpload_BytesUploaded(long bytesSent, long totalBytes)
-        {
-            BeginInvoke(new Action(() => progressBarUpload.Value = (int)Math.Min(progressBarUpload.Maximum, progressBarUpload.Value + bytesSent)));
-        }
-
-        private void fileUpload_TransferComplete(MelderiaFileUpload sender, bool transferSuccessful)
-        {
-            BeginInvoke(new Action(() => UploadFinished(sender, transferSuccessful)));
-        }
-
         /// <summary>
         /// After a complete upload the controller is asked to queue the file for the radios, by
-        /// the name the upload gave it. An upload stopped by closing the window is over already.
+        /// the name the upload gave it.
         /// </summary>
         private void UploadFinished(MelderiaFileUpload upload, bool transferSuccessful)
         {
-            if (upload != fileUpload)
-            {
-                return;
-            }
-            StopListening();
             SetUploading(false);
             if (!transferSuccessful)
             {
@@ -142,13 +118,6 @@ namespace CPFormsControlsLib.FileUpload
             lblStatus.Text = reply is CyritraAck
                 ? Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_8")
                 : Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_9");
-        }
-
-        private void StopListening()
-        {
-            fileUpload.BytesUploaded -= fileUpload_BytesUploaded;
-            fileUpload.TransferComplete -= fileUpload_TransferComplete;
-            fileUpload = null;
         }
 
         private void SetUploading(bool isUploading)
@@ -172,11 +141,8 @@ namespace CPFormsControlsLib.FileUpload
         /// </summary>
         private void MelderiaOtaFileUpload_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (fileUpload != null)
+            if (uploadRun.Stop())
             {
-                MelderiaFileUpload running = fileUpload;
-                StopListening();
-                running.StopUpload();
                 SetUploading(false);
             }
         }

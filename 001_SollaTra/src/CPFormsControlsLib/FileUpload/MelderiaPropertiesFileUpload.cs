@@ -17,13 +17,14 @@ namespace CPFormsControlsLib.FileUpload
     {
         private readonly MelderiaConnection connection;
         private readonly ulong siteVersion;
-        private MelderiaFileUpload fileUpload;
+        private readonly FileUploadRun uploadRun;
 
         public MelderiaPropertiesFileUpload(MelderiaConnection connection, ulong siteVersion)
         {
             InitializeComponent();
             this.connection = connection;
             this.siteVersion = siteVersion;
+            this.uploadRun = new FileUploadRun(this, progressBarUpload, UploadFinished);
         }
 
         /// <summary>
@@ -33,13 +34,10 @@ namespace CPFormsControlsLib.FileUpload
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFileDlg = new OpenFileDialog();
-            openFileDlg.CheckFileExists = true;
-            openFileDlg.CheckPathExists = true;
-            openFileDlg.Filter = String.Format("{0} (*.*)|*.*", Translator.Lang.GetString("@MelderiaPropertiesFileUpload_KEY_1"));
-            if (openFileDlg.ShowDialog(this) == DialogResult.OK)
+            string path = FileUploadRun.ChooseFile(this, Translator.Lang.GetString("@MelderiaPropertiesFileUpload_KEY_1"));
+            if (path != null)
             {
-                tbFile.Text = openFileDlg.FileName;
+                tbFile.Text = path;
             }
         }
 
@@ -56,6 +54,7 @@ namespace CPFormsControlsLib.FileUpload
                 return;
             }
 
+            MelderiaFileUpload fileUpload;
             if (siteVersion >= (ulong)CommonConfig.MINIMUM_VERSION_SUPPORTING_VARIABLE_BLOCK_SIZES)
             {
                 fileUpload = new MelderiaFileUpload(connection, path, CyritraProperties.OP_CODE, CommonConfig.VARIABLE_BLOCK_SIZE);
@@ -64,26 +63,9 @@ namespace CPFormsControlsLib.FileUpload
             {
                 fileUpload = new MelderiaFileUpload(connection, path, CyritraProperties.OP_CODE);
             }
-            fileUpload.BytesUploaded += fileUpload_BytesUploaded;
-            fileUpload.TransferComplete += fileUpload_TransferComplete;
-            progressBarUpload.Maximum = (int)fileUpload.fileSize;
             lblStatus.Text = Translator.Lang.GetString("@MelderiaPropertiesFileUpload_KEY_3");
             EnableFileControls(false);
-
-            if (!fileUpload.SendFileHeader())
-            {
-                UploadFinished(fileUpload, false);
-            }
-        }
-
-        private void fileUpload_BytesUploaded(long bytesSent, long totalBytes)
-        {
-            BeginInvoke(new Action(() => progressBarUpload.Value = (int)Math.Min(progressBarUpload.Maximum, progressBarUpload.Value + bytesSent)));
-        }
-
-        private void fileUpload_TransferComplete(MelderiaFileUpload sender, bool transferSuccessful)
-        {
-            BeginInvoke(new Action(() => UploadFinished(sender, transferSuccessful)));
+            uploadRun.Start(fileUpload);
         }
 
         /// <summary>
@@ -93,11 +75,6 @@ namespace CPFormsControlsLib.FileUpload
         /// </summary>
         private void UploadFinished(MelderiaFileUpload upload, bool transferSuccessful)
         {
-            if (upload != fileUpload)
-            {
-                return;
-            }
-            StopListening();
             EnableFileControls(true);
             if (!transferSuccessful)
             {
@@ -123,13 +100,6 @@ namespace CPFormsControlsLib.FileUpload
             }
         }
 
-        private void StopListening()
-        {
-            fileUpload.BytesUploaded -= fileUpload_BytesUploaded;
-            fileUpload.TransferComplete -= fileUpload_TransferComplete;
-            fileUpload = null;
-        }
-
         private void EnableFileControls(bool isEnabled)
         {
             tbFile.Enabled = isEnabled;
@@ -147,12 +117,7 @@ namespace CPFormsControlsLib.FileUpload
         /// </summary>
         private void MelderiaPropertiesFileUpload_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (fileUpload != null)
-            {
-                MelderiaFileUpload running = fileUpload;
-                StopListening();
-                running.StopUpload();
-            }
+            uploadRun.Stop();
         }
     }
 }

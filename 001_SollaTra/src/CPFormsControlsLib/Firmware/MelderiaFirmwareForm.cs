@@ -5,6 +5,7 @@ using SytaDor;
 using SytaDor.Connections;
 using SytaDor.FileXfer;
 using SytaDor.Util;
+using CPFormsControlsLib.FileUpload;
 
 namespace CPFormsControlsLib.Firmware
 {
@@ -17,7 +18,7 @@ namespace CPFormsControlsLib.Firmware
     public partial class MelderiaFirmwareForm : Form, IUploadDownload
     {
         private readonly MelderiaNetConnection netConnection;
-        private MelderiaFileUpload fileUpload;
+        private readonly FileUploadRun uploadRun;
 
         public event EventHandler<UploadDownloadStateChangedEventArgs> UploadDownloadStateChange;
 
@@ -25,6 +26,7 @@ namespace CPFormsControlsLib.Firmware
         {
             InitializeComponent();
             this.netConnection = netConnection;
+            this.uploadRun = new FileUploadRun(this, progressBarUpload, UploadFinished);
         }
 
         /// <summary>
@@ -74,17 +76,14 @@ namespace CPFormsControlsLib.Firmware
         /// </summary>
         private void btnUpload_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFileDlg = new OpenFileDialog();
-            openFileDlg.CheckFileExists = true;
-            openFileDlg.CheckPathExists = true;
-            openFileDlg.Filter = String.Format("{0} (*.*)|*.*", Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_2"));
-            if (openFileDlg.ShowDialog(this) != DialogResult.OK)
+            string path = FileUploadRun.ChooseFile(this, Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_2"));
+            if (path == null)
             {
                 return;
             }
-            string path = openFileDlg.FileName;
             byte[] fileBytes = File.ReadAllBytes(path);
 
+            MelderiaFileUpload fileUpload;
             if (netConnection.IsSupportsVariableBlockSizes)
             {
                 fileUpload = new MelderiaFileUpload(netConnection.Con, path, fileBytes, CyritraFirmwareFileUpload.OP_CODE, CommonConfig.VARIABLE_BLOCK_SIZE);
@@ -93,51 +92,18 @@ namespace CPFormsControlsLib.Firmware
             {
                 fileUpload = new MelderiaFileUpload(netConnection, path, fileBytes, CyritraFirmwareFileUpload.OP_CODE);
             }
-            fileUpload.BytesUploaded += fileUpload_BytesUploaded;
-            fileUpload.TransferComplete += fileUpload_TransferComplete;
-            progressBarUpload.Maximum = fileBytes.Length;
-            progressBarUpload.Value = 0;
             lblStatus.Text = Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_3");
             SetUploading(true);
-
-            if (!fileUpload.SendFileHeader())
-            {
-                UploadFinished(fileUpload, false);
-            }
+            uploadRun.Start(fileUpload);
         }
 
-        private void fileUpload_BytesUploaded(long bytesSent, long totalBytes)
-        {
-            BeginInvoke(new Action(() => progressBarUpload.Value = (int)Math.Min(progressBarUpload.Maximum, progressBarUpload.Value + bytesSent)));
-        }
-
-        private void fileUpload_TransferComplete(MelderiaFileUpload sender, bool transferSuccessful)
-        {
-            BeginInvoke(new Action(() => UploadFinished(sender, transferSuccessful)));
-        }
-
-        /// <summary>
-        /// An upload stopped by closing the window is over already.
-        /// </summary>
         private void UploadFinished(MelderiaFileUpload upload, bool transferSuccessful)
         {
-            if (upload != fileUpload)
-            {
-                return;
-            }
-            StopListening();
             SetUploading(false);
             lblStatus.Text = transferSuccessful
                 ? Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_4")
                 : Translator.Lang.GetString("@MelderiaFirmwareForm_KEY_5");
             RefreshFirmwareList();
-        }
-
-        private void StopListening()
-        {
-            fileUpload.BytesUploaded -= fileUpload_BytesUploaded;
-            fileUpload.TransferComplete -= fileUpload_TransferComplete;
-            fileUpload = null;
         }
 
         private void SetUploading(bool isUploading)
@@ -189,11 +155,8 @@ namespace CPFormsControlsLib.Firmware
         /// </summary>
         private void MelderiaFirmwareForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (fileUpload != null)
+            if (uploadRun.Stop())
             {
-                MelderiaFileUpload running = fileUpload;
-                StopListening();
-                running.StopUpload();
                 SetUploading(false);
             }
         }
