@@ -78,6 +78,42 @@ namespace SollaTra.Tests
         }
 
         /// <summary>
+        /// Waits up to 20 s for the condition while the window's UI thread goes on handling its
+        /// messages.
+        /// </summary>
+        public static void PumpUntil(Func<bool> condition, string what)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(condition(), what);
+        }
+
+        /// <summary>
+        /// Runs the action, handing each dialog or message box it shows to answer, which fills it in
+        /// and closes it.
+        /// </summary>
+        public static void AnswerDialogs(Form form, Action<Form> answer, Action action)
+        {
+            using (System.Windows.Forms.Timer answerDialog = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                answerDialog.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Modal);
+                    if (dialog != null)
+                    {
+                        answer(dialog);
+                    }
+                };
+                answerDialog.Start();
+                action();
+            }
+        }
+
+        /// <summary>
         /// Runs the action, closing each message box it shows, and gives the caption of the last one.
         /// </summary>
         public static string CloseMessages(Form form, Action action)
