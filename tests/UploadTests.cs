@@ -1,15 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ControllerStandIn;
 using CPFormsControlsLib.FileUpload;
+using CPFormsControlsLib.Firmware;
 using SytaDor;
 using SytaDor.Connections;
 using SytaDor.FileXfer.Ota;
 using Trident;
 using Xunit;
+using static SollaTra.Tests.FormRunner;
 
 namespace SollaTra.Tests
 {
@@ -75,6 +79,178 @@ namespace SollaTra.Tests
                     File.Delete(badPath);
                 }
             }
+        }
+
+        /// <summary>
+        /// Site Control > Upload > OTA Codeplug File: the file goes up as a new OTA codeplug file
+        /// and is queued for the radios under the name the upload gave it.
+        /// </summary>
+        [Fact]
+        public void OtaCodeplugWindowUploadsTheFileAndQueuesItForTheRadios()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = standIn.Connect();
+                byte[] codeplug = Enumerable.Range(0, 2500).Select(i => (byte)(i * 3)).ToArray();
+                string path = TempFile(codeplug);
+                string queued = Translator.Lang.GetString("@MelderiaOtaCodeplugUpload_KEY_5");
+                string status = null;
+                try
+                {
+                    RunWindow(new MelderiaOtaCodeplugUpload(conn), form => status = Upload(form, path, queued));
+                }
+                finally
+                {
+                    File.Delete(path);
+                }
+
+                Assert.Equal(queued, status);
+                UploadedFile uploaded = Assert.Single(standIn.State.UploadedFiles);
+                Assert.Equal(CyritraNewOtaCodeplugFile.OP_CODE, uploaded.FileType);
+                Assert.Equal(codeplug, uploaded.Content);
+                Assert.Equal(new[] { uploaded.FileName }, standIn.State.OtaCodeplugQueue);
+            }
+        }
+
+        /// <summary>
+        /// Site Control > Upload > Properties Change File, with the site version Main passes: a
+        /// file that changes nothing is applied without a reboot and the window takes another; a
+        /// file that changes a value requires a reboot, and the site's configuration then holds it.
+        /// </summary>
+        [Fact]
+        public void PropertiesFileThatChangesAValueRequiresARebootAndTheChangeComesBack()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = standIn.Connect();
+                Assert.True(conn.UpdateMelderiaInfo());
+                string unchanged = TempFile(Encoding.UTF8.GetBytes("LOCAL_NET_ID=100\n"));
+                string changed = TempFile(Encoding.UTF8.GetBytes("LOCAL_NET_ID=200\n"));
+                string applied = Translator.Lang.GetString("@MelderiaPropertiesFileUpload_KEY_7");
+                string rebootRequired = Translator.Lang.GetString("@MelderiaPropertiesFileUpload_KEY_6");
+                MelderiaPropertiesFileUpload upload = new MelderiaPropertiesFileUpload(conn.Con, (ulong)conn.LastKnownMelderiaInfo.GetMelderiaVersionLong);
+                string unchangedStatus = null;
+                bool isRebootRequiredAfterUnchanged = true;
+                string changedStatus = null;
+                try
+                {
+                    RunWindow(upload, form =>
+                    {
+                        unchangedStatus = Upload(form, unchanged, applied);
+                        isRebootRequiredAfterUnchanged = upload.IsRebootRequired;
+                        changedStatus = Upload(form, changed, rebootRequired);
+                    });
+                }
+                finally
+                {
+                    File.Delete(unchanged);
+                    File.Delete(changed);
+                }
+
+                Assert.Equal(applied, unchangedStatus);
+                Assert.False(isRebootRequiredAfterUnchanged);
+                Assert.Equal(rebootRequired, changedStatus);
+                Assert.True(upload.IsRebootRequired);
+                Assert.True(conn.UpdateConfiguration());
+                Assert.Equal(200, conn.LastKnownConfiguration.LOCAL_NET_ID);
+            }
+        }
+
+        /// <summary>
+        /// Site Control > Firmware, then the upgrade as Main's ff_FormClosed runs it: the window
+        /// lists the controller's firmware files, a removed one leaves the list, and the upgrade to
+        /// another is acknowledged, reported successful and run by the controller.
+        /// </summary>
+        [Fact]
+        public void FirmwareWindowListsAndRemovesFilesAndTheUpgradeIsAcknowledged()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                MelderiaNetConnection conn = standIn.Connect();
+                Assert.True(conn.UpdateConfiguration());
+                standIn.State.StoreUpload(CyritraFirmwareFileUpload.OP_CODE, "controller-1.bin", new byte[] { 1 });
+                standIn.State.StoreUpload(CyritraFirmwareFileUpload.OP_CODE, "controller-2.bin", new byte[] { 2 });
+                MelderiaFirmwareForm firmware = new MelderiaFirmwareForm(conn);
+                List<object> listed = null;
+                List<object> listedAfterRemove = null;
+                RunWindow(firmware, form =>
+                {
+                    ListBox lbFirmware = (ListBox)Named(form, "lbFirmware");
+                    listed = lbFirmware.Items.Cast<object>().ToList();
+                    lbFirmware.SelectedItem = "controller-1.bin";
+                    AnswerYes(form, ((Button)Named(form, "btnRemove")).PerformClick);
+                    listedAfterRemove = lbFirmware.Items.Cast<object>().ToList();
+                    lbFirmware.SelectedItem = "controller-2.bin";
+                    AnswerYes(form, ((Button)Named(form, "btnUpgrade")).PerformClick);
+                });
+                Assert.Equal(new object[] { "controller-1.bin", "controller-2.bin" }, listed);
+                Assert.Equal(new object[] { "controller-2.bin" }, listedAfterRemove);
+                Assert.True(firmware.IsFirmwareUpgrade);
+
+                MelderiaFirmwareUpgradeStatus upgrade = new MelderiaFirmwareUpgradeStatus(conn.Con, firmware.FirmwareUpgradeFileName, conn.LastKnownConfiguration, false);
+                RunWindow(upgrade, form => PumpUntil(() => Named(form, "btnClose").Enabled));
+
+                Assert.True(upgrade.IsUpgradeSuccessful);
+                Assert.Equal("controller-2.bin", standIn.State.RunningFirmware);
+            }
+        }
+
+        /// <summary>
+        /// Types the path into the upload window, clicks Upload and waits (up to 10 s) for the
+        /// status the upload ends with; gives the status shown.
+        /// </summary>
+        private static string Upload(Form form, string path, string endStatus)
+        {
+            Named(form, "tbFile").Text = path;
+            ((Button)Named(form, "btnUpload")).PerformClick();
+            Control lblStatus = Named(form, "lblStatus");
+            PumpUntil(() => lblStatus.Text == endStatus);
+            return lblStatus.Text;
+        }
+
+        /// <summary>
+        /// Runs the window's messages until the condition holds, for at most 10 s.
+        /// </summary>
+        private static void PumpUntil(Func<bool> condition)
+        {
+            for (DateTime deadline = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < deadline; )
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action, answering Yes to the question it asks.
+        /// </summary>
+        private static void AnswerYes(Form form, Action action)
+        {
+            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Modal);
+                    Button yes = question == null ? null : question.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    if (yes != null)
+                    {
+                        yes.PerformClick();
+                    }
+                };
+                answer.Start();
+                action();
+            }
+        }
+
+        private static Control Named(Form form, string name)
+        {
+            return form.Controls.Find(name, true).Single();
+        }
+
+        private static string TempFile(byte[] content)
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, content);
+            return path;
         }
 
         /// <summary>
