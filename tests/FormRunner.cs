@@ -83,6 +83,58 @@ namespace SollaTra.Tests
         public static string CloseMessages(Form form, Action action)
         {
             string caption = null;
+            HandleDialogs(form, action, message =>
+            {
+                caption = message.Text;
+                message.Close();
+            });
+            return caption;
+        }
+
+        /// <summary>
+        /// Runs the action, answering each message box it shows with the answer and, in each file
+        /// dialog (Mono's: the window with a file name box), choosing the file; gives the text of
+        /// the last message box (Mono's message window keeps it in msgbox_text).
+        /// </summary>
+        public static string AnswerMessages(Form form, Action action, DialogResult answer, string file = null)
+        {
+            string text = null;
+            HandleDialogs(form, action, dialog =>
+            {
+                ComboBox fileName = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (fileName != null)
+                {
+                    fileName.Text = file;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                }
+                else
+                {
+                    text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    dialog.DialogResult = answer;
+                }
+            });
+            return text;
+        }
+
+        /// <summary>
+        /// Lets the window's messages run until the condition holds (up to 10 s).
+        /// </summary>
+        public static void PumpUntil(Func<bool> condition, string what)
+        {
+            for (DateTime deadline = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < deadline; )
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition(), what);
+        }
+
+        /// <summary>
+        /// Runs the action, handing each modal window it opens (a message box, a file dialog) to
+        /// the handler.
+        /// </summary>
+        private static void HandleDialogs(Form form, Action action, Action<Form> handle)
+        {
             using (System.Windows.Forms.Timer closeMessage = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 closeMessage.Tick += (sender, e) =>
@@ -90,14 +142,12 @@ namespace SollaTra.Tests
                     Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Modal);
                     if (message != null)
                     {
-                        caption = message.Text;
-                        message.Close();
+                        handle(message);
                     }
                 };
                 closeMessage.Start();
                 action();
             }
-            return caption;
         }
     }
 }
