@@ -119,11 +119,11 @@ namespace SollaTra.Tests
         public static string CloseMessages(Form form, Action action)
         {
             string caption = null;
-            HandleDialogs(form, action, message =>
+            AnswerDialogs(form, message =>
             {
                 caption = message.Text;
                 message.Close();
-            });
+            }, action);
             return caption;
         }
 
@@ -135,7 +135,7 @@ namespace SollaTra.Tests
         public static string AnswerMessages(Form form, Action action, DialogResult answer, string file = null)
         {
             string text = null;
-            HandleDialogs(form, action, dialog =>
+            AnswerDialogs(form, dialog =>
             {
                 ComboBox fileName = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                 if (fileName != null)
@@ -148,42 +148,8 @@ namespace SollaTra.Tests
                     text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
                     dialog.DialogResult = answer;
                 }
-            });
+            }, action);
             return text;
-        }
-
-        /// <summary>
-        /// Lets the window's messages run until the condition holds (up to 10 s).
-        /// </summary>
-        public static void PumpUntil(Func<bool> condition, string what)
-        {
-            for (DateTime deadline = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < deadline; )
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition(), what);
-        }
-
-        /// <summary>
-        /// Runs the action, handing each modal window it opens (a message box, a file dialog) to
-        /// the handler.
-        /// </summary>
-        private static void HandleDialogs(Form form, Action action, Action<Form> handle)
-        {
-            using (System.Windows.Forms.Timer closeMessage = new System.Windows.Forms.Timer { Interval = 100 })
-            {
-                closeMessage.Tick += (sender, e) =>
-                {
-                    Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Modal);
-                    if (message != null)
-                    {
-                        handle(message);
-                    }
-                };
-                closeMessage.Start();
-                action();
-            }
         }
     }
 }

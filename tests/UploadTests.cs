@@ -42,28 +42,12 @@ namespace SollaTra.Tests
                 string queued = Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_8");
                 try
                 {
-                    RunOnUiThread(() =>
+                    RunWindow(new MelderiaOtaFileUpload(conn, MelderiaOtaFileUpload.UPLOAD_TYPES.FIRMWARE), form =>
                     {
-                        using (MelderiaOtaFileUpload form = new MelderiaOtaFileUpload(conn, MelderiaOtaFileUpload.UPLOAD_TYPES.FIRMWARE))
-                        {
-                            form.Show();
-                            Control tbFile = form.Controls.Find("tbFile", true).Single();
-                            Button btnUpload = (Button)form.Controls.Find("btnUpload", true).Single();
-                            Control lblStatus = form.Controls.Find("lblStatus", true).Single();
-
-                            tbFile.Text = badPath;
-                            btnUpload.PerformClick();
-                            badStatus = lblStatus.Text;
-
-                            tbFile.Text = goodPath;
-                            btnUpload.PerformClick();
-                            for (DateTime deadline = DateTime.Now.AddSeconds(10); lblStatus.Text != queued && DateTime.Now < deadline; )
-                            {
-                                Application.DoEvents();
-                                Thread.Sleep(20);
-                            }
-                            goodStatus = lblStatus.Text;
-                        }
+                        Find<Control>(form, "tbFile").Text = badPath;
+                        Click(form, "btnUpload");
+                        badStatus = Find<Control>(form, "lblStatus").Text;
+                        goodStatus = Upload(form, goodPath, queued);
                     });
 
                     Assert.Equal(Translator.Lang.GetString("@MelderiaOtaFileUpload_KEY_5"), badStatus);
@@ -175,20 +159,20 @@ namespace SollaTra.Tests
                 List<object> listedAfterRemove = null;
                 RunWindow(firmware, form =>
                 {
-                    ListBox lbFirmware = (ListBox)Named(form, "lbFirmware");
+                    ListBox lbFirmware = (ListBox)Find<Control>(form, "lbFirmware");
                     listed = lbFirmware.Items.Cast<object>().ToList();
                     lbFirmware.SelectedItem = "controller-1.bin";
-                    AnswerYes(form, ((Button)Named(form, "btnRemove")).PerformClick);
+                    AnswerMessages(form, () => Click(form, "btnRemove"), DialogResult.Yes);
                     listedAfterRemove = lbFirmware.Items.Cast<object>().ToList();
                     lbFirmware.SelectedItem = "controller-2.bin";
-                    AnswerYes(form, ((Button)Named(form, "btnUpgrade")).PerformClick);
+                    AnswerMessages(form, () => Click(form, "btnUpgrade"), DialogResult.Yes);
                 });
                 Assert.Equal(new object[] { "controller-1.bin", "controller-2.bin" }, listed);
                 Assert.Equal(new object[] { "controller-2.bin" }, listedAfterRemove);
                 Assert.True(firmware.IsFirmwareUpgrade);
 
                 MelderiaFirmwareUpgradeStatus upgrade = new MelderiaFirmwareUpgradeStatus(conn.Con, firmware.FirmwareUpgradeFileName, conn.LastKnownConfiguration, false);
-                RunWindow(upgrade, form => PumpUntil(() => Named(form, "btnClose").Enabled));
+                RunWindow(upgrade, form => PumpUntil(() => Find<Control>(form, "btnClose").Enabled, "upgrade ended"));
 
                 Assert.True(upgrade.IsUpgradeSuccessful);
                 Assert.Equal("controller-2.bin", standIn.State.RunningFirmware);
@@ -201,49 +185,11 @@ namespace SollaTra.Tests
         /// </summary>
         private static string Upload(Form form, string path, string endStatus)
         {
-            Named(form, "tbFile").Text = path;
-            ((Button)Named(form, "btnUpload")).PerformClick();
-            Control lblStatus = Named(form, "lblStatus");
-            PumpUntil(() => lblStatus.Text == endStatus);
+            Find<Control>(form, "tbFile").Text = path;
+            Click(form, "btnUpload");
+            Control lblStatus = Find<Control>(form, "lblStatus");
+            PumpUntil(() => lblStatus.Text == endStatus, "upload ended");
             return lblStatus.Text;
-        }
-
-        /// <summary>
-        /// Runs the window's messages until the condition holds, for at most 10 s.
-        /// </summary>
-        private static void PumpUntil(Func<bool> condition)
-        {
-            for (DateTime deadline = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < deadline; )
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        /// <summary>
-        /// Runs the action, answering Yes to the question it asks.
-        /// </summary>
-        private static void AnswerYes(Form form, Action action)
-        {
-            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 })
-            {
-                answer.Tick += (sender, e) =>
-                {
-                    Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Modal);
-                    Button yes = question == null ? null : question.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
-                    if (yes != null)
-                    {
-                        yes.PerformClick();
-                    }
-                };
-                answer.Start();
-                action();
-            }
-        }
-
-        private static Control Named(Form form, string name)
-        {
-            return form.Controls.Find(name, true).Single();
         }
 
         private static string TempFile(byte[] content)
@@ -267,26 +213,6 @@ namespace SollaTra.Tests
             ByteShift.PutUint16(ByteShift.GetCrc16CCITT(file.ToArray()), file);
             file.Write(body, 0, body.Length);
             return file.ToArray();
-        }
-
-        private static void RunOnUiThread(Action action)
-        {
-            Exception failure = null;
-            Thread uiThread = new Thread(() =>
-            {
-                try
-                {
-                    action();
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-            });
-            uiThread.SetApartmentState(ApartmentState.STA);
-            uiThread.Start();
-            uiThread.Join();
-            Assert.Null(failure);
         }
     }
 }
