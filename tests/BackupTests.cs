@@ -22,11 +22,7 @@ namespace SollaTra.Tests
         {
             using (StandIn standIn = new StandIn())
             {
-                string[] args =
-                {
-                    standIn.State.Token, StandIn.USER, "0", "127.0.0.1",
-                    standIn.Controller.Port.ToString(CultureInfo.InvariantCulture), "0", "x"
-                };
+                string[] args = standIn.StartLine();
                 string file = Path.GetTempFileName();
                 try
                 {

@@ -20,20 +20,11 @@ namespace SollaTra.Tests
         {
             using (StandIn standIn = new StandIn())
             {
-                string[] args =
-                {
-                    standIn.State.Token, StandIn.USER, "0", "127.0.0.1",
-                    standIn.Controller.Port.ToString(CultureInfo.InvariantCulture), "0", "x"
-                };
+                string[] args = standIn.StartLine();
                 RunWindow(new Main(args), form =>
                 {
                     Main main = (Main)form;
-                    DateTime deadline = DateTime.Now.AddSeconds(20);
-                    while ((main.SelectedConnection == null || main.SelectedConnection.LastKnownConfiguration == null) && DateTime.Now < deadline)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
+                    PumpUntil(() => main.SelectedConnection != null && main.SelectedConnection.LastKnownConfiguration != null, "site selected");
                     Click(main, "usersToolStripMenuItem1");
                     Find<ToolStripTextBox>(main, "tbGenerate").Text = "3";
                     CloseMessages(main, () => Click(main, "btnGenerate"));

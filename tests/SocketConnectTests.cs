@@ -21,11 +21,7 @@ namespace SollaTra.Tests
             using (StandIn standIn = new StandIn())
             using (StandIn second = new StandIn())
             {
-                string[] args =
-                {
-                    standIn.State.Token, StandIn.USER, "0", "127.0.0.1",
-                    standIn.Controller.Port.ToString(CultureInfo.InvariantCulture), "0", "x"
-                };
+                string[] args = standIn.StartLine();
                 RunWindow(new Main(args), form =>
                 {
                     Main main = (Main)form;

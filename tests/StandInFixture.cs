@@ -39,6 +39,15 @@ namespace SollaTra.Tests
         }
 
         /// <summary>
+        /// The program's start line for a socket connection to the stand-in (token, user, 0, host,
+        /// port, device, one more).
+        /// </summary>
+        public string[] StartLine()
+        {
+            return new[] { State.Token, USER, "0", "127.0.0.1", Controller.Port.ToString(System.Globalization.CultureInfo.InvariantCulture), "0", "x" };
+        }
+
+        /// <summary>
         /// A connection logged in to the stand-in with its token.
         /// </summary>
         public MelderiaNetConnection Connect()
