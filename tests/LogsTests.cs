@@ -13,6 +13,7 @@ using SytaDor.EventLog;
 using SytaDor.UserRole;
 using SytaDor.Util;
 using Xunit;
+using static SollaTra.Tests.FormRunner;
 
 namespace SollaTra.Tests
 {
@@ -106,37 +107,7 @@ namespace SollaTra.Tests
         private static string[][] ShowUntilFilled(Func<Form> createForm, string controlName, Func<Control, string[][]> readRows)
         {
             string[][] rows = new string[0][];
-            Exception failure = null;
-            Thread uiThread = new Thread(() =>
-            {
-                try
-                {
-                    using (Form form = createForm())
-                    using (System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 100 })
-                    {
-                        DateTime deadline = DateTime.Now.AddSeconds(20);
-                        poll.Tick += (sender, e) =>
-                        {
-                            rows = readRows(form.Controls.Find(controlName, true).Single());
-                            if (rows.Length > 0 || DateTime.Now > deadline)
-                            {
-                                form.Close();
-                            }
-                        };
-                        form.Shown += (sender, e) => poll.Start();
-                        Application.Run(form);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-            });
-            uiThread.SetApartmentState(ApartmentState.STA);
-            uiThread.Start();
-            uiThread.Join();
-
-            Assert.Null(failure);
+            RunWindow(createForm(), form => PumpUntil(() => (rows = readRows(form.Controls.Find(controlName, true).Single())).Length > 0, "rows shown"));
             return rows;
         }
     }

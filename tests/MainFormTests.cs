@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static SollaTra.Tests.FormRunner;
 
 namespace SollaTra.Tests
 {
@@ -22,44 +23,14 @@ namespace SollaTra.Tests
         {
             using (StandIn standIn = new StandIn())
             {
-                string[] args = standIn.StartLine();
                 int selectedSiteNumber = -1;
-                Exception failure = null;
-
-                Thread uiThread = new Thread(() =>
+                RunWindow(new Main(standIn.StartLine()), form =>
                 {
-                    try
-                    {
-                        using (Main main = new Main(args))
-                        using (System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 100 })
-                        {
-                            DateTime deadline = DateTime.Now.AddSeconds(20);
-                            poll.Tick += (sender, e) =>
-                            {
-                                if (main.SelectedConnection != null && main.SelectedConnection.LastKnownConfiguration != null)
-                                {
-                                    selectedSiteNumber = main.SelectedConnection.LastKnownConfiguration.LOCAL_SITE_ID;
-                                    main.Close();
-                                }
-                                else if (DateTime.Now > deadline)
-                                {
-                                    main.Close();
-                                }
-                            };
-                            main.Shown += (sender, e) => poll.Start();
-                            Application.Run(main);
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = ex;
-                    }
+                    Main main = (Main)form;
+                    PumpUntil(() => main.SelectedConnection != null && main.SelectedConnection.LastKnownConfiguration != null, "site selected");
+                    selectedSiteNumber = main.SelectedConnection.LastKnownConfiguration.LOCAL_SITE_ID;
                 });
-                uiThread.SetApartmentState(ApartmentState.STA);
-                uiThread.Start();
-                uiThread.Join();
 
-                Assert.Null(failure);
                 Assert.Equal(standIn.State.SiteId, selectedSiteNumber);
             }
         }
