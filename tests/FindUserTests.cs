@@ -9,7 +9,8 @@ namespace SollaTra.Tests
     public class FindUserTests
     {
         /// <summary>
-        /// Find User gives the site of a registered user, and says that an unknown one is on no site.
+        /// Find User says that an unknown user is on no site, then gives the site of a registered one whose id
+        /// is typed over the first (one text change, as typing over a selection makes).
         /// </summary>
         [Fact]
         public void FindUserShowsTheSiteOfTheUser()
@@ -21,12 +22,12 @@ namespace SollaTra.Tests
                 string notFound = null;
                 RunWindow(new FrmFindUser(standIn.Connect().Con), form =>
                 {
-                    Find<NumericUpDown>(form, "nudUserId").Value = 7;
-                    Click(form, "btnFind");
-                    found = Find<Label>(form, "lblResult").Text;
-                    Find<NumericUpDown>(form, "nudUserId").Value = 8;
+                    Find<NumericUpDown>(form, "nudUserId").Text = "8";
                     Click(form, "btnFind");
                     notFound = Find<Label>(form, "lblResult").Text;
+                    Find<NumericUpDown>(form, "nudUserId").Text = "7";
+                    Click(form, "btnFind");
+                    found = Find<Label>(form, "lblResult").Text;
                 });
 
                 Assert.Equal("@FrmFindUser_KEY_1 " + standIn.State.SiteId, found);

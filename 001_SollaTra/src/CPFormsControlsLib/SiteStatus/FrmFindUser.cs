@@ -25,7 +25,7 @@ namespace CPFormsControlsLib.SiteStatus
         private void btnFind_Click(object sender, EventArgs e)
         {
             lblResult.Text = "";
-            MelderiaNetMsg reply = new CyritraTrans(connection).SendWait(new CyritraFindUserRequest { UserId = (int)nudUserId.Value });
+            MelderiaNetMsg reply = new CyritraTrans(connection).SendWait(new CyritraFindUserRequest { UserId = int.Parse(nudUserId.Text) });
             CyritraFindUserResponse response = reply as CyritraFindUserResponse;
             if (response == null)
             {

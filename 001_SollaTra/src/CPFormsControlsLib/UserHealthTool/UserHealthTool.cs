@@ -30,7 +30,7 @@ namespace CPFormsControlsLib.UserHealthTool
         private void btnCheck_Click(object sender, EventArgs e)
         {
             lvResults.Items.Clear();
-            int userId = (int)nudUserId.Value;
+            int userId = int.Parse(nudUserId.Text);
             CyritraTrans trans = new CyritraTrans(netConnection.Con);
             MelderiaNetMsg reply = trans.SendWait(new CyritraUserStatus { UserID = userId });
             CyritraUserStatus status = reply as CyritraUserStatus;
