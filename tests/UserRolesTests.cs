@@ -11,7 +11,8 @@ namespace SollaTra.Tests
     {
         /// <summary>
         /// In the user role window (the legacy role file of a CP controller, the I18N one of an XRI
-        /// controller) the monitor is given Save User; opened again, the window shows the tick.
+        /// controller) the monitor is given Save User and New Site, held by the administrator only, is
+        /// taken from it; opened again, the window shows the tick, and New Site's row with no tick.
         /// </summary>
         [Theory]
         [InlineData(false)]
@@ -21,20 +22,27 @@ namespace SollaTra.Tests
             using (StandIn standIn = new StandIn(isXri))
             {
                 object ticked = null;
+                object[] newSite = null;
                 RunWindow(new UserRoleManager(standIn.Connect()), form =>
                 {
-                    SaveUserRow(form).Cells["MONITOR"].Value = true;
+                    Row(form, CyritraSaveUser.OP_CODE).Cells["MONITOR"].Value = true;
+                    Row(form, CyritraNewSite.OP_CODE).Cells["ADMIN"].Value = false;
                     Click(form, "btnSave");
                 });
-                RunWindow(new UserRoleManager(standIn.Connect()), form => ticked = SaveUserRow(form).Cells["MONITOR"].Value);
+                RunWindow(new UserRoleManager(standIn.Connect()), form =>
+                {
+                    ticked = Row(form, CyritraSaveUser.OP_CODE).Cells["MONITOR"].Value;
+                    newSite = Row(form, CyritraNewSite.OP_CODE).Cells.Cast<DataGridViewCell>().Skip(1).Select(cell => cell.Value).ToArray();
+                });
 
                 Assert.Equal(true, ticked);
+                Assert.Equal(new object[] { false, false, false, false }, newSite);
             }
         }
 
-        private static DataGridViewRow SaveUserRow(Form form)
+        private static DataGridViewRow Row(Form form, int opCode)
         {
-            return Find<DataGridView>(form, "dgvRoles").Rows.Cast<DataGridViewRow>().Single(r => (int)r.Tag == CyritraSaveUser.OP_CODE);
+            return Find<DataGridView>(form, "dgvRoles").Rows.Cast<DataGridViewRow>().Single(r => (int)r.Tag == opCode);
         }
     }
 }

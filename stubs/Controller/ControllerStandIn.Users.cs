@@ -111,6 +111,7 @@ namespace ControllerStandIn
                 return new CyritraNak { NakReasonCode = NAK_NOT_SUPPORTED };
             }
             CyritraUserRolesRespI18N reply = new CyritraUserRolesRespI18N();
+            reply.UserRoleFile.OpCodes = State.UserRoleFile.OpCodes.ToList();
             foreach (MelderiaUserRoleLegacy role in State.UserRoleFile.UserRoles)
             {
                 reply.UserRoleFile.UserRoles.AddLast(new MelderiaUserRoleI18N { RoleName = role.RoleName, OpCodes = role.OpCodes.ToList() });
@@ -141,7 +142,8 @@ namespace ControllerStandIn
             }
             MelderiaUserRoleFileLegacy file = new MelderiaUserRoleFileLegacy
             {
-                ModifiedDate = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds
+                ModifiedDate = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds,
+                OpCodes = request.UserRoleFile.OpCodes
             };
             foreach (MelderiaUserRoleI18N role in request.UserRoleFile.UserRoles)
             {

@@ -10,6 +10,8 @@ namespace SytaDor.auth {
         public int DecodedFileVersion = FILE_VERSION;
 
         public LinkedList<MelderiaUserRoleI18N> UserRoles = new LinkedList<MelderiaUserRoleI18N>();
+        // every op code the file lists, also one that no role holds
+        public List<int> OpCodes = new List<int>();
         public void Accept(IMelderiaNetMsgElementVisitor visitor) {
             visitor.Visit(this);
         }

@@ -15,6 +15,8 @@ namespace SytaDor.auth
         public Int64 ModifiedDate { get; set; }
         // content
         public LinkedList<MelderiaUserRoleLegacy> UserRoles = new LinkedList<MelderiaUserRoleLegacy>();
+        // every op code the file lists, also one that no role holds
+        public List<int> OpCodes = new List<int>();
 
         /// <summary>
         /// A new file starts at version 1 with a zero modified date.

@@ -30,6 +30,11 @@ namespace CPFormsControlsLib.UserRoles
         /// </summary>
         private readonly List<List<int>> roleOpCodes = new List<List<int>>();
 
+        /// <summary>
+        /// Every op code of the file, one row each, also one that no role holds.
+        /// </summary>
+        private List<int> fileOpCodes;
+
         public UserRoleManager(MelderiaNetConnection netConnection)
         {
             InitializeComponent();
@@ -44,6 +49,7 @@ namespace CPFormsControlsLib.UserRoles
             if (responseI18N != null)
             {
                 fileI18N = responseI18N.UserRoleFile;
+                fileOpCodes = fileI18N.OpCodes;
                 foreach (MelderiaUserRoleI18N role in fileI18N.UserRoles)
                 {
                     AddRole(role.RoleName, role.OpCodes);
@@ -60,13 +66,14 @@ namespace CPFormsControlsLib.UserRoles
                     return;
                 }
                 fileLegacy = response.UserRoleFile;
+                fileOpCodes = fileLegacy.OpCodes;
                 foreach (MelderiaUserRoleLegacy role in fileLegacy.UserRoles)
                 {
                     AddRole(role.RoleName, role.OpCodes);
                 }
             }
 
-            foreach (int opCode in roleOpCodes.SelectMany(opCodes => opCodes).Distinct().OrderBy(opCode => opCode))
+            foreach (int opCode in roleOpCodes.SelectMany(opCodes => opCodes).Concat(fileOpCodes).Distinct().OrderBy(opCode => opCode))
             {
                 List<object> cells = new List<object> { "0x" + opCode.ToString("X4") };
                 cells.AddRange(roleOpCodes.Select(opCodes => (object)opCodes.Contains(opCode)));
@@ -94,6 +101,8 @@ namespace CPFormsControlsLib.UserRoles
         private void btnSave_Click(object sender, EventArgs e)
         {
             dgvRoles.EndEdit();
+            fileOpCodes.Clear();
+            fileOpCodes.AddRange(dgvRoles.Rows.Cast<DataGridViewRow>().Select(row => (int)row.Tag));
             for (int role = 0; role < roleOpCodes.Count; role++)
             {
                 roleOpCodes[role].Clear();
