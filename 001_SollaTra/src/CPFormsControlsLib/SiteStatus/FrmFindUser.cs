@@ -25,7 +25,7 @@ namespace CPFormsControlsLib.SiteStatus
         private void btnFind_Click(object sender, EventArgs e)
         {
             lblResult.Text = "";
-            MelderiaNetMsg reply = new CyritraTrans(connection).SendWait(new CyritraFindUserRequest { UserId = int.Parse(nudUserId.Text) });
+            MelderiaNetMsg reply = new CyritraTrans(connection).SendWait(new CyritraFindUserRequest { UserId = int.TryParse(nudUserId.Text, out int typedId) ? typedId : (int)nudUserId.Value });
             CyritraFindUserResponse response = reply as CyritraFindUserResponse;
             if (response == null)
             {

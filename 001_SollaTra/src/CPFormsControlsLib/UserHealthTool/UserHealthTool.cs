@@ -30,7 +30,7 @@ namespace CPFormsControlsLib.UserHealthTool
         private void btnCheck_Click(object sender, EventArgs e)
         {
             lvResults.Items.Clear();
-            int userId = int.Parse(nudUserId.Text);
+            int userId = int.TryParse(nudUserId.Text, out int typedId) ? typedId : (int)nudUserId.Value;
             CyritraTrans trans = new CyritraTrans(netConnection.Con);
             MelderiaNetMsg reply = trans.SendWait(new CyritraUserStatus { UserID = userId });
             CyritraUserStatus status = reply as CyritraUserStatus;
