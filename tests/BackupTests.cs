@@ -1,8 +1,9 @@
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using CPFormsControlsLib.Backup;
+using SollaTra.XRI.Backup;
 using SytaDor;
 using Xunit;
 using static SollaTra.Tests.FormRunner;
@@ -31,10 +32,18 @@ namespace SollaTra.Tests
                         Main main = (Main)form;
                         PumpUntil(() => main.SelectedConnection != null, "site selected");
                         Click(main, "backupToolStripMenuItem");
-                        Form backup = main.MdiChildren.OfType<MelderiaBackup>().Single();
+                        Form backup = main.MdiChildren.OfType<XriBackup>().Single();
 
                         Find<TextBox>(backup, "tbBackupFilename").Text = file;
-                        Click(backup, "btnStartBackup");
+                        try
+                        {
+                            Click(backup, "btnStartBackup");
+                        }
+                        catch (Win32Exception)
+                        {
+                            // The backup's folder is then opened with the desktop's file opener;
+                            // Mono throws when none is installed (README).
+                        }
                         Assert.Equal(standIn.State.ConfigBlob(), File.ReadAllBytes(file));
 
                         MelderiaConfig config = new MelderiaConfig(new MemoryStream(File.ReadAllBytes(file)));

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using CPFormsControlsLib;
 using CPFormsControlsLib.AirLog;
-using CPFormsControlsLib.Backup;
 using CPFormsControlsLib.Configuration;
 using CPFormsControlsLib.Failover;
 using CPFormsControlsLib.FileUpload;
@@ -21,6 +20,7 @@ using SytaDor.Failover;
 using SytaDor.UserRole;
 using SytaDor.Util;
 using SollaTra.RealTimeDisplay;
+using SollaTra.XRI.Backup;
 using SollaTra.SiteDashboard;
 using XRC9000WpfLib.Rtd.DataProviders;
 
@@ -558,7 +558,7 @@ namespace SollaTra
             MelderiaNetConnection selCon = SelectedConnection;
             if (CheckForOpenSettings() && selCon != null)
             {
-                MelderiaBackup backup = new MelderiaBackup(selCon, myPath);
+                XriBackup backup = new XriBackup(selCon, myPath);
                 backup.FormClosed += backup_FormClosed;
                 ShowChildWindow(backup, backupToolStripMenuItem);
             }
@@ -566,7 +566,7 @@ namespace SollaTra
 
         private void backup_FormClosed(object sender, FormClosedEventArgs e)
         {
-            MelderiaBackup backup = (MelderiaBackup)sender;
+            XriBackup backup = (XriBackup)sender;
             if (backup.rebootNeeded)
             {
                 RebootSite(backup.Connection, true);

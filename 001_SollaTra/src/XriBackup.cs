@@ -81,7 +81,13 @@ namespace SollaTra
                         trans.MaxAttempts = 1;
                         trans.SetTimeout(20000);
                         MelderiaNetMsg resp = trans.SendWait(msg);
-                        if (resp != null &&
+                        if (resp is CyritraConfigReturn)
+                        {
+                            // A CP controller answers with its own configuration message; its
+                            // bytes are backed up as they are.
+                            configArr = ((CyritraConfigReturn)resp).config;
+                        }
+                        else if (resp != null &&
                             CheckAccess(resp) &&
                             resp is CyritraXriConfigReturn)
                         {
@@ -142,7 +148,7 @@ namespace SollaTra
                     dlg.ValidateNames = true;
 
                     StringBuilder filename = new StringBuilder();
-                    filename.AppendFormat(this.backupDirectoryFormatString, config.Alias);
+                    filename.AppendFormat(this.backupDirectoryFormatString, config != null ? config.Alias : netCon.LastKnownSiteNum.ToString());
                     // The time uses dots instead of colons because Windows file names cannot
                     // contain colons.
                     filename.AppendFormat(Translator.Lang.GetString("@Xri_Backup_KEY_5"),DateTime.Now.ToString("MM-dd-yyyy HH.mm.ss"));
@@ -229,7 +235,8 @@ namespace SollaTra
                             CyritraTrans trans = new CyritraTrans(this.con);
                             // Uses the transaction's default attempts and timeout, unlike the
                             // configuration read.
-                            MelderiaNetMsg msg = trans.SendWait(new CyritraXriSaveConfig(ms.ToArray()));
+                            MelderiaNetMsg msg = trans.SendWait(netCon.Args.Device == AppType.STANDALONE ? new CyritraXriSaveConfig(ms.ToArray())
+                                : (MelderiaNetMsg)new CyritraSaveConfig { config = ms.ToArray() });
                             if (msg == null)
                             {
                                 this.lblRestoreSuccess.Visible = false;
