@@ -53,15 +53,6 @@ namespace SollaTra.Fgps.TrackingWindow
             this.netCon = netCon;
         }
         /// <summary>
-        /// With a test-data generator the controller tracks the generator's prototype channels
-        /// instead of the site's.
-        /// </summary>
-        public MelderiaFgpsRChTrackingController(MelderiaNetConnection netCon, MelderiaFgpsTestDataGenerator testGen)
-            : this(netCon)
-        {
-            this.testGen = testGen;
-        }
-        /// <summary>
         /// The worker starts before the start request so it is already waiting when messages
         /// arrive; the receive handler is only attached on a channel response.
         /// </summary>
@@ -73,15 +64,6 @@ namespace SollaTra.Fgps.TrackingWindow
             msgQWorkerThread.Name = "MelderiaFgpsRChTrackingController.MsgQueueWorker";
             msgQWorkerThread.IsBackground = true;
             msgQWorkerThread.Start();
-            if (testGen != null)
-            {
-                // The generator's reports go through the same queue as those of the site.
-                testGen.DataGenerated += (sender, e) => Con_CyritraReceived(sender, e.Report);
-                testGen.ReportChAdded += (sender, e) => e.SuperframeList.ForEach(AddNewSuperframe);
-                testGen.GetReportChannels().ForEach(AddNewSuperframe);
-                testGen.Start();
-                return MelderiaFgpsRChTrackingController.ControllerStartResponse.SUCCESS;
-            }
             CyritraTrans cyritraTrans = new CyritraTrans(netCon.Con);
             // One attempt with a 5000 ms timeout; any reply other than a channel response or a NAK
             // is reported as TIMEOUT, including no reply at all.
@@ -131,10 +113,6 @@ namespace SollaTra.Fgps.TrackingWindow
             // The flag alone does not wake a worker blocked in Monitor.Wait; it exits on its next
             // pass once a message is pulsed in.
             isMsgQRunning = false;
-            if (testGen != null)
-            {
-                testGen.Stop();
-            }
             CyritraTrans cyritraTrans = new CyritraTrans(netCon.Con);
             MelderiaNetMsg melderiaNetMsg = cyritraTrans.SendWait(new CyritraFgpsStop());
             if (melderiaNetMsg is CyritraAck)
@@ -182,8 +160,7 @@ namespace SollaTra.Fgps.TrackingWindow
                         }
                     }
                 }
-                // The generator answers no frame requests: its channels fill only as it reports.
-                List<int> missingFrames = testGen == null ? superframe.GetMissingFrames() : new List<int>();
+                List<int> missingFrames = superframe.GetMissingFrames();
                 foreach (int current in missingFrames)
                 {
                     CyritraFgpsFrameRequest cyritraFgpsFrameRequest = new CyritraFgpsFrameRequest

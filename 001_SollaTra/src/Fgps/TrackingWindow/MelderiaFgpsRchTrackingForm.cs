@@ -330,11 +330,7 @@ namespace SollaTra.Fgps.TrackingWindow
                 mvcController.Stop();
             }
 
-            // The prototype-data timer, off in the designer, switches the window to the test-data
-            // generator, which reports at the timer's 30 s interval itself.
-            mvcController = timerPrototypeData.Enabled
-                ? new MelderiaFgpsRChTrackingController(netCon, new MelderiaFgpsTestDataGenerator())
-                : new MelderiaFgpsRChTrackingController(netCon);
+            mvcController = new MelderiaFgpsRChTrackingController(netCon);
             HookTrackingControllerEvents(mvcController);
 
             e.Result = mvcController.Start();

@@ -34,12 +34,6 @@ namespace SollaTra.Fgps.TrackingWindow
 
             public void Start()
             {
-                if (IsAllowedToRun)
-                {
-                    tokenSource = new CancellationTokenSource();
-                    CancellationToken ct = tokenSource.Token;
-                    new Thread(() => TestDataWorker(ct)) { IsBackground = true, Name = "MelderiaFgpsTestDataGenerator.TestDataWorker" }.Start();
-                }
             }
 
             /// <summary>
