@@ -3,8 +3,8 @@ using SytaDor;
 namespace CPFormsControlsLib
 {
     /// <summary>
-    /// The status line of the site control windows for a request that did not get the reply it
-    /// asked for.
+    /// The text, for the status line of the site control windows and for RefusalMessage, of a
+    /// request that did not get the reply it asked for.
     /// </summary>
     internal static class SiteControlReply
     {

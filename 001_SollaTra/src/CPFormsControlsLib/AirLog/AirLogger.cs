@@ -19,7 +19,6 @@ namespace CPFormsControlsLib.AirLog
     public partial class AirLogger : Form
     {
         private const string AIR_LOG_SUBFOLDER = "Air Time Log Files";
-        private const int NAK_NO_PRIVILEGE = 12;
 
         private readonly MelderiaConnection connection;
         private readonly string outputPath;
@@ -41,7 +40,7 @@ namespace CPFormsControlsLib.AirLog
             CyritraAirLoggerReturn airLog = reply as CyritraAirLoggerReturn;
             if (airLog == null)
             {
-                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == NAK_NO_PRIVILEGE;
+                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE;
                 MessageBox.Show(Translator.Lang.GetString(isRefused ? "@AirLogger_KEY_1" : "@AirLogger_KEY_2"));
                 Dispose();
                 return;

@@ -20,7 +20,6 @@ namespace CPFormsControlsLib.EventLogViewer
     /// </summary>
     public partial class EventViewerDatabound : Form
     {
-        private const int NAK_NO_PRIVILEGE = 12;
 
         private readonly MelderiaConnection connection;
         private readonly UserRolesEnum userRole;
@@ -71,7 +70,7 @@ namespace CPFormsControlsLib.EventLogViewer
         {
             if (rows == null)
             {
-                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == NAK_NO_PRIVILEGE;
+                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE;
                 lblStatus.Text = Translator.Lang.GetString(isRefused ? "@EventViewerDatabound_KEY_2" : "@EventViewerDatabound_KEY_3");
                 return;
             }

@@ -23,7 +23,6 @@ namespace CPFormsControlsLib.EventLogViewer
     /// </summary>
     public partial class NewEventViewer : Form, IUploadDownload
     {
-        private const int NAK_NO_PRIVILEGE = 12;
 
         private readonly MelderiaNetConnection netConnection;
         private readonly string outputPath;
@@ -123,7 +122,7 @@ namespace CPFormsControlsLib.EventLogViewer
         {
             if (events == null)
             {
-                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == NAK_NO_PRIVILEGE;
+                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE;
                 lblStatus.Text = Translator.Lang.GetString(isRefused ? "@NewEventViewer_KEY_2" : "@NewEventViewer_KEY_3");
                 return;
             }

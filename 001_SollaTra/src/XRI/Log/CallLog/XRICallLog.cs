@@ -24,7 +24,6 @@ namespace SollaTra.XRI.Log.CallLog
     /// </summary>
     public partial class XRICallLog : Form
     {
-        private const int NAK_NO_PRIVILEGE = 12;
 
         private MelderiaNetConnection selConn;
         private bool isExport;
@@ -99,7 +98,7 @@ namespace SollaTra.XRI.Log.CallLog
         {
             if (calls == null)
             {
-                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == NAK_NO_PRIVILEGE;
+                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == CPFormsControlsLib.SiteControlReply.NAK_NO_PRIVILEGE;
                 lblStatus.Text = Translator.Lang.GetString(isRefused ? "@Xri_CallLog_KEY_2" : "@Xri_CallLog_KEY_3");
                 return;
             }
