@@ -81,9 +81,9 @@ namespace SollaTra
                     args[i] = "NULL";
                 }
 
-                args[(int)NmMainArgumentsParser.ARG_POSITIONS.USER] = this.userName;
-                args[(int)NmMainArgumentsParser.ARG_POSITIONS.AUTOLOGIN] = "2";
-                args[(int)NmMainArgumentsParser.ARG_POSITIONS.GROUP_FILE] = this.groupFilePath;
+                args[(int)NmMainArgumentsParser.GROUP_ARG_POSITIONS.USERNAME] = this.userName;
+                args[(int)NmMainArgumentsParser.GROUP_ARG_POSITIONS.CONNECTION_TYPE] = "2";
+                args[(int)NmMainArgumentsParser.GROUP_ARG_POSITIONS.PATH_TO_GROUP_FILE] = this.groupFilePath;
                 return args;
             }
         }
@@ -308,7 +308,7 @@ namespace SollaTra
                         }
                         if (serialArgs != null)
                         {
-                            sb.Append((int)MelderiaNetConnection.SecConnectionType.SERIAL)
+                            sb.Append((int)NmMainArgumentsParser.GROUP_FILE_CONNECTION_TYPES.SERIAL_CONNECTION)
                                 .Append(":").Append(serialArgs.PortName)
                                 .Append(":").Append(serialArgs.PortName)
                                 .Append(":").Append(serialArgs.BaudRate)
@@ -332,7 +332,7 @@ namespace SollaTra
                         MelderiaSocketConnectionArgs socketArgs = netConn.Args as MelderiaSocketConnectionArgs;
                         if (socketArgs != null)
                         {
-                            sb.Append((int)MelderiaNetConnection.SecConnectionType.SOCKET)
+                            sb.Append((int)NmMainArgumentsParser.GROUP_FILE_CONNECTION_TYPES.SOCKET_CONNECTION)
                                 .Append(":").Append(socketArgs.IpAddress.ToString())
                                 .Append(":").Append(socketArgs.Host)
                                 .Append(":").Append(socketArgs.IpAddress.ToString())

@@ -35,22 +35,11 @@ namespace SollaTra
             GROUP,
         }
 
-        enum GROUP_ARG_POSITIONS
+        public enum GROUP_ARG_POSITIONS
         {
             USERNAME = 1,
             CONNECTION_TYPE = 2,
             PATH_TO_GROUP_FILE = 3,
-        }
-
-        /// <summary>
-        /// Where a caller building a group start line puts the user, the connection type and the
-        /// group file; the same positions as GROUP_ARG_POSITIONS.
-        /// </summary>
-        public enum ARG_POSITIONS
-        {
-            USER = GROUP_ARG_POSITIONS.USERNAME,
-            AUTOLOGIN = GROUP_ARG_POSITIONS.CONNECTION_TYPE,
-            GROUP_FILE = GROUP_ARG_POSITIONS.PATH_TO_GROUP_FILE,
         }
 
         public enum GROUP_FILE_CONNECTION_TYPES

@@ -21,11 +21,6 @@ namespace SytaDor.Connections
             WaitForTokenResponse, WaitForAccessResponse, Connected, Unauthorized,
             Disconnected, Idle, ConnectionEstablished };
 
-        /// <summary>
-        /// How a group file names the kind of a connection.
-        /// </summary>
-        public enum SecConnectionType { SOCKET = 1, SERIAL = 2 };
-
         private NncStatus status = NncStatus.Idle;
         private DateTime firstConnectionAttempt = DateTime.MinValue;
         private DateTime connectionStartTime = DateTime.MinValue;
