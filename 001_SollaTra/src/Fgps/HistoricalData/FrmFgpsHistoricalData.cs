@@ -171,8 +171,8 @@ namespace SollaTra.Fgps.HistoricalData
 
         private void UpdateProgressBar()
         {
-            //Calc progress pct; an empty file (max 0) shows none, and a count past max shows all.
-            int percentageCompleted = lastMax > 0 ? (int)Math.Round(Math.Min(lastProgress / lastMax, 1) * 100) : 0;
+            //Calc progress pct; an empty file (max 0) shows none.
+            int percentageCompleted = lastMax > 0 ? (int)Math.Round((lastProgress / lastMax) * 100) : 0;
             UpdateProgressBar(percentageCompleted);
         }
 

@@ -951,16 +951,10 @@ namespace XRC9000WpfLib.Rtd.DataProviders
                     // An unknown shutdown code is cast as is; CheckSessionFlags below may override
                     // reason and description when a bad bit is set.
                     sessionModel.ShutdownReason = (SessionShutdownEnum)endSessionRtdMsg.ShutdownReason;
-                    // A missing detail leaves the description empty, so the reason's text is shown.
-                    if (endSessionRtdMsg.Detail != string.Empty && endSessionRtdMsg.Detail != null)
-                    {
-                        sessionModel.ShutdownDescription = ProjResourceMgrFact.GetDotNetGeneratedString(
-                            endSessionRtdMsg.Detail);
-                    }
-                    else
-                    {
-                        sessionModel.ShutdownDescription = string.Empty;
-                    }
+                    // Unlike the other handlers, the detail is passed to the lookup without an
+                    // empty or null check.
+                    sessionModel.ShutdownDescription = ProjResourceMgrFact.GetDotNetGeneratedString(
+                        endSessionRtdMsg.Detail);
 
                     // need to check the flags for bad stuff here I think
                     CheckSessionFlags(endSessionRtdMsg, sessionModel);

@@ -163,7 +163,6 @@ namespace XRC9000WpfLib.Rtd.DataProviders
 
         private void StartWorker()
         {
-            bool failedStart = false;
             // Serialises with Stop so a stop cannot interleave with a half-finished start.
             lock (lockStartStop)
             {
@@ -197,16 +196,15 @@ namespace XRC9000WpfLib.Rtd.DataProviders
                     if (!successfulStart)
                     {
                         isRunning = false;
-                        failedStart = true;
+                        if (theDataSourceFailedEventHandler != null)
+                        {
+                            // Raised on the worker thread while the lock is held; subscribers must
+                            // marshal to the UI thread and must not call Stop synchronously from
+                            // another thread waiting on this.
+                            theDataSourceFailedEventHandler(this, new RtdDataProviderFailedEventArgs(RtdDataProviderFailedEventArgs.FailureTypeEnum.CONNECTION_LOSS));
+                        }
                     }
                 }
-            }
-
-            // Raised on the worker thread after the lock is released, so a subscriber may call
-            // Stop (which takes the lock) from the UI thread while this thread waits for it.
-            if (failedStart && theDataSourceFailedEventHandler != null)
-            {
-                theDataSourceFailedEventHandler(this, new RtdDataProviderFailedEventArgs(RtdDataProviderFailedEventArgs.FailureTypeEnum.CONNECTION_LOSS));
             }
         }
 
