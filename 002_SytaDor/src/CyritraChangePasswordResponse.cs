@@ -6,8 +6,6 @@ namespace SytaDor
 
         public override int OpCode { get { return OP_CODE; } }
 
-        public bool PasswordChanged;
-
         public override void Accept(IMelderiaNetMsgElementVisitor visitor) { visitor.Visit(this); }
     }
 }

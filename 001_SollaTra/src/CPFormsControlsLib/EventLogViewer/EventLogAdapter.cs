@@ -5,8 +5,7 @@ namespace CPFormsControlsLib.EventLogViewer
 {
     /// <summary>
     /// Turns a downloaded event log file into display rows. A subclass reads its own file format
-    /// in DoDataConversion, reports its progress with RaiseIndexingEvent and stops early once
-    /// isWorking turns false.
+    /// in DoDataConversion and reports its progress with RaiseIndexingEvent.
     /// </summary>
     public abstract class EventLogAdapter
     {
@@ -27,14 +26,6 @@ namespace CPFormsControlsLib.EventLogViewer
             List<EventLogDisplayItem> items = DoDataConversion(filePath, out isFileError);
             isWorking = false;
             return items;
-        }
-
-        /// <summary>
-        /// Ends a running conversion after its current record.
-        /// </summary>
-        public void StopConversion()
-        {
-            isWorking = false;
         }
 
         protected abstract List<EventLogDisplayItem> DoDataConversion(string filePath, out bool isFileError);
