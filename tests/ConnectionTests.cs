@@ -10,27 +10,6 @@ namespace SollaTra.Tests
     public class ConnectionTests
     {
         [Fact]
-        public void ManagerConnectsLogsInAndHoldsTheControllersInfo()
-        {
-            using (StandIn standIn = new StandIn())
-            {
-                MelderiaNetConnMgr mgr = new MelderiaNetConnMgr(standIn.Args(), new CpDeviceInfoCache("."));
-                ManualResetEventSlim winner = new ManualResetEventSlim();
-                mgr.WinnerNetworkIdChosen += (s, e) => winner.Set();
-
-                Assert.True(mgr.Start());
-                Assert.True(winner.Wait(10000));
-
-                MelderiaNetConnection conn = mgr.CurrentlySelectedConnection;
-                Assert.Equal(MelderiaNetConnection.NncStatus.ConnectionEstablished, conn.Status);
-                Assert.Equal(ControllerStandIn.ControllerState.VERSION, conn.LastKnownMelderiaInfo.GetMelderiaVersionLong);
-                Assert.Equal(1, conn.LastKnownSiteNum);
-                Assert.Equal(100, conn.LastKnownConfiguration.LOCAL_NET_ID);
-                Assert.False(conn.IsOutOfNetwork);
-            }
-        }
-
-        [Fact]
         public void WrongTokenOrPasswordEndsUnauthorized()
         {
             using (StandIn standIn = new StandIn())

@@ -3,15 +3,18 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using SytaDor;
 using SytaDor.Connections;
 using SytaDor.Fgps;
 using SytaDor.FileXfer;
 using Trident;
 using Xunit;
+using static SollaTra.Tests.FormRunner;
 
 namespace SollaTra.Tests
 {
+    [Collection("Main window")]
     public class FgpsHistoryTests
     {
         [Fact]
@@ -62,14 +65,25 @@ namespace SollaTra.Tests
             }
         }
 
+        /// <summary>
+        /// Fast GPS historical data > Clear logs in the main window, answered Yes, clears the site's
+        /// history and says so.
+        /// </summary>
         [Fact]
-        public void ClearedHistoryComesAsAnEmptyFile()
+        public void ClearLogsEmptiesTheSitesHistory()
         {
             using (StandIn standIn = new StandIn())
             {
-                MelderiaNetConnection conn = standIn.Connect();
-                Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(new CyritraFgpsHistDataClear()));
-                Assert.Equal(0UL, RequestHistoryHeader(conn.Con).FileSize);
+                string message = null;
+                RunWindow(new Main(standIn.StartLine()), form =>
+                {
+                    Main main = (Main)form;
+                    PumpUntil(() => main.SelectedConnection != null, "site selected");
+                    message = AnswerMessages(main, () => Click(main, "clearLogsToolStripMenuItem_FgpsLog"), DialogResult.Yes);
+                });
+
+                Assert.Equal("@FgpsDataLogsClearSuccess", message);
+                Assert.Empty(standIn.State.ServedFiles[ControllerStandIn.ControllerState.FGPS_HISTORY_FILE_TYPE]);
             }
         }
 

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using CPFormsControlsLib.Failover;
 using CPFormsControlsLib.Features;
@@ -18,6 +16,7 @@ using SytaDor.Features.Disconnected;
 using SytaDor.UserRole;
 using SytaDor.Util;
 using Xunit;
+using static SollaTra.Tests.FormRunner;
 
 namespace SollaTra.Tests
 {
@@ -25,6 +24,7 @@ namespace SollaTra.Tests
     /// The site control windows, opened on a connection to the stand-in and used through their
     /// own controls.
     /// </summary>
+    [Collection("Main window")]
     public class SiteControlTests
     {
         /// <summary>
@@ -46,15 +46,11 @@ namespace SollaTra.Tests
                 Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(new CyritraReboot()));
                 StandIn.WaitFor(() => standIn.Controller.Sessions.Count == 0, "connection dropped");
                 mgr.Disconnect(conn);
-                OnUiThread(() =>
+                RunWindow(new SiteReconnectForm(conn), login =>
                 {
-                    using (SiteReconnectForm login = new SiteReconnectForm(conn))
-                    {
-                        login.Show();
-                        Find<TextBox>(login, "txtPassword").Text = StandIn.PASSWORD;
-                        Find<Button>(login, "btnOk").PerformClick();
-                        conn.UserLoginArgs = login.UserLoginArgs;
-                    }
+                    Find<TextBox>(login, "txtPassword").Text = StandIn.PASSWORD;
+                    Click(login, "btnOk");
+                    conn.UserLoginArgs = ((SiteReconnectForm)login).UserLoginArgs;
                 });
                 mgr.Reconnect(conn);
 
@@ -70,23 +66,18 @@ namespace SollaTra.Tests
             {
                 MelderiaNetConnection conn = standIn.Connect();
                 string gateway = IPAddress.Loopback.ToString();
-                OnUiThread(() =>
+                RunWindow(new FrmControllerIpAddress(conn.Con), form =>
                 {
-                    using (FrmControllerIpAddress form = new FrmControllerIpAddress(conn.Con))
-                    {
-                        form.Show();
-                        Assert.Equal("1", Find<TextBox>(form, "txtSiteId").Text);
-                        Find<TextBox>(form, "txtSiteId").Text = "7";
-                        Find<TextBox>(form, "txtGateway").Text = gateway;
-                        Find<Button>(form, "btnSave").PerformClick();
-                        Assert.True(form.disconnect);
-                    }
-                    using (FrmControllerIpAddress form = new FrmControllerIpAddress(conn.Con))
-                    {
-                        form.Show();
-                        Assert.Equal("7", Find<TextBox>(form, "txtSiteId").Text);
-                        Assert.Equal(gateway, Find<TextBox>(form, "txtGateway").Text);
-                    }
+                    Assert.Equal("1", Find<TextBox>(form, "txtSiteId").Text);
+                    Find<TextBox>(form, "txtSiteId").Text = "7";
+                    Find<TextBox>(form, "txtGateway").Text = gateway;
+                    Click(form, "btnSave");
+                    Assert.True(((FrmControllerIpAddress)form).disconnect);
+                });
+                RunWindow(new FrmControllerIpAddress(conn.Con), form =>
+                {
+                    Assert.Equal("7", Find<TextBox>(form, "txtSiteId").Text);
+                    Assert.Equal(gateway, Find<TextBox>(form, "txtGateway").Text);
                 });
 
                 // As Main's FactoryDefaultMelderiaConfiguration, which then closes the connection
@@ -107,16 +98,12 @@ namespace SollaTra.Tests
             {
                 standIn.State.UserRole = UserRolesEnum.MONITOR;
                 MelderiaNetConnection conn = standIn.Connect();
-                OnUiThread(() =>
+                RunWindow(new FrmControllerIpAddress(conn.Con), form =>
                 {
-                    using (FrmControllerIpAddress form = new FrmControllerIpAddress(conn.Con))
-                    {
-                        form.Show();
-                        Find<TextBox>(form, "txtSiteId").Text = "7";
-                        Find<Button>(form, "btnSave").PerformClick();
-                        Assert.Equal("@SiteControlReply_KEY_2", Find<Label>(form, "lblStatus").Text);
-                        Assert.False(form.disconnect);
-                    }
+                    Find<TextBox>(form, "txtSiteId").Text = "7";
+                    Click(form, "btnSave");
+                    Assert.Equal("@SiteControlReply_KEY_2", Find<Label>(form, "lblStatus").Text);
+                    Assert.False(((FrmControllerIpAddress)form).disconnect);
                 });
                 Assert.Equal(1, standIn.State.SiteId);
             }
@@ -133,22 +120,17 @@ namespace SollaTra.Tests
             {
                 MelderiaNetConnection conn = standIn.Connect();
                 string activeIp = IPAddress.Loopback.ToString();
-                OnUiThread(() =>
+                RunWindow(new FrmControllerRole(conn.Con), form =>
                 {
-                    using (FrmControllerRole form = new FrmControllerRole(conn.Con))
-                    {
-                        form.Show();
-                        Assert.Equal(FailoverRole.STAND_ALONE, Find<ComboBox>(form, "cmbRole").SelectedItem);
-                        Find<ComboBox>(form, "cmbRole").SelectedItem = FailoverRole.SECONDARY;
-                        Find<TextBox>(form, "txtActiveIp").Text = activeIp;
-                        Find<Button>(form, "btnSave").PerformClick();
-                    }
-                    using (FrmControllerRole form = new FrmControllerRole(conn.Con))
-                    {
-                        form.Show();
-                        Assert.Equal(FailoverRole.SECONDARY, Find<ComboBox>(form, "cmbRole").SelectedItem);
-                        Assert.Equal(activeIp, Find<TextBox>(form, "txtActiveIp").Text);
-                    }
+                    Assert.Equal(FailoverRole.STAND_ALONE, Find<ComboBox>(form, "cmbRole").SelectedItem);
+                    Find<ComboBox>(form, "cmbRole").SelectedItem = FailoverRole.SECONDARY;
+                    Find<TextBox>(form, "txtActiveIp").Text = activeIp;
+                    Click(form, "btnSave");
+                });
+                RunWindow(new FrmControllerRole(conn.Con), form =>
+                {
+                    Assert.Equal(FailoverRole.SECONDARY, Find<ComboBox>(form, "cmbRole").SelectedItem);
+                    Assert.Equal(activeIp, Find<TextBox>(form, "txtActiveIp").Text);
                 });
 
                 Assert.IsType<CyritraAck>(new CyritraTrans(conn.Con).SendWait(new CyritraSwitchControllerRequest()));
@@ -165,23 +147,18 @@ namespace SollaTra.Tests
             {
                 MelderiaNetConnection conn = standIn.Connect();
                 DateTime target = DateTime.Now.AddDays(1).AddHours(2);
-                OnUiThread(() =>
+                RunWindow(new DateTimeForm(conn, FailoverState.Active), form =>
                 {
-                    using (DateTimeForm form = new DateTimeForm(conn, FailoverState.Active))
-                    {
-                        form.Show();
-                        DateTimePicker newTime = Find<DateTimePicker>(form, "dtpNewTime");
-                        Assert.InRange(newTime.Value, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
-                        newTime.Value = target;
-                        Find<Button>(form, "btnSet").PerformClick();
-                        Assert.True(form.DisconnectNeeded);
-                    }
-                    using (DateTimeForm form = new DateTimeForm(conn, FailoverState.Inactive))
-                    {
-                        form.Show();
-                        Assert.InRange(Find<DateTimePicker>(form, "dtpNewTime").Value, target.AddMinutes(-1), target.AddMinutes(1));
-                        Assert.False(Find<Button>(form, "btnSet").Enabled);
-                    }
+                    DateTimePicker newTime = Find<DateTimePicker>(form, "dtpNewTime");
+                    Assert.InRange(newTime.Value, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+                    newTime.Value = target;
+                    Click(form, "btnSet");
+                    Assert.True(((DateTimeForm)form).DisconnectNeeded);
+                });
+                RunWindow(new DateTimeForm(conn, FailoverState.Inactive), form =>
+                {
+                    Assert.InRange(Find<DateTimePicker>(form, "dtpNewTime").Value, target.AddMinutes(-1), target.AddMinutes(1));
+                    Assert.False(Find<Button>(form, "btnSet").Enabled);
                 });
             }
         }
@@ -196,18 +173,14 @@ namespace SollaTra.Tests
             {
                 standIn.State.Sites.Add(new MelderiaSite { SiteNumber = standIn.State.SiteId + 1 });
                 MelderiaNetConnection conn = standIn.Connect();
-                OnUiThread(() =>
+                RunWindow(new FrmSiteStatus(conn.Con), form =>
                 {
-                    using (FrmSiteStatus form = new FrmSiteStatus(conn.Con))
-                    {
-                        form.Show();
-                        DataGridView sites = Find<DataGridView>(form, "dgvSiteStatus");
-                        Assert.Equal(2, sites.Rows.Count);
-                        Assert.Equal(standIn.State.SiteId, sites.Rows[0].Cells[0].Value);
-                        Assert.Equal("@FrmSiteStatus_KEY_4", sites.Rows[0].Cells[2].Value);
-                        Assert.Equal(standIn.State.SiteId + 1, sites.Rows[1].Cells[0].Value);
-                        Assert.Equal("@FrmSiteStatus_KEY_5", sites.Rows[1].Cells[2].Value);
-                    }
+                    DataGridView sites = Find<DataGridView>(form, "dgvSiteStatus");
+                    Assert.Equal(2, sites.Rows.Count);
+                    Assert.Equal(standIn.State.SiteId, sites.Rows[0].Cells[0].Value);
+                    Assert.Equal("@FrmSiteStatus_KEY_4", sites.Rows[0].Cells[2].Value);
+                    Assert.Equal(standIn.State.SiteId + 1, sites.Rows[1].Cells[0].Value);
+                    Assert.Equal("@FrmSiteStatus_KEY_5", sites.Rows[1].Cells[2].Value);
                 });
             }
         }
@@ -224,62 +197,26 @@ namespace SollaTra.Tests
                 string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
                 try
                 {
-                    OnUiThread(() =>
+                    RunWindow(new FrmFeatureStatus(conn.Con, UserRolesEnum.ADMIN, null, folder), form =>
                     {
-                        using (FrmFeatureStatus form = new FrmFeatureStatus(conn.Con, UserRolesEnum.ADMIN, null, folder))
-                        {
-                            form.Show();
-                            Assert.Equal("STANDIN0001", Find<Label>(form, "lblSerialNumberValue").Text);
-                            Assert.Equal(CllCode.CLL_NO_LICENSE_AVAILABLE.Description(), Find<Label>(form, "lblLicenseAuditValue").Text);
-                            DataGridView features = Find<DataGridView>(form, "dgvFeatures");
-                            Assert.Equal(2, features.Rows.Count);
-                            Assert.Equal("4", features.Rows[1].Cells[2].Value);
-                        }
-                        using (FrmFeatureStatus form = new FrmFeatureStatus(new CpDeviceInfoCache(folder)))
-                        {
-                            form.Show();
-                            DataGridView features = Find<DataGridView>(form, "dgvFeatures");
-                            Assert.Equal(2, features.Rows.Count);
-                            Assert.Equal("STANDIN0001", features.Rows[1].Cells[0].Value);
-                            Assert.Equal("4", features.Rows[1].Cells[2].Value);
-                        }
+                        Assert.Equal("STANDIN0001", Find<Label>(form, "lblSerialNumberValue").Text);
+                        Assert.Equal(CllCode.CLL_NO_LICENSE_AVAILABLE.Description(), Find<Label>(form, "lblLicenseAuditValue").Text);
+                        DataGridView features = Find<DataGridView>(form, "dgvFeatures");
+                        Assert.Equal(2, features.Rows.Count);
+                        Assert.Equal("4", features.Rows[1].Cells[2].Value);
+                    });
+                    RunWindow(new FrmFeatureStatus(new CpDeviceInfoCache(folder)), form =>
+                    {
+                        DataGridView features = Find<DataGridView>(form, "dgvFeatures");
+                        Assert.Equal(2, features.Rows.Count);
+                        Assert.Equal("STANDIN0001", features.Rows[1].Cells[0].Value);
+                        Assert.Equal("4", features.Rows[1].Cells[2].Value);
                     });
                 }
                 finally
                 {
                     Directory.Delete(folder, true);
                 }
-            }
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>
-        /// Runs the action on a thread of its own, as the windows need, and fails as it fails.
-        /// </summary>
-        private static void OnUiThread(Action action)
-        {
-            ExceptionDispatchInfo failure = null;
-            Thread thread = new Thread(() =>
-            {
-                try
-                {
-                    action();
-                }
-                catch (Exception e)
-                {
-                    failure = ExceptionDispatchInfo.Capture(e);
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-            {
-                failure.Throw();
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using CPFormsControlsLib.General;
 using CPFormsControlsLib.XclControlsLib;
@@ -10,6 +9,7 @@ using SollaTra.SiteDashboard;
 using SytaDor.AlertsAlarms;
 using SytaDor.Connections;
 using Xunit;
+using static SollaTra.Tests.FormRunner;
 
 namespace SollaTra.Tests
 {
@@ -36,49 +36,29 @@ namespace SollaTra.Tests
                 string groupFile = Path.GetTempFileName();
                 File.WriteAllText(groupFile, GroupStartTests.GroupFileEntry("SiteA", standInA).Replace(":4|", ":6|") + GroupStartTests.GroupFileEntry("SiteB", standInB));
 
-                LvwPreventDeselect list = null;
-                ListViewItem rowA = null;
-                ListViewItem rowB = null;
-                ToolStripItem refresh = null;
                 Func<ListViewItem, MelderiaNetConnection> conn = row => (MelderiaNetConnection)row.Tag;
-                Func<Main, bool>[] steps =
+                try
                 {
-                    main =>
+                    RunWindow(new Main(GroupStartTests.GroupArgs(groupFile)), form =>
                     {
-                        Form dashboard = main.MdiChildren.OfType<SiteDashboardForm>().SingleOrDefault();
-                        list = dashboard == null ? null : (LvwPreventDeselect)dashboard.Controls["lvSiteDashBoard"];
-                        if (list == null || list.Items.Count != 2 || main.SelectedConnection == null)
-                        {
-                            return false;
-                        }
-                        rowA = list.Items.Cast<ListViewItem>().Single(i => conn(i).Args.ConnectionName == "SiteA");
-                        rowB = list.Items.Cast<ListViewItem>().Single(i => conn(i).Args.ConnectionName == "SiteB");
-                        refresh = ((ToolStrip)dashboard.Controls["tsSiteDashboard"]).Items["tsbRefresh"];
+                        Main main = (Main)form;
+                        SiteDashboardForm dashboard = null;
+                        PumpUntil(() => (dashboard = main.MdiChildren.OfType<SiteDashboardForm>().SingleOrDefault()) != null
+                            && Find<LvwPreventDeselect>(dashboard, "lvSiteDashBoard").Items.Count == 2 && main.SelectedConnection != null, "both sites listed");
+                        LvwPreventDeselect list = Find<LvwPreventDeselect>(dashboard, "lvSiteDashBoard");
+                        ListViewItem rowA = list.Items.Cast<ListViewItem>().Single(i => conn(i).Args.ConnectionName == "SiteA");
+                        ListViewItem rowB = list.Items.Cast<ListViewItem>().Single(i => conn(i).Args.ConnectionName == "SiteB");
                         Assert.Same(conn(rowB), main.SelectedConnection);
                         Assert.Equal(MelderiaNetConnection.NncStatus.Disconnected, conn(rowA).Status);
                         Assert.Empty(standInA.Controller.Sessions);
-                        return true;
-                    },
-                    main =>
-                    {
-                        System.Windows.Forms.Timer dialogFiller = new System.Windows.Forms.Timer { Interval = 100 };
-                        dialogFiller.Tick += (sender, e) =>
+
+                        AnswerDialogs(main, dialog =>
                         {
-                            SiteReconnectForm dialog = Application.OpenForms.OfType<SiteReconnectForm>().FirstOrDefault();
-                            if (dialog != null)
-                            {
-                                dialogFiller.Stop();
-                                dialog.Controls["txtPassword"].Text = StandIn.PASSWORD;
-                                ((Button)dialog.Controls["btnOk"]).PerformClick();
-                            }
-                        };
-                        dialogFiller.Start();
-                        ClickContextMenuItem(list, rowA, "connectToolStripMenuItem");
-                        return true;
-                    },
-                    main => conn(rowA).Status == MelderiaNetConnection.NncStatus.ConnectionEstablished,
-                    main =>
-                    {
+                            Find<TextBox>(dialog, "txtPassword").Text = StandIn.PASSWORD;
+                            Click(dialog, "btnOk");
+                        }, () => ClickContextMenuItem(list, rowA, "connectToolStripMenuItem"));
+                        PumpUntil(() => conn(rowA).Status == MelderiaNetConnection.NncStatus.ConnectionEstablished, "A connected");
+
                         Assert.True(standInA.Controller.Sessions.Single().IsAuthenticated);
                         // A quick click: the release is handled while the dashboard validates the press.
                         Point point = Center(rowA);
@@ -87,22 +67,12 @@ namespace SollaTra.Tests
                         Assert.Same(conn(rowA), main.SelectedConnection);
                         Assert.Equal(1, Main.siteId);
                         ClickContextMenuItem(list, rowA, "disconnectToolStripMenuItem");
-                        return true;
-                    },
-                    main => conn(rowA).Status == MelderiaNetConnection.NncStatus.Disconnected && standInA.Controller.Sessions.Count == 0,
-                    main =>
-                    {
-                        standInB.State.ControllerFaults = new MelderiaAlarmsAlertsContainer { Flags = 0x3 };
-                        refresh.PerformClick();
-                        return true;
-                    },
-                    main => refresh.Enabled && rowB.SubItems[(int)SiteDashboardColumns.Alerts].Text == "2"
-                };
+                        PumpUntil(() => conn(rowA).Status == MelderiaNetConnection.NncStatus.Disconnected && standInA.Controller.Sessions.Count == 0, "A disconnected");
 
-                try
-                {
-                    int stepsDone = RunMain(GroupStartTests.GroupArgs(groupFile), steps);
-                    Assert.Equal(steps.Length, stepsDone);
+                        standInB.State.ControllerFaults = new MelderiaAlarmsAlertsContainer { Flags = 0x3 };
+                        Click(dashboard, "tsbRefresh");
+                        PumpUntil(() => Find<ToolStripItem>(dashboard, "tsbRefresh").Enabled && rowB.SubItems[(int)SiteDashboardColumns.Alerts].Text == "2", "alerts refreshed");
+                    });
                 }
                 finally
                 {
@@ -132,65 +102,6 @@ namespace SollaTra.Tests
             Assert.True(item.Enabled, itemName);
             list.ContextMenuStrip.Close();
             item.PerformClick();
-        }
-
-        /// <summary>
-        /// Runs the main window with the start line, and on its UI thread the steps one after the
-        /// other (a step returning false is tried again); returns the number of steps done.
-        /// </summary>
-        private static int RunMain(string[] args, Func<Main, bool>[] steps)
-        {
-            int stepsDone = 0;
-            Exception failure = null;
-            Thread uiThread = new Thread(() =>
-            {
-                try
-                {
-                    using (Main main = new Main(args))
-                    using (System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 100 })
-                    {
-                        DateTime deadline = DateTime.Now.AddSeconds(40);
-                        bool isBusy = false;
-                        poll.Tick += (sender, e) =>
-                        {
-                            if (isBusy)
-                            {
-                                return;
-                            }
-                            isBusy = true;
-                            try
-                            {
-                                if (steps[stepsDone](main))
-                                {
-                                    stepsDone++;
-                                }
-                            }
-                            catch (Exception ex)
-                            {
-                                failure = ex;
-                            }
-                            isBusy = false;
-                            if (failure != null || stepsDone == steps.Length || DateTime.Now > deadline)
-                            {
-                                poll.Stop();
-                                main.Close();
-                            }
-                        };
-                        main.Shown += (sender, e) => poll.Start();
-                        Application.Run(main);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-            });
-            uiThread.SetApartmentState(ApartmentState.STA);
-            uiThread.Start();
-            uiThread.Join();
-
-            Assert.Null(failure);
-            return stepsDone;
         }
     }
 }

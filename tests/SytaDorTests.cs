@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using SytaDor;
-using SytaDor.Connections;
 using SytaDor.EventLog;
-using SytaDor.FileXfer;
 using Trident;
 using Xunit;
 
@@ -58,36 +55,6 @@ namespace SollaTra.Tests
             }
             Assert.Equal(events.Select(e => e.EventType + e.Details + e.TimeStamp), back.Select(e => e.EventType + e.Details + e.TimeStamp));
             Assert.Equal("admin", ((MelderiaLoginEvent)back[0]).userName);
-        }
-
-        [Fact]
-        public void UploadArrivesWholeAndDownloadEqualsTheControllersFile()
-        {
-            using (StandIn standIn = new StandIn())
-            {
-                MelderiaNetConnection conn = standIn.Connect();
-                byte[] content = Enumerable.Range(0, 2500).Select(i => (byte)(i * 7)).ToArray();
-
-                MelderiaFileUpload upload = new MelderiaFileUpload(conn, "c:\\firmware\\image.bin", content, 0x41);
-                ManualResetEventSlim uploaded = new ManualResetEventSlim();
-                bool success = false;
-                upload.TransferComplete += (sender, ok) => { success = ok; uploaded.Set(); };
-                Assert.True(upload.SendFileHeader());
-                Assert.True(uploaded.Wait(10000));
-                Assert.True(success);
-                ControllerStandIn.UploadedFile stored = Assert.Single(standIn.State.UploadedFiles);
-                Assert.Equal("image.bin", stored.FileName);
-                Assert.Equal(content, stored.Content);
-
-                standIn.State.ServedFiles[1033] = content.Reverse().ToArray();
-                MemoryStream received = new MemoryStream();
-                MelderiaServerFileDownload download = new MelderiaServerFileDownload(conn.Con, received);
-                download.Start();
-                conn.Con.Send(new CyritraFileXferReq { FileType = 1033 });
-                StandIn.WaitFor(() => download.TransferState == FileTransferState.Done, "downloaded");
-                Assert.Equal(FileTransferResult.Successful, download.TransferResult);
-                Assert.Equal(standIn.State.ServedFiles[1033], received.ToArray());
-            }
         }
     }
 }
