@@ -14,16 +14,23 @@ namespace CPFormsControlsLib
         public const int NAK_NO_PRIVILEGE = 12;
 
         /// <summary>
+        /// True for a refusal for the user's role.
+        /// </summary>
+        public static bool IsNoPrivilege(MelderiaNetMsg reply)
+        {
+            return reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == NAK_NO_PRIVILEGE;
+        }
+
+        /// <summary>
         /// No reply, a refusal for the user's role, or another refusal.
         /// </summary>
         public static string Describe(MelderiaNetMsg reply)
         {
-            CyritraNak nak = reply as CyritraNak;
             if (reply == null)
             {
                 return Translator.Lang.GetString("@SiteControlReply_KEY_1");
             }
-            if (nak != null && nak.NakReasonCode == NAK_NO_PRIVILEGE)
+            if (IsNoPrivilege(reply))
             {
                 return Translator.Lang.GetString("@SiteControlReply_KEY_2");
             }

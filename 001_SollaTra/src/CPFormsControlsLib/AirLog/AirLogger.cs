@@ -40,7 +40,7 @@ namespace CPFormsControlsLib.AirLog
             CyritraAirLoggerReturn airLog = reply as CyritraAirLoggerReturn;
             if (airLog == null)
             {
-                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE;
+                bool isRefused = SiteControlReply.IsNoPrivilege(reply);
                 MessageBox.Show(Translator.Lang.GetString(isRefused ? "@AirLogger_KEY_1" : "@AirLogger_KEY_2"));
                 Dispose();
                 return;

@@ -88,7 +88,7 @@ namespace CPFormsControlsLib.Configuration
         private bool CheckAccess(MelderiaNetMsg msg)
         {
             bool retVal = true;
-            if (msg is CyritraNak && ((CyritraNak)msg).NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE)
+            if (SiteControlReply.IsNoPrivilege(msg))
             {
                 MessageBox.Show(this, Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
                 retVal = false;

@@ -70,7 +70,7 @@ namespace CPFormsControlsLib.EventLogViewer
         {
             if (rows == null)
             {
-                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE;
+                bool isRefused = SiteControlReply.IsNoPrivilege(reply);
                 lblStatus.Text = Translator.Lang.GetString(isRefused ? "@EventViewerDatabound_KEY_2" : "@EventViewerDatabound_KEY_3");
                 return;
             }

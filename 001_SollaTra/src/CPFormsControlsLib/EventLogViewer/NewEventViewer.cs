@@ -122,7 +122,7 @@ namespace CPFormsControlsLib.EventLogViewer
         {
             if (events == null)
             {
-                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE;
+                bool isRefused = SiteControlReply.IsNoPrivilege(reply);
                 lblStatus.Text = Translator.Lang.GetString(isRefused ? "@NewEventViewer_KEY_2" : "@NewEventViewer_KEY_3");
                 return;
             }

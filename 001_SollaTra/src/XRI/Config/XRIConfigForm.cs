@@ -27,11 +27,6 @@ namespace SollaTra.XRI.Config
         }
 
         /// <summary>
-        /// NAK reason code of a request the user has no privilege for.
-        /// </summary>
-        private const int NakReasonNoPrivilege = 12;
-
-        /// <summary>
         /// Limits of the multisite list: up to 10 XRC sites, site numbers 1 to 254, and up to 10
         /// XRT gateways, numbered 1 to 254.
         /// </summary>
@@ -135,7 +130,7 @@ namespace SollaTra.XRI.Config
         private bool CheckAccess(MelderiaNetMsg msg)
         {
             bool proceed = true;
-            if (msg is CyritraNak && ((CyritraNak)msg).NakReasonCode == NakReasonNoPrivilege)
+            if (CPFormsControlsLib.SiteControlReply.IsNoPrivilege(msg))
             {
                 MessageBox.Show(this, Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
                 proceed = false;

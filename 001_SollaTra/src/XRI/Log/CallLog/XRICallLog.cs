@@ -98,7 +98,7 @@ namespace SollaTra.XRI.Log.CallLog
         {
             if (calls == null)
             {
-                bool isRefused = reply is CyritraNak && ((CyritraNak)reply).NakReasonCode == CPFormsControlsLib.SiteControlReply.NAK_NO_PRIVILEGE;
+                bool isRefused = CPFormsControlsLib.SiteControlReply.IsNoPrivilege(reply);
                 lblStatus.Text = Translator.Lang.GetString(isRefused ? "@Xri_CallLog_KEY_2" : "@Xri_CallLog_KEY_3");
                 return;
             }
