@@ -34,5 +34,29 @@ namespace SollaTra.Tests
                 Assert.Equal(standIn.State.SiteId, selectedSiteNumber);
             }
         }
+
+        /// <summary>
+        /// Settings > Configuration, answered with no CP configuration: the window says so and
+        /// closes as it opens, and the menu item is given back, unmarked, to open it again.
+        /// </summary>
+        [Fact]
+        public void ConfigurationWindowClosedAsItOpensGivesItsMenuItemBack()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                RunWindow(new Main(standIn.StartLine()), form =>
+                {
+                    ToolStripMenuItem configuration = Find<ToolStripMenuItem>(form, "configurationToolStripMenuItem");
+                    string text = configuration.Text;
+                    PumpUntil(() => ((Main)form).SelectedConnection != null && configuration.Enabled, "site selected");
+                    standIn.State.IsXri = true;
+
+                    Assert.Equal("@MelderiaConfigForm_Read_KEY_1", AnswerMessages(form, () => Click(form, "configurationToolStripMenuItem"), DialogResult.OK));
+
+                    Assert.True(configuration.Enabled);
+                    Assert.Equal(text, configuration.Text);
+                });
+            }
+        }
     }
 }

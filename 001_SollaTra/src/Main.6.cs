@@ -130,9 +130,9 @@ namespace SollaTra
             form.Tag = AddWindowButton(form);
             form.FormClosed += (sender, e) => ChildWindowClosed((Form)sender, menuItem);
             form.MdiParent = this;
-            form.Show();
             menuItem.Enabled = false;
             menuItem.Text += OPEN_MENU_ITEM_SUFFIX;
+            form.Show();
         }
 
         private void ChildWindowClosed(Form form, ToolStripMenuItem menuItem)
