@@ -41,8 +41,8 @@ namespace SollaTra.Tests
                         }
                         catch (Win32Exception)
                         {
-                            // The backup's folder is then opened with the desktop's file opener;
-                            // Mono throws when none is installed (README).
+                            // The backup's folder is then opened with Process.Start, which Mono
+                            // throws from here whatever file opener is installed (README).
                         }
                         Assert.Equal(standIn.State.ConfigBlob(), File.ReadAllBytes(file));
 

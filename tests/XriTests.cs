@@ -189,8 +189,8 @@ namespace SollaTra.Tests
                         }
                         catch (Win32Exception)
                         {
-                            // The backup's folder is then opened with the desktop's file opener;
-                            // Mono throws when none is installed (README).
+                            // The backup's folder is then opened with Process.Start, which Mono
+                            // throws from here whatever file opener is installed (README).
                         }
                         File.WriteAllText(edited, File.ReadAllText(backup).Replace("<Alias>XRI</Alias>", "<Alias>XRI-Restored</Alias>"));
                         Find<TabControl>(form, "tabControl1").SelectedTab = Find<TabPage>(form, "tabPage2");
