@@ -35,7 +35,7 @@ namespace CPFormsControlsLib.UserHealthTool
             MelderiaNetMsg reply = trans.SendWait(new CyritraUserStatus { UserID = userId });
             CyritraUserStatus status = reply as CyritraUserStatus;
             CyritraNak nak = reply as CyritraNak;
-            if (status == null && (nak == null || nak.NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE))
+            if (status == null && (nak == null || SiteControlReply.IsNoPrivilege(nak)))
             {
                 RefusalMessage.Show(this, reply);
                 return;
