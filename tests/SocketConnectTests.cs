@@ -28,9 +28,9 @@ namespace SollaTra.Tests
                     PumpUntil(() => main.SelectedConnection != null, "first site selected");
                     AnswerDialogs(main, dialog =>
                     {
-                        dialog.Controls["txtHost"].Text = "127.0.0.1";
-                        ((NumericUpDown)dialog.Controls["nudPort"]).Value = second.Controller.Port;
-                        ((Button)dialog.Controls["btnOk"]).PerformClick();
+                        Find<TextBox>(dialog, "txtHost").Text = "127.0.0.1";
+                        Find<NumericUpDown>(dialog, "nudPort").Value = second.Controller.Port;
+                        Click(dialog, "btnOk");
                     }, () => Click(main, "socketToolStripMenuItem"));
 
                     MelderiaNetConnMgr netConnMgr = Find<MelderiaNetConnMgr>(main, "netConnMgr");
