@@ -166,6 +166,7 @@ namespace SollaTra
 
 
                                 sckConnArgsList.Add(argSckArgs);
+                                i += Enum.GetNames(typeof(DEBUG_FILE_SERIAL_TOKENS)).Length - ConDebugLauncher.DEBUG_LAUNCH_FILE_TOKEN_LEN;
                             }
 
                             else if (cType == 1) //socket
