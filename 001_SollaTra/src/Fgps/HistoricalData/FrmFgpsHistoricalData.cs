@@ -780,11 +780,11 @@ namespace SollaTra.Fgps.HistoricalData
                         using (FileStream fs = new FileStream(tf.FilePath, FileMode.Open, FileAccess.Read))
                         {
                             // Decode runs as a separate pool task while this worker waits. Success
-                            // here only means the token was not cancelled.
+                            // here means the decode reported success and the token was not cancelled.
                             Task<bool> decodeTask = Task<bool>.Factory.StartNew(() => ret.DataFile.Decode(fs, ct), ct, TaskCreationOptions.None, TaskScheduler.Default);
                             decodeTask.Wait();
 
-                            if (!ct.IsCancellationRequested)
+                            if (decodeTask.Result && !ct.IsCancellationRequested)
                                 ret.IsSuccessful = true;
                             else
                                 ret.IsSuccessful = false;
@@ -800,7 +800,7 @@ namespace SollaTra.Fgps.HistoricalData
                 {
                     // With no exporter there is nothing to decode, so the raw download is copied
                     // to the chosen path unchanged.
-                    File.Copy(tf.FilePath, userOutputPath);
+                    File.Copy(tf.FilePath, userOutputPath, true);
                     ret.IsSuccessful = true;
                 }
             }
