@@ -63,6 +63,16 @@ namespace SollaTra.Tests
                 Assert.False(controller.FindSuperframeForSuid(4711).IsAssigned);
 
                 Assert.True(controller.Stop());
+
+                // Started again, it takes each report once.
+                lock (updates) updates.Clear();
+                Assert.Equal(MelderiaFgpsRChTrackingController.ControllerStartResponse.SUCCESS, controller.Start());
+                StandIn.WaitFor(() => { lock (updates) return updates.Count(u => !u.IsSolicited) >= 4; }, "reported frames");
+                lock (updates)
+                {
+                    Assert.Equal(4, updates.Where(u => !u.IsSolicited).Take(4).Select(u => u.Repeater + ":" + u.Slot + ":" + u.UpdatedFrame).Distinct().Count());
+                }
+                Assert.True(controller.Stop());
             }
         }
     }

@@ -113,6 +113,7 @@ namespace SollaTra.Fgps.TrackingWindow
             // The flag alone does not wake a worker blocked in Monitor.Wait; it exits on its next
             // pass once a message is pulsed in.
             isMsgQRunning = false;
+            netCon.Con.CyritraReceived -= new CyritraHandler(Con_CyritraReceived);
             CyritraTrans cyritraTrans = new CyritraTrans(netCon.Con);
             MelderiaNetMsg melderiaNetMsg = cyritraTrans.SendWait(new CyritraFgpsStop());
             if (melderiaNetMsg is CyritraAck)
