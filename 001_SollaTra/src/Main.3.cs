@@ -423,8 +423,8 @@ namespace SollaTra
                 // form is switched to the Configuration tab.
                 if (xriC == null || xriC.Text == "" || (xriC != null && CheckChildFormOpen(xriC.Text)))
                 {
-                    // Without handshake info no form is created, yet the menu item was already
-                    // marked open above.
+                    // Without handshake info no form is created, so the open marking set above is
+                    // undone.
                     if (selCon.LastKnownMelderiaInfo != null)
                     {
                         xriC = new XRIConfigForm(selCon, (int)XRIConfigForm.XriTabType.Configuration, selCon.LastKnownMelderiaInfo.GetMelderiaVersionLong);
@@ -432,6 +432,10 @@ namespace SollaTra
                         xriC.MdiParent = this;
                         xriC.Tag = AddWindowButton(xriC);
                         xriC.Show();
+                    }
+                    else
+                    {
+                        ToggleXriConfigMenuItemsClosed();
                     }
                 }else {
                     xriC.UpdateConfigForm(selCon, (int)XRIConfigForm.XriTabType.Configuration);
@@ -504,13 +508,20 @@ namespace SollaTra
                 ToggleXriConfigMenuItemsOpen(xriMultiSitesToolStripMenuItem);
                 if (xriC == null || xriC.Text == "" || (xriC != null && CheckChildFormOpen(xriC.Text)))
                 {
-                    // This path reads LastKnownMelderiaInfo without the null check that the
+                    // This path reads LastKnownMelderiaInfo after the same null check that the
                     // Configuration path has.
-                    xriC = new XRIConfigForm(selCon, (int)XRIConfigForm.XriTabType.Multisite, selCon.LastKnownMelderiaInfo.GetMelderiaVersionLong);
-                    xriC.FormClosed += new FormClosedEventHandler(xriConfigForm_Closed);
-                    xriC.MdiParent = this;
-                    xriC.Tag = AddWindowButton(xriC);
-                    xriC.Show();
+                    if (selCon.LastKnownMelderiaInfo != null)
+                    {
+                        xriC = new XRIConfigForm(selCon, (int)XRIConfigForm.XriTabType.Multisite, selCon.LastKnownMelderiaInfo.GetMelderiaVersionLong);
+                        xriC.FormClosed += new FormClosedEventHandler(xriConfigForm_Closed);
+                        xriC.MdiParent = this;
+                        xriC.Tag = AddWindowButton(xriC);
+                        xriC.Show();
+                    }
+                    else
+                    {
+                        ToggleXriConfigMenuItemsClosed();
+                    }
                 }
                 else
                 {
