@@ -184,7 +184,7 @@ namespace SollaTra
                     // This state stays set until saFgpsLog_FormClosed or the branch below clears
                     // it.
                     SetUdpProcessState(UploadDownloadType.FGPSLOG, true);
-                    ToggleMainMenuStatePreserveX(true);
+                    ToggleMainMenuStatePreserveX(false);
 
                     frmFgpsDataLog.Show();
                     saveAsToolStripMenuItem_FgpsLog.Enabled = false;
@@ -234,7 +234,7 @@ namespace SollaTra
                 {
                     SetUdpProcessState(UploadDownloadType.FGPSEXP, true);
                 
-                    // Export passes false here, where save-as passes true. Both close handlers
+                    // Export passes false here, as save-as does. Both close handlers
                     // pass true.
                     ToggleMainMenuStatePreserveX(false);
 
