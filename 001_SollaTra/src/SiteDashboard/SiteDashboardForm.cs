@@ -829,6 +829,7 @@ namespace SollaTra.SiteDashboard
                 }
             };
             this.FormClosing += formClosedHandler;
+            bool isRefreshScheduled = false;
             try
             {
                 // The outer task starts one task per connection and waits for all of them, so the
@@ -863,6 +864,7 @@ namespace SollaTra.SiteDashboard
                             EnableRefreshButton(true);
                         }
                     });
+                isRefreshScheduled = true;
             }
             catch (Exception)
             {
@@ -877,7 +879,12 @@ namespace SollaTra.SiteDashboard
             }
             finally
             {
-                this.FormClosing -= formClosedHandler;
+                // While the refresh runs, the handler stays attached so that closing the form
+                // cancels it.
+                if (!isRefreshScheduled)
+                {
+                    this.FormClosing -= formClosedHandler;
+                }
             }
 
         }
