@@ -98,6 +98,12 @@ namespace SollaTra.Tests
                 string shown = null;
                 RunWindow(new XRINetConfigForm(standIn.Connect()), form =>
                 {
+                    // A host name pasted in place of an address is marked as invalid.
+                    TextBox dns = Find<TextBox>(form, "txtLan2Dns");
+                    string loaded = dns.Text;
+                    dns.Text = "dns.xri.test";
+                    Assert.NotEmpty(Find<ErrorProvider>(form, "netError").GetError(dns));
+                    dns.Text = loaded;
                     Find<TextBox>(form, "txtLan2IpAddress").Text = address;
                     AnswerMessages(form, () => Click(form, "btnSave"), DialogResult.Yes);
                 });

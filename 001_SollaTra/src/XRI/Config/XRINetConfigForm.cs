@@ -296,34 +296,53 @@ namespace SollaTra.XRI.Config
 		}
 
 		/// <summary>
-		/// Writes all 24 boxes, not only the one that changed, on each valid entry.
+		/// Writes the boxes of every LAN section the configuration holds, not only the one that
+		/// changed, on each valid entry.
 		/// </summary>
 		private void SaveNetworkConfig()
 		{
-			config.Lan1.IpAddress = txtLan1IpAddress.Text;
-			config.Lan1.NetMask = txtLan1NetMask.Text;
-			config.Lan1.Gateway = txtLan1Gateway.Text;
-			config.Lan1.DNS = txtLan1Dns.Text;
-			config.Lan2.IpAddress = txtLan2IpAddress.Text;
-			config.Lan2.NetMask = txtLan2NetMask.Text;
-			config.Lan2.Gateway = txtLan2Gateway.Text;
-			config.Lan2.DNS = txtLan2Dns.Text;
-			config.Lan3.IpAddress = txtLan3IpAddress.Text;
-			config.Lan3.NetMask = txtLan3NetMask.Text;
-			config.Lan3.Gateway = txtLan3Gateway.Text;
-			config.Lan3.DNS = txtLan3Dns.Text;
-			config.Lan4.IpAddress = txtLan4IpAddress.Text;
-			config.Lan4.NetMask = txtLan4NetMask.Text;
-			config.Lan4.Gateway = txtLan4Gateway.Text;
-			config.Lan4.DNS = txtLan4Dns.Text;
-			config.Lan5.IpAddress = txtLan5IpAddress.Text;
-			config.Lan5.NetMask = txtLan5NetMask.Text;
-			config.Lan5.Gateway = txtLan5Gateway.Text;
-			config.Lan5.DNS = txtLan5Dns.Text;
-			config.Lan6.IpAddress = txtLan6IpAddress.Text;
-			config.Lan6.NetMask = txtLan6NetMask.Text;
-			config.Lan6.Gateway = txtLan6Gateway.Text;
-			config.Lan6.DNS = txtLan6Dns.Text;
+			if (config.Lan1 != null)
+			{
+				config.Lan1.IpAddress = txtLan1IpAddress.Text;
+				config.Lan1.NetMask = txtLan1NetMask.Text;
+				config.Lan1.Gateway = txtLan1Gateway.Text;
+				config.Lan1.DNS = txtLan1Dns.Text;
+			}
+			if (config.Lan2 != null)
+			{
+				config.Lan2.IpAddress = txtLan2IpAddress.Text;
+				config.Lan2.NetMask = txtLan2NetMask.Text;
+				config.Lan2.Gateway = txtLan2Gateway.Text;
+				config.Lan2.DNS = txtLan2Dns.Text;
+			}
+			if (config.Lan3 != null)
+			{
+				config.Lan3.IpAddress = txtLan3IpAddress.Text;
+				config.Lan3.NetMask = txtLan3NetMask.Text;
+				config.Lan3.Gateway = txtLan3Gateway.Text;
+				config.Lan3.DNS = txtLan3Dns.Text;
+			}
+			if (config.Lan4 != null)
+			{
+				config.Lan4.IpAddress = txtLan4IpAddress.Text;
+				config.Lan4.NetMask = txtLan4NetMask.Text;
+				config.Lan4.Gateway = txtLan4Gateway.Text;
+				config.Lan4.DNS = txtLan4Dns.Text;
+			}
+			if (config.Lan5 != null)
+			{
+				config.Lan5.IpAddress = txtLan5IpAddress.Text;
+				config.Lan5.NetMask = txtLan5NetMask.Text;
+				config.Lan5.Gateway = txtLan5Gateway.Text;
+				config.Lan5.DNS = txtLan5Dns.Text;
+			}
+			if (config.Lan6 != null)
+			{
+				config.Lan6.IpAddress = txtLan6IpAddress.Text;
+				config.Lan6.NetMask = txtLan6NetMask.Text;
+				config.Lan6.Gateway = txtLan6Gateway.Text;
+				config.Lan6.DNS = txtLan6Dns.Text;
+			}
 		}
 
 		/// <summary>
@@ -422,7 +441,7 @@ namespace SollaTra.XRI.Config
 			// Empty text is skipped, so clearing a box never reaches the configuration. Only a
 			// valid entry copies the boxes into the configuration. An invalid entry leaves the
 			// last valid values in place, and the dirty state reflects those.
-			if (txtBox.Text != "" && this.ValidIpAddress(txtBox))
+			if (txtBox.Text != "" && this.ValidIpAddress(txtBox) && config != null)
             {
 				this.SaveNetworkConfig();
 				this.CheckConfigDirty();
@@ -444,11 +463,17 @@ namespace SollaTra.XRI.Config
 			if (components.Length > 1)
 			{
 				string ipAddrSubcomponent = "";
+				bool numeric = true;
 				for (int x = 0; x < components.Length; x++)
 				{
 					if (components[x] != "")
 					{
-						int subval = Convert.ToInt32(components[x]);
+						int subval;
+						if (!int.TryParse(components[x], out subval))
+						{
+							numeric = false;
+							break;
+						}
 
 						if (x != 3)
 							ipAddrSubcomponent += subval.ToString() + ".";
@@ -461,7 +486,8 @@ namespace SollaTra.XRI.Config
 							ipAddrSubcomponent += ".";
 					}
 				}
-				txtBox.Text = ipAddrSubcomponent;
+				if (numeric)
+					txtBox.Text = ipAddrSubcomponent;
 			}
 
 			// SetError with an empty string clears the icon. On failure the localised message
