@@ -272,7 +272,8 @@ namespace SollaTra.XRI.Config
                 direction = ListSortDirection.Ascending;
 
             // Sort the selected column.
-            if ( selectedColumn != null )
+            BindingSource sortSource = this.DataSource as BindingSource;
+            if ( selectedColumn != null && (sortSource == null || sortSource.SupportsSorting) )
             {
                 Sort(selectedColumn, direction);
                 selectedColumn.HeaderCell.SortGlyphDirection = direction == ListSortDirection.Ascending ? SortOrder.Ascending : SortOrder.Descending;
