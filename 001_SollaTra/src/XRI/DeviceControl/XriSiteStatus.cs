@@ -19,6 +19,8 @@ namespace SollaTra.XRI.DeviceControl
         /// </summary>
         private const int NakReasonNoPrivilege = 12;
 
+        private bool accessDenied;
+
         private MelderiaNetConnection selConn;
         private MelderiaConnection con;
         private IContainer components;
@@ -59,6 +61,10 @@ namespace SollaTra.XRI.DeviceControl
         private void XriSiteStatus_Shown(object sender, EventArgs e)
         {
             this.GetXriSiteStatus();
+            if (this.accessDenied)
+            {
+                return;
+            }
             this.dgvSiteStatus.SuspendLayout();
             this.DisplaySiteStatus();
             this.InitializeSiteStatusTable();
@@ -105,7 +111,7 @@ namespace SollaTra.XRI.DeviceControl
                         this.ssInfo = resp.SiteStatusList; 
                     }
                 }
-                else
+                else if (msg == null)
                 {
                     MessageBox.Show(this, Translator.Lang.GetString("@Xri_SiteStatus_KEY_5"));
                 }
@@ -123,6 +129,7 @@ namespace SollaTra.XRI.DeviceControl
             {
                 MessageBox.Show(Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
                 proceed = false;
+                this.accessDenied = true;
                 this.Close();
             }
 
