@@ -31,10 +31,10 @@ namespace SytaDor.Compression
                     DirectoryInfo dir1 = dir1s.Dequeue();
                     DirectoryInfo dir2 = dir2s.Dequeue();
 
-                    //Skip the target directories
-                    if ((!dir1.FullName.Equals(dir1Path)) && (!dir2.FullName.Equals(dir2Path)))
+                    //The target directories are compared without comparing their names
+                    if (dir1.FullName.Equals(dir1Path) == dir2.FullName.Equals(dir2Path))
                     {
-                        if ( dir1.Name.Equals( dir2.Name ) )
+                        if ( dir1.FullName.Equals(dir1Path) || dir1.Name.Equals( dir2.Name ) )
                         {
                             // Same Dir names.  Check dir count.
                             if ( dir1.GetDirectories().Count() == dir2.GetDirectories().Count() )
@@ -118,9 +118,9 @@ namespace SytaDor.Compression
                     byte[] hash1,hash2 ;
                     // Both files are opened only when name and length already match, which saves a
                     // read of files known to differ.
-                    using ( FileStream fileStream1 = new FileStream( fi1.FullName, FileMode.Open ) )
+                    using ( FileStream fileStream1 = new FileStream( fi1.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite ) )
                     {
-                        using ( FileStream fileStream2 = new FileStream( fi2.FullName, FileMode.Open ) )
+                        using ( FileStream fileStream2 = new FileStream( fi2.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite ) )
                         {
                             hash1 = hash.ComputeHash( fileStream1 );
                             hash2 = hash.ComputeHash( fileStream2 );
