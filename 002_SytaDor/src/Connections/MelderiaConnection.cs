@@ -418,9 +418,9 @@ namespace SytaDor.Connections
                     }
                     else
                     {
-                        // Reads at most the bytes already available. Payloads larger than buf's
-                        // 4096 bytes would overflow it.
-                        int numRead = this.sp.Read(buf, 0, this.sp.BytesToRead);
+                        // Reads at most the bytes already available. Backlogs larger than buf's
+                        // 4096 bytes are read over several passes of the loop.
+                        int numRead = this.sp.Read(buf, 0, Math.Min(buf.Length, this.sp.BytesToRead));
                         this.HandleRead(buf, 0, numRead);
                     }
                 }
