@@ -408,6 +408,8 @@ namespace SytaDor.Connections
                 connectionStartTime = DateTime.Now;
                 ChangeStatus(NncStatus.WaitForChallenge);
 
+                connection.CyritraReceived -= new CyritraHandler(con_CyritraReceived);
+                connection.CyritraConnectionLoss -= new CyritraConnectionStatus(con_CyritraConnectionLoss);
                 connection.CyritraReceived += new CyritraHandler(con_CyritraReceived);
                 connection.CyritraConnectionLoss += new CyritraConnectionStatus(con_CyritraConnectionLoss);
 
