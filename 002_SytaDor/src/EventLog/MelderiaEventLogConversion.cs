@@ -176,7 +176,7 @@ namespace SytaDor.EventLog
 
         /// <summary>
         /// Causes the conversion process to stop as soon as possible. 
-        /// Waits a limited time for the worker thread to finish before resetting the converter state.
+        /// Waits a limited time for the worker thread to finish, and resets the converter state once it has.
         /// </summary>
         public void Stop()
         {
@@ -188,7 +188,11 @@ namespace SytaDor.EventLog
                 converterThread.Join(WORKER_THREAD_JOIN_TIMEOUT_MS);
             }
 
-            ResetConverterState();
+            // only reset once the worker has finished, so it still sees the cancel request
+            if (converterThread == null || !converterThread.IsAlive)
+            {
+                ResetConverterState();
+            }
         }
 
         /// <summary>
@@ -231,14 +235,21 @@ namespace SytaDor.EventLog
         {
             SetConversionState(EvLgConversionStates.CONVERTING);
 
-            outputTempFile = new TempFile();
-
-            using (FileStream inputFileStream = new FileStream(inputFilePath, FileMode.Open, FileAccess.Read))
+            try
             {
-                using (FileStream outputFileStream = new FileStream(outputTempFile.FilePath, FileMode.Create, FileAccess.ReadWrite))
+                outputTempFile = new TempFile();
+
+                using (FileStream inputFileStream = new FileStream(inputFilePath, FileMode.Open, FileAccess.Read))
                 {
-                    Convert(inputFileStream, outputFileStream);
+                    using (FileStream outputFileStream = new FileStream(outputTempFile.FilePath, FileMode.Create, FileAccess.ReadWrite))
+                    {
+                        Convert(inputFileStream, outputFileStream);
+                    }
                 }
+            }
+            catch (Exception)
+            {
+                SetConversionState(EvLgConversionStates.FAILURE);
             }
 
             if (fileConversionEndedEvent != null)
