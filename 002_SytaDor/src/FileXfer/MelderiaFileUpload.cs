@@ -142,7 +142,7 @@ namespace SytaDor.FileXfer {
             this.FileType = fileType;
             // If the file is missing, fileStream stays null and fileSize stays 0.
             if (File.Exists(origFilePath)) {
-                FileStream tmpStream = new FileStream(origFilePath, FileMode.Open);
+                FileStream tmpStream = new FileStream(origFilePath, FileMode.Open, FileAccess.Read);
                 byte[] tmpArray = new byte[tmpStream.Length];
                 // The whole file is read into memory at once and the handle is closed right away.
                 tmpStream.Read(tmpArray, 0, tmpArray.Length);
@@ -167,7 +167,7 @@ namespace SytaDor.FileXfer {
             this.FileType = fileType;
             block = new byte[largeBlock];
             if (File.Exists(origFilePath)) {
-                FileStream tmpStream = new FileStream(origFilePath, FileMode.Open);
+                FileStream tmpStream = new FileStream(origFilePath, FileMode.Open, FileAccess.Read);
                 byte[] tmpArray = new byte[tmpStream.Length];
                 tmpStream.Read(tmpArray, 0, tmpArray.Length);
                 tmpStream.Flush();
@@ -238,8 +238,10 @@ namespace SytaDor.FileXfer {
             remoteHost.CyritraReceived -= new CyritraHandler(this.con_CyritraReceived);
             timer.Close();
             fileSize = 0;
-            fileStream.Close();
-            fileStream.Dispose();
+            if (fileStream != null) {
+                fileStream.Close();
+                fileStream.Dispose();
+            }
             if (bv != null)
                 bv(this, TransferSuccessful);
         }
