@@ -964,7 +964,10 @@ namespace XRC9000WpfLib.Rtd.DataProviders
                     // we can no longer receive events for this session
                     // there will be another point where we delete it in the gui layer - but we need to 
                     // remove it from our lookup at some point anyway.
-                    sessionMap.Remove(key);
+                    lock (lockSessionMap)
+                    {
+                        sessionMap.Remove(key);
+                    }
                     RaiseSessionEnded(sessionModel);
                 }
             }
