@@ -176,7 +176,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
                     if (netConn != null)
                     {
                         // Handlers are attached before the requests so no message after the watch
-                        // ack is missed; on failure they stay attached.
+                        // ack is missed; on failure they are detached again.
                         netConn.Con.CyritraReceived += new CyritraHandler(Con_CyritraReceived);
                         netConn.Con.CyritraConnectionLoss += new CyritraConnectionStatus(Con_CyritraConnectionLoss);
 
@@ -196,6 +196,11 @@ namespace XRC9000WpfLib.Rtd.DataProviders
                     if (!successfulStart)
                     {
                         isRunning = false;
+                        if (netConn != null)
+                        {
+                            netConn.Con.CyritraReceived -= new CyritraHandler(Con_CyritraReceived);
+                            netConn.Con.CyritraConnectionLoss -= new CyritraConnectionStatus(Con_CyritraConnectionLoss);
+                        }
                         if (theDataSourceFailedEventHandler != null)
                         {
                             // Raised on the worker thread while the lock is held; subscribers must
