@@ -103,6 +103,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
 
       private System.Timers.Timer testTimer = new System.Timers.Timer();
       private bool isRunning = false;
+      private bool isStopped = false;
 
       public bool IsRunning
       {
@@ -148,7 +149,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
          {
             // A second Start while already running does nothing. This stops the resources from
             // being added twice, which would make Dictionary.Add throw on a repeated key.
-            if (isRunning == false)
+            if (isRunning == false && isStopped == false)
             {
                isRunning = true;
 
@@ -171,11 +172,12 @@ namespace XRC9000WpfLib.Rtd.DataProviders
          lock (lockStartStop)
          {
             // The handler is detached and the timer disposed, so this instance cannot be started
-            // again: a later StartWorker would use a disposed timer.
+            // again: a later StartWorker does nothing, as the timer is disposed.
             testTimer.Elapsed -= testTimer_Elapsed;
             testTimer.Stop();
             testTimer.Dispose();
             isRunning = false;
+            isStopped = true;
          }
       }
 
@@ -444,6 +446,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
                activeTestSessions.Add(pendingSession.Session.SessionId, pendingSession);
             }
 
+            pendingSession.Session.SessionState = ComEnum.SessionStateEnum.RepeaterAllocated;
             BroadcastSessionChangedAsCyritra(pendingSession.Session);
          }
 
