@@ -11,12 +11,11 @@ namespace XRC9000WpfLib.Rtd.ViewModels
     public class RtdResourceViewModel : DependencyObject
     {
         /// <summary>
-        /// Registered under the name "RepeaterId" while the CLR wrapper is RepeaterPeerId, so XAML
-        /// bindings must use RepeaterPeerId and the metadata name only matters to property-system
-        /// lookups.
+        /// Registered under the name "RepeaterPeerId" to match the CLR wrapper, so XAML bindings
+        /// to RepeaterPeerId resolve to this dependency property and receive change notification.
         /// </summary>
         public static readonly DependencyProperty RepeaterIdProperty =
-            DependencyProperty.Register("RepeaterId",
+            DependencyProperty.Register("RepeaterPeerId",
                                         typeof(int),
                                         typeof(RtdResourceViewModel),
                                         new UIPropertyMetadata(0));
