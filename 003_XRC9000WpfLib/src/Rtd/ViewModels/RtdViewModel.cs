@@ -273,16 +273,18 @@ namespace XRC9000WpfLib.Rtd.ViewModels
       {
         RtdResourceViewModel resourceVm = null;
         var mapKey = BuildResourceKey(resourceModel.RepeaterPeerId, resourceModel.RepeaterSlot);
-        // The map entry is removed on the calling thread, while the collection is changed on the
-        // dispatcher.
-        if (resourceMap.TryGetValue(mapKey, out resourceVm))
+        // The map entry and the collection are both changed on the dispatcher.
+        var updateView = new Action(() =>
         {
-          resourceMap.Remove(mapKey);
-          var updateView = new Action(() => currentResources.Remove(resourceVm));
-          if (viewDispatcher != null)
+          if (resourceMap.TryGetValue(mapKey, out resourceVm))
           {
-            viewDispatcher.Invoke(DispatcherPriority.DataBind, updateView);
+            resourceMap.Remove(mapKey);
+            currentResources.Remove(resourceVm);
           }
+        });
+        if (viewDispatcher != null)
+        {
+          viewDispatcher.Invoke(DispatcherPriority.DataBind, updateView);
         }
       }
     }
@@ -388,22 +390,22 @@ namespace XRC9000WpfLib.Rtd.ViewModels
         RtdSessionViewModel sessionVm = null;
         var oldSessionIdKey = BuildSessionKey(oldSessionId);
         var newSessionIdKey = BuildSessionKey(sessionModel.SessionId);
-        if (sessionMap.TryGetValue(oldSessionIdKey, out sessionVm))
-        {
-          sessionMap.Remove(oldSessionIdKey);
-          var updateView =
-            new Action(() =>
+        var updateView =
+          new Action(() =>
+          {
+            if (sessionMap.TryGetValue(oldSessionIdKey, out sessionVm))
             {
+              sessionMap.Remove(oldSessionIdKey);
               sessionVm.SessionModel = sessionModel;
               if (!sessionMap.ContainsKey(newSessionIdKey))
               {
                 sessionMap.Add(newSessionIdKey, sessionVm);
               }
-            });
-          if (viewDispatcher != null)
-          {
-            viewDispatcher.Invoke(DispatcherPriority.DataBind, updateView);
-          }
+            }
+          });
+        if (viewDispatcher != null)
+        {
+          viewDispatcher.Invoke(DispatcherPriority.DataBind, updateView);
         }
       }
     }
