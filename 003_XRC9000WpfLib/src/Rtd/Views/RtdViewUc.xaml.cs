@@ -197,7 +197,8 @@ namespace XRC9000WpfLib.Rtd.Views
         {
             // SelectionChanged can fire during XAML loading before Start, when rtdVm is still
             // null.
-            RefreshViews();
+            if (rtdVm != null)
+                RefreshViews();
         }
 
         // helper method to refresh all views
