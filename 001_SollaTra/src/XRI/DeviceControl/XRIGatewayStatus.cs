@@ -18,6 +18,8 @@ namespace SollaTra.XRI.DeviceControl
         /// </summary>
         private const int NakReasonNoPrivilege = 12;
 
+        private bool accessDenied;
+
         private MelderiaNetConnection selConn;
         private MelderiaConnection con;
         private IContainer components;
@@ -72,6 +74,10 @@ namespace SollaTra.XRI.DeviceControl
         private void XRIGatewayStatus_Shown(object sender, EventArgs e)
         {
             this.GetGatewayStatus();
+            if (this.accessDenied)
+            {
+                return;
+            }
             this.dgvGatewayStatus.SuspendLayout();
             this.UpdateGatewayStatus();
             this.InitializeStatusTable();
@@ -113,7 +119,7 @@ namespace SollaTra.XRI.DeviceControl
                         this.gatewayInfo = resp.GatewayStatusList; 
                     }
                 }
-                else
+                else if (msg == null)
                 {
                     MessageBox.Show(this, Translator.Lang.GetString("@Xri_Gateway_KEY_5"));
                 }
@@ -131,6 +137,7 @@ namespace SollaTra.XRI.DeviceControl
             {
                 MessageBox.Show(Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
                 proceed = false;
+                this.accessDenied = true;
                 this.Close();
             }
 
