@@ -97,7 +97,7 @@ namespace SollaTra.XRI.DeviceControl
                             MessageBox.Show(this, Translator.Lang.GetString("@Xri_VoicePrompt_KEY_18"));
                         }
                     }
-                    else
+                    else if (response == null)
                     {
                         this.Cursor = Cursors.Default;
                         MessageBox.Show(this, Translator.Lang.GetString("@Xri_VoicePrompt_KEY_18"));
@@ -136,7 +136,7 @@ namespace SollaTra.XRI.DeviceControl
                         MessageBox.Show(this, Translator.Lang.GetString("@Xri_VoicePrompt_KEY_16"));
                     }
                 }
-                else
+                else if (response == null)
                 {
                     this.Cursor = Cursors.Default;
                     MessageBox.Show(this, Translator.Lang.GetString("@Xri_VoicePrompt_KEY_16"));
@@ -527,7 +527,7 @@ namespace SollaTra.XRI.DeviceControl
                     nonDefaultPromptList = resp.VoicePromptList;
                 }
             }
-            else
+            else if (response == null)
             {
                 MessageBox.Show(this, Translator.Lang.GetString("@Xri_VoicePrompt_KEY_4"));
             }
