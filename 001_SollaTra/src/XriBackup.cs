@@ -224,7 +224,7 @@ namespace SollaTra
                             byte[] buffer = new byte[4096];
                             MemoryStream ms = new MemoryStream();
                             int read;
-                            using (FileStream fs = new FileStream(tbRestoreFilename.Text, FileMode.Open))
+                            using (FileStream fs = new FileStream(tbRestoreFilename.Text, FileMode.Open, FileAccess.Read))
                             {
                                 while ((read = fs.Read(buffer, 0, buffer.Length)) != 0)
                                 {
