@@ -43,7 +43,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
     /// <summary>
     /// This Delegate is used whenever an RTD message is received
     /// </summary>
-    public delegate void RtdMsgAvailHandler(object sender, MelderiaRtdMsg message);
+    public delegate void RtdMsgAvailHandler(object sender, MelderiaRtdMsg msg);
     public delegate void RtdDataProviderFailedEventHandler(object sender, RtdDataProviderFailedEventArgs args);
     #endregion Delegates
     
@@ -56,6 +56,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
     {
         bool IsRunning { get; }
         /// <summary>
+        /// The slot can only be read, while the peer id can also be set.
         /// Settable so a caller can supply the control channel peer id; the network provider also
         /// overwrites it during Start.
         /// </summary>
@@ -65,7 +66,13 @@ namespace XRC9000WpfLib.Rtd.DataProviders
         void Start();
         void Stop();
 
+        /// <summary>
+        /// Raised when the provider stops working, so the view can report it.
+        /// </summary>
         event RtdDataProviderFailedEventHandler DataProviderFailed;
+        /// <summary>
+        /// Raised for each live message the provider receives.
+        /// </summary>
         event RtdMsgAvailHandler RtdMsgAvail;
     }
 }
