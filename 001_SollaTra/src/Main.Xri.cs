@@ -419,9 +419,9 @@ namespace SollaTra
             {
                 ToggleXriConfigMenuItemsOpen(xriConfigurationToolStripMenuItem);
                 // A new XRIConfigForm is created when none exists, its title is empty, or no open
-                // form carries its title (CheckChildFormOpen returns true). Otherwise the existing
+                // form carries its title (IsNoFormOpenTitled returns true). Otherwise the existing
                 // form is switched to the Configuration tab.
-                if (xriC == null || xriC.Text == "" || (xriC != null && CheckChildFormOpen(xriC.Text)))
+                if (xriC == null || xriC.Text == "" || (xriC != null && IsNoFormOpenTitled(xriC.Text)))
                 {
                     // Without handshake info no form is created, so the open marking set above is
                     // undone.
@@ -506,7 +506,7 @@ namespace SollaTra
             if (selCon != null)
             {
                 ToggleXriConfigMenuItemsOpen(xriMultiSitesToolStripMenuItem);
-                if (xriC == null || xriC.Text == "" || (xriC != null && CheckChildFormOpen(xriC.Text)))
+                if (xriC == null || xriC.Text == "" || (xriC != null && IsNoFormOpenTitled(xriC.Text)))
                 {
                     // This path reads LastKnownMelderiaInfo after the same null check that the
                     // Configuration path has.
@@ -531,18 +531,17 @@ namespace SollaTra
         }
 
         /// <summary>
-        /// Returns true when no open form has the given title, which means "not open", despite the
-        /// method's name. Title matching treats any form with the same text as the same window.
+        /// Returns true when no open form has the given title. Title matching treats any form with the
+        /// same text as the same window.
         /// </summary>
-        private bool CheckChildFormOpen(String prmStr) {
-            bool flag = true;
-            FormCollection fc = Application.OpenForms;
-            foreach (Form frm in fc)
+        private bool IsNoFormOpenTitled(String prmStr) {
+            bool isNoneOpen = true;
+            foreach (Form frm in Application.OpenForms)
             {
                 if(frm.Text == prmStr)
-                    flag = false;
+                    isNoneOpen = false;
             }
-            return flag;
+            return isNoneOpen;
         }
 
         private void xriBackupRestoreToolStripMenuItem_Click(object sender, EventArgs e)
