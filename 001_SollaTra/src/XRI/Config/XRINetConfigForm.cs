@@ -249,9 +249,9 @@ namespace SollaTra.XRI.Config
 
 		private void btnSave_Click(object sender, EventArgs e)
 		{
-			bool validErrors = this.CheckForErrors();
+			bool isValid = this.AreAllAddressesValid();
 			// Only Yes sends. No and Cancel both leave the edits pending and the form open.
-			if (validErrors && MessageBox.Show(Translator.Lang.GetString("@Xri_Network_Setting_KEY_1"),
+			if (isValid && MessageBox.Show(Translator.Lang.GetString("@Xri_Network_Setting_KEY_1"),
 				Translator.Lang.GetString("@Xri_Network_Setting_KEY_2"), MessageBoxButtons.YesNoCancel) == DialogResult.Yes)
 			{
 				MemoryStream memStm = new MemoryStream();
@@ -347,28 +347,28 @@ namespace SollaTra.XRI.Config
 
 		/// <summary>
 		/// Returns true when every box holds a parseable address; the caller stores this in
-		/// validErrors. Results are combined with |= rather than || so all 24 boxes are checked and
+		/// isValid. Results are combined with |= rather than || so all 24 boxes are checked and
 		/// each invalid one gets its error icon, not only the first.
 		/// </summary>
-		private bool CheckForErrors()
+		private bool AreAllAddressesValid()
 		{
 			bool errors = false;
 			// Check all the tabs for accuracy
-			errors |= !CheckErrorLan1();
+			errors |= !IsLan1Valid();
 
-			errors |= !CheckErrorLan2();
+			errors |= !IsLan2Valid();
 
-			errors |= !CheckErrorLan3();
+			errors |= !IsLan3Valid();
 
-			errors |= !CheckErrorLan4();
+			errors |= !IsLan4Valid();
 
-			errors |= !CheckErrorLan5();
+			errors |= !IsLan5Valid();
 
-			errors |= !CheckErrorLan6();
+			errors |= !IsLan6Valid();
 			return !errors;
 		}
 
-		private bool CheckErrorLan6()
+		private bool IsLan6Valid()
 		{
 			// Same rule per tab: all four boxes are validated and marked even after one fails.
 			bool error = false;
@@ -379,7 +379,7 @@ namespace SollaTra.XRI.Config
 			return !error;
 		}
 
-		private bool CheckErrorLan5()
+		private bool IsLan5Valid()
 		{
 			bool error = false;
 			error |= !ValidIpAddress(txtLan5IpAddress);
@@ -389,7 +389,7 @@ namespace SollaTra.XRI.Config
 			return !error;
 		}
 
-		private bool CheckErrorLan4()
+		private bool IsLan4Valid()
 		{
 			bool error = false;
 			error |= !ValidIpAddress(txtLan4IpAddress);
@@ -399,7 +399,7 @@ namespace SollaTra.XRI.Config
 			return !error;
 		}
 
-		private bool CheckErrorLan3()
+		private bool IsLan3Valid()
 		{
 			bool error = false;
 			error |= !ValidIpAddress(txtLan3IpAddress);
@@ -409,7 +409,7 @@ namespace SollaTra.XRI.Config
 			return !error;
 		}
 
-		private bool CheckErrorLan2()
+		private bool IsLan2Valid()
 		{
 			bool error = false;
 			error |= !ValidIpAddress(txtLan2IpAddress);
@@ -419,7 +419,7 @@ namespace SollaTra.XRI.Config
 			return !error;
 		}
 
-		private bool CheckErrorLan1()
+		private bool IsLan1Valid()
 		{
 			bool error = false;
 			error |= !ValidIpAddress(txtLan1IpAddress);
