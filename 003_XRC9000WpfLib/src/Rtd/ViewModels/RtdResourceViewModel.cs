@@ -14,7 +14,7 @@ namespace XRC9000WpfLib.Rtd.ViewModels
         /// Registered under the name "RepeaterPeerId" to match the CLR wrapper, so XAML bindings
         /// to RepeaterPeerId resolve to this dependency property and receive change notification.
         /// </summary>
-        public static readonly DependencyProperty RepeaterIdProperty =
+        public static readonly DependencyProperty RepeaterPeerIdProperty =
             DependencyProperty.Register("RepeaterPeerId",
                                         typeof(int),
                                         typeof(RtdResourceViewModel),
@@ -112,11 +112,11 @@ namespace XRC9000WpfLib.Rtd.ViewModels
         {
             get
             {
-                return (int)GetValue(RepeaterIdProperty);
+                return (int)GetValue(RepeaterPeerIdProperty);
             }
             set
             {
-                SetValue(RepeaterIdProperty, value);
+                SetValue(RepeaterPeerIdProperty, value);
             }
         }
 
