@@ -29,8 +29,8 @@ namespace SytaDor.FileXfer {
         public int blockRead;
         public MemoryStream fileStream;
 
-        private BytesUploadedHandler bu;
-        private TransferCompleteHandler bv;
+        private BytesUploadedHandler bytesUploaded;
+        private TransferCompleteHandler transferComplete;
         private bool TransferSuccessful;
         System.Timers.Timer timer = new System.Timers.Timer(15000); //15 seconds.
         private bool running;
@@ -43,7 +43,7 @@ namespace SytaDor.FileXfer {
         public event BytesUploadedHandler BytesUploaded {
             add {
 
-                BytesUploadedHandler tmp = bu;
+                BytesUploadedHandler tmp = bytesUploaded;
                 BytesUploadedHandler a;
 
                 // Lock-free add: the combined delegate is retried until no other thread has
@@ -51,19 +51,19 @@ namespace SytaDor.FileXfer {
                 do {
                     a = tmp;
                     BytesUploadedHandler b = (BytesUploadedHandler)System.Delegate.Combine(a, value);
-                    tmp = System.Threading.Interlocked.CompareExchange<BytesUploadedHandler>(ref bu, b, a);
+                    tmp = System.Threading.Interlocked.CompareExchange<BytesUploadedHandler>(ref bytesUploaded, b, a);
                 } while (tmp != a);
             }
             remove {
 
-                BytesUploadedHandler tmp = bu;
+                BytesUploadedHandler tmp = bytesUploaded;
                 BytesUploadedHandler a;
 
                 // Lock-free remove, retried in the same way as add.
                 do {
                     a = tmp;
                     BytesUploadedHandler b = (BytesUploadedHandler)System.Delegate.Remove(a, value);
-                    tmp = System.Threading.Interlocked.CompareExchange<BytesUploadedHandler>(ref bu, b, a);
+                    tmp = System.Threading.Interlocked.CompareExchange<BytesUploadedHandler>(ref bytesUploaded, b, a);
                 } while (tmp != a);
             }
         }
@@ -71,24 +71,24 @@ namespace SytaDor.FileXfer {
         public event TransferCompleteHandler TransferComplete {
             add {
 
-                TransferCompleteHandler tmp = bv;
+                TransferCompleteHandler tmp = transferComplete;
                 TransferCompleteHandler a;
 
                 do {
                     a = tmp;
                     TransferCompleteHandler b = (TransferCompleteHandler)System.Delegate.Combine(a, value);
-                    tmp = System.Threading.Interlocked.CompareExchange<TransferCompleteHandler>(ref bv, b, a);
+                    tmp = System.Threading.Interlocked.CompareExchange<TransferCompleteHandler>(ref transferComplete, b, a);
                 } while (tmp != a);
             }
             remove {
 
-                TransferCompleteHandler tmp = bv;
+                TransferCompleteHandler tmp = transferComplete;
                 TransferCompleteHandler a;
 
                 do {
                     a = tmp;
                     TransferCompleteHandler b = (TransferCompleteHandler)System.Delegate.Remove(a, value);
-                    tmp = System.Threading.Interlocked.CompareExchange<TransferCompleteHandler>(ref bv, b, a);
+                    tmp = System.Threading.Interlocked.CompareExchange<TransferCompleteHandler>(ref transferComplete, b, a);
                 } while (tmp != a);
             }
         }
@@ -103,8 +103,8 @@ namespace SytaDor.FileXfer {
             fileSize = fileStream.Length;
             // No handler can be attached yet inside the constructor, so this first progress report
             // never fires.
-            if(bu != null)
-                bu(0,fileSize);
+            if(bytesUploaded != null)
+                bytesUploaded(0,fileSize);
             timer.Elapsed += new System.Timers.ElapsedEventHandler(this.timer_Elapsed);
             // Subscribes to the connection; the handler is removed again only in
             // HandleFileComplete.
@@ -124,8 +124,8 @@ namespace SytaDor.FileXfer {
             this.FileType = fileType;
             fileStream = new MemoryStream(fileArray);
             fileSize = fileStream.Length;
-            if(bu != null)
-                bu(0,fileSize);
+            if(bytesUploaded != null)
+                bytesUploaded(0,fileSize);
             timer.Elapsed += new System.Timers.ElapsedEventHandler(this.timer_Elapsed);
             con.CyritraReceived += new CyritraHandler(this.con_CyritraReceived);
             // Block size chosen by the caller; each response carries at most blockSize bytes.
@@ -151,8 +151,8 @@ namespace SytaDor.FileXfer {
                 fileStream = new MemoryStream(tmpArray);
                 fileSize = fileStream.Length;
             }
-            if (bu != null)
-                bu(0, fileSize);
+            if (bytesUploaded != null)
+                bytesUploaded(0, fileSize);
             timer.Elapsed += new System.Timers.ElapsedEventHandler(this.timer_Elapsed);
             con.CyritraReceived += new CyritraHandler(this.con_CyritraReceived);
         }
@@ -175,8 +175,8 @@ namespace SytaDor.FileXfer {
                 fileStream = new MemoryStream(tmpArray);
                 fileSize = fileStream.Length;
             }
-            if (bu != null)
-                bu(0, fileSize);
+            if (bytesUploaded != null)
+                bytesUploaded(0, fileSize);
             timer.Elapsed += new System.Timers.ElapsedEventHandler(this.timer_Elapsed);
             con.CyritraReceived += new CyritraHandler(this.con_CyritraReceived);
         }
@@ -242,8 +242,8 @@ namespace SytaDor.FileXfer {
                 fileStream.Close();
                 fileStream.Dispose();
             }
-            if (bv != null)
-                bv(this, TransferSuccessful);
+            if (transferComplete != null)
+                transferComplete(this, TransferSuccessful);
         }
 
         /// <summary>
@@ -268,8 +268,8 @@ namespace SytaDor.FileXfer {
                         resp.Block = new byte[blockRead];
                         Array.Copy(block, resp.Block, blockRead);
                         remoteHost.Send(resp);
-                        if (bu != null)
-                            bu(blockRead, fileSize);
+                        if (bytesUploaded != null)
+                            bytesUploaded(blockRead, fileSize);
                     } else {
                         Console.WriteLine("Incorrect block number requested.{0}/{1}", req.BlockNo, nextBlock);
                     }
