@@ -75,11 +75,11 @@ namespace SollaTra.Fgps.TrackingWindow
                 CyritraFgpsChannelResp cyritraFgpsChannelResp = melderiaNetMsg as CyritraFgpsChannelResp;
                 lock (superframeDict)
                 {
-                    foreach (MelderiaFgpsSuperframeHeader current in cyritraFgpsChannelResp.ResponseHeaders)
+                    foreach (MelderiaFgpsSuperframeHeader header in cyritraFgpsChannelResp.ResponseHeaders)
                     {
                         MelderiaFgpsSuperframe melderiaFgpsSuperframe = new MelderiaFgpsSuperframe
                         {
-                            Header = current
+                            Header = header
                         };
                         AddNewSuperframe(melderiaFgpsSuperframe);
                     }
@@ -135,17 +135,16 @@ namespace SollaTra.Fgps.TrackingWindow
         {
             // Matched by reference, so a superframe removed or replaced since the caller got it is
             // ignored.
-            bool flag = false;
+            bool isTracked = false;
             lock (this.superframeDict)
             {
-                flag = this.superframeDict.ContainsValue(superframe);
+                isTracked = this.superframeDict.ContainsValue(superframe);
             }
-            if (flag)
+            if (isTracked)
             {
                 // A superframe holds 16 frames, numbered 0 to 15.
                 for (int i = 0; i < 16; i++)
                 {
-                    int num = i;
                     if (superframe.GetFrame(i).Count > 0)
                     {
                         EventHandler<MelderiaFgpsFrameUpdatedEventArgs> frameUpdatedHandler = FrameUpdated;
@@ -155,20 +154,20 @@ namespace SollaTra.Fgps.TrackingWindow
                             {
                                 Repeater = superframe.Header.Repeater,
                                 Slot = superframe.Header.Slot,
-                                UpdatedFrame = num
+                                UpdatedFrame = i
                             };
                             frameUpdatedHandler(this, e);
                         }
                     }
                 }
                 List<int> missingFrames = superframe.GetMissingFrames();
-                foreach (int current in missingFrames)
+                foreach (int frame in missingFrames)
                 {
                     CyritraFgpsFrameRequest cyritraFgpsFrameRequest = new CyritraFgpsFrameRequest
                     {
                         Repeater = superframe.Header.Repeater,
                         Slot = superframe.Header.Slot,
-                        Frame = current
+                        Frame = frame
                     };
                     // Registered before sending so a report that comes back during SendWait is
                     // found and marked solicited.
