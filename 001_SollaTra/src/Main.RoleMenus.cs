@@ -28,18 +28,18 @@ namespace SollaTra
         {
             foreach (var item in menuStrip1.Items)
             {
-                var ToolStripMenuItem = item as ToolStripMenuItem;
-                if (ToolStripMenuItem != null)
+                var toolStripMenuItem = item as ToolStripMenuItem;
+                if (toolStripMenuItem != null)
                 {
                     // Items with an empty Name are skipped, so separators and other unnamed
                     // entries keep their current state in every role method.
-                    if (ToolStripMenuItem.Name.Length > 0)
+                    if (toolStripMenuItem.Name.Length > 0)
                     {
-                        if (ToolStripMenuItem == logsToolStripMenuItem)
+                        if (toolStripMenuItem == logsToolStripMenuItem)
                         {
                             logsToolStripMenuItem.Enabled = isEnabled;
 
-                            foreach (ToolStripItem subItem in ToolStripMenuItem.DropDownItems)
+                            foreach (ToolStripItem subItem in toolStripMenuItem.DropDownItems)
                             {
                                 if (subItem.Name.Length > 0)
                                 {
@@ -57,10 +57,10 @@ namespace SollaTra
                                 }
                             }
                         }
-                        else if (ToolStripMenuItem == disconnectToolStripMenuItem1 || ToolStripMenuItem == windowsToolStripMenuItem ||
-                            ToolStripMenuItem == helpToolStripMenuItem)
+                        else if (toolStripMenuItem == disconnectToolStripMenuItem1 || toolStripMenuItem == windowsToolStripMenuItem ||
+                            toolStripMenuItem == helpToolStripMenuItem)
                         {
-                            ToolStripMenuItem.Enabled = true;
+                            toolStripMenuItem.Enabled = true;
                         }
                     }
                 }
@@ -231,16 +231,16 @@ namespace SollaTra
         {
             foreach (var item in menuStrip1.Items)
             {
-                var ToolStripMenuItem = item as ToolStripMenuItem;
-                if (ToolStripMenuItem != null)
+                var toolStripMenuItem = item as ToolStripMenuItem;
+                if (toolStripMenuItem != null)
                 {
-                    if (ToolStripMenuItem.Name.Length > 0)
+                    if (toolStripMenuItem.Name.Length > 0)
                     {
-                        if (ToolStripMenuItem == logsToolStripMenuItem)
+                        if (toolStripMenuItem == logsToolStripMenuItem)
                         {
                             logsToolStripMenuItem.Enabled = isEnabled;
 
-                            foreach (ToolStripItem subItem in ToolStripMenuItem.DropDownItems)
+                            foreach (ToolStripItem subItem in toolStripMenuItem.DropDownItems)
                             {
                                 if (subItem.Name.Length > 0)
                                 {
@@ -259,11 +259,11 @@ namespace SollaTra
                                 }
                             }
                         }
-                        else if (ToolStripMenuItem == siteControlToolStripMenuItem)
+                        else if (toolStripMenuItem == siteControlToolStripMenuItem)
                         {
                             siteControlToolStripMenuItem.Enabled = isEnabled;
 
-                            foreach (ToolStripItem subItem in ToolStripMenuItem.DropDownItems)
+                            foreach (ToolStripItem subItem in toolStripMenuItem.DropDownItems)
                             {
                                 if (subItem.Name.Length > 0)
                                 {
@@ -330,13 +330,13 @@ namespace SollaTra
                         }
                         else
                         {
-                            if (ToolStripMenuItem.Text.EndsWith(OPEN_MENU_ITEM_SUFFIX))
+                            if (toolStripMenuItem.Text.EndsWith(OPEN_MENU_ITEM_SUFFIX))
                             {
-                                ToolStripMenuItem.Enabled = false;
+                                toolStripMenuItem.Enabled = false;
                             }
                             else
                             {
-                                ToolStripMenuItem.Enabled = isEnabled;
+                                toolStripMenuItem.Enabled = isEnabled;
                             }
                         }
                     }
