@@ -998,24 +998,24 @@ namespace SollaTra
 
             if (CheckForOpenSettings())
             {
-                if (sdb == null)
+                if (siteDashboard == null)
                 {
-                    sdb = new SiteDashboardForm(this, netConnMgr);
+                    siteDashboard = new SiteDashboardForm(this, netConnMgr);
                     // Manual start position leaves the placement to the dashboard form itself.
-                    sdb.StartPosition = FormStartPosition.Manual;
-                    var window = AddWindowButton(sdb);
-                    sdb.Tag = window;
-                    sdb.FormClosed += sdb_FormClosed;
-                    sdb.MdiParent = this;
-                    sdb.Show();
+                    siteDashboard.StartPosition = FormStartPosition.Manual;
+                    var window = AddWindowButton(siteDashboard);
+                    siteDashboard.Tag = window;
+                    siteDashboard.FormClosed += siteDashboard_FormClosed;
+                    siteDashboard.MdiParent = this;
+                    siteDashboard.Show();
                     xriSiteDashboardToolStripMenuItem.Enabled = false;
                     if (!xriSiteDashboardToolStripMenuItem.Text.Contains(OPEN_MENU_ITEM_SUFFIX))
                         xriSiteDashboardToolStripMenuItem.Text += OPEN_MENU_ITEM_SUFFIX;
 
                 }
-                else if (sdb.WindowState == FormWindowState.Minimized)
+                else if (siteDashboard.WindowState == FormWindowState.Minimized)
                 {
-                    sdb.WindowState = FormWindowState.Normal;
+                    siteDashboard.WindowState = FormWindowState.Normal;
                 }
             }
         }

@@ -60,7 +60,7 @@ namespace SollaTra
         {
             foreach (Form child in MdiChildren)
             {
-                if (child != sdb)
+                if (child != siteDashboard)
                 {
                     IForceClose forceClose = child as IForceClose;
                     if (forceClose != null)
@@ -152,7 +152,7 @@ namespace SollaTra
         private bool CheckForOpenSettings()
         {
             bool isNoneOpen = true;
-            if (ur != null || ms != null)
+            if (userRegForm != null || multiSiteForm != null)
             {
                 MessageBox.Show(this, Translator.Lang.GetString("@Main_OpenSettings_KEY_1"),
                     Translator.Lang.GetString("@Main_OpenSettings_KEY_2"), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -253,25 +253,25 @@ namespace SollaTra
 
             if (CheckForOpenSettings())
             {
-                if (sdb == null)
+                if (siteDashboard == null)
                 {
-                    sdb = new SiteDashboardForm(this, netConnMgr);
-                    sdb.StartPosition = FormStartPosition.Manual;
-                    sdb.Tag = AddWindowButton(sdb);
-                    sdb.FormClosed += sdb_FormClosed;
-                    sdb.MdiParent = this;
-                    sdb.Show();
+                    siteDashboard = new SiteDashboardForm(this, netConnMgr);
+                    siteDashboard.StartPosition = FormStartPosition.Manual;
+                    siteDashboard.Tag = AddWindowButton(siteDashboard);
+                    siteDashboard.FormClosed += siteDashboard_FormClosed;
+                    siteDashboard.MdiParent = this;
+                    siteDashboard.Show();
                     sitedashboardToolStripMenuItem.Enabled = false;
                     sitedashboardToolStripMenuItem.Text += OPEN_MENU_ITEM_SUFFIX;
                 }
-                else if (sdb.WindowState == FormWindowState.Minimized)
+                else if (siteDashboard.WindowState == FormWindowState.Minimized)
                 {
-                    sdb.WindowState = FormWindowState.Normal;
+                    siteDashboard.WindowState = FormWindowState.Normal;
                 }
             }
         }
 
-        private void sdb_FormClosed(object sender, FormClosedEventArgs e)
+        private void siteDashboard_FormClosed(object sender, FormClosedEventArgs e)
         {
             ToggleMenuItemEnabled(sitedashboardToolStripMenuItem);
             ToggleMenuItemEnabled(xriSiteDashboardToolStripMenuItem);
@@ -280,7 +280,7 @@ namespace SollaTra
             {
                 flpWindowButtons.Controls.Remove((Button)dashboard.Tag);
             }
-            sdb = null;
+            siteDashboard = null;
         }
 
         /// <summary>
@@ -482,9 +482,9 @@ namespace SollaTra
             args.Device = startArgs.Device;
             netConnMgr.AddConnection(args);
 
-            if (sdb != null)
+            if (siteDashboard != null)
             {
-                sdb.Close();
+                siteDashboard.Close();
             }
             LoadSiteDashBoard();
         }
@@ -516,9 +516,9 @@ namespace SollaTra
             MelderiaNetConnection selCon = SelectedConnection;
             if (CheckForOpenSettings() && selCon != null)
             {
-                ur = new UserRegForm(selCon);
-                ur.FormClosed += (closedSender, closedArgs) => ur = null;
-                ShowChildWindow(ur, usersToolStripMenuItem);
+                userRegForm = new UserRegForm(selCon);
+                userRegForm.FormClosed += (closedSender, closedArgs) => userRegForm = null;
+                ShowChildWindow(userRegForm, usersToolStripMenuItem);
             }
         }
 
@@ -527,9 +527,9 @@ namespace SollaTra
             MelderiaNetConnection selCon = SelectedConnection;
             if (CheckForOpenSettings() && selCon != null)
             {
-                ms = new MelderiaMultiSiteConfigSpreadsheet(selCon);
-                ms.FormClosed += (closedSender, closedArgs) => ms = null;
-                ShowChildWindow(ms, multiSiteToolStripMenuItem);
+                multiSiteForm = new MelderiaMultiSiteConfigSpreadsheet(selCon);
+                multiSiteForm.FormClosed += (closedSender, closedArgs) => multiSiteForm = null;
+                ShowChildWindow(multiSiteForm, multiSiteToolStripMenuItem);
             }
         }
 
@@ -738,10 +738,10 @@ namespace SollaTra
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            af = new AboutForm();
-            af.ShowDialog(this);
-            af.Dispose();
-            af = null;
+            aboutForm = new AboutForm();
+            aboutForm.ShowDialog(this);
+            aboutForm.Dispose();
+            aboutForm = null;
         }
 
         #endregion

@@ -421,24 +421,24 @@ namespace SollaTra
                 // A new XRIConfigForm is created when none exists, its title is empty, or no open
                 // form carries its title (IsNoFormOpenTitled returns true). Otherwise the existing
                 // form is switched to the Configuration tab.
-                if (xriC == null || xriC.Text == "" || (xriC != null && IsNoFormOpenTitled(xriC.Text)))
+                if (xriConfigForm == null || xriConfigForm.Text == "" || (xriConfigForm != null && IsNoFormOpenTitled(xriConfigForm.Text)))
                 {
                     // Without handshake info no form is created, so the open marking set above is
                     // undone.
                     if (selCon.LastKnownMelderiaInfo != null)
                     {
-                        xriC = new XRIConfigForm(selCon, (int)XRIConfigForm.XriTabType.Configuration, selCon.LastKnownMelderiaInfo.GetMelderiaVersionLong);
-                        xriC.FormClosed += new FormClosedEventHandler(xriConfigForm_Closed);
-                        xriC.MdiParent = this;
-                        xriC.Tag = AddWindowButton(xriC);
-                        xriC.Show();
+                        xriConfigForm = new XRIConfigForm(selCon, (int)XRIConfigForm.XriTabType.Configuration, selCon.LastKnownMelderiaInfo.GetMelderiaVersionLong);
+                        xriConfigForm.FormClosed += new FormClosedEventHandler(xriConfigForm_Closed);
+                        xriConfigForm.MdiParent = this;
+                        xriConfigForm.Tag = AddWindowButton(xriConfigForm);
+                        xriConfigForm.Show();
                     }
                     else
                     {
                         ToggleXriConfigMenuItemsClosed();
                     }
                 }else {
-                    xriC.UpdateConfigForm(selCon, (int)XRIConfigForm.XriTabType.Configuration);
+                    xriConfigForm.UpdateConfigForm(selCon, (int)XRIConfigForm.XriTabType.Configuration);
                 }
             }
         }
@@ -506,17 +506,17 @@ namespace SollaTra
             if (selCon != null)
             {
                 ToggleXriConfigMenuItemsOpen(xriMultiSitesToolStripMenuItem);
-                if (xriC == null || xriC.Text == "" || (xriC != null && IsNoFormOpenTitled(xriC.Text)))
+                if (xriConfigForm == null || xriConfigForm.Text == "" || (xriConfigForm != null && IsNoFormOpenTitled(xriConfigForm.Text)))
                 {
                     // This path reads LastKnownMelderiaInfo after the same null check that the
                     // Configuration path has.
                     if (selCon.LastKnownMelderiaInfo != null)
                     {
-                        xriC = new XRIConfigForm(selCon, (int)XRIConfigForm.XriTabType.Multisite, selCon.LastKnownMelderiaInfo.GetMelderiaVersionLong);
-                        xriC.FormClosed += new FormClosedEventHandler(xriConfigForm_Closed);
-                        xriC.MdiParent = this;
-                        xriC.Tag = AddWindowButton(xriC);
-                        xriC.Show();
+                        xriConfigForm = new XRIConfigForm(selCon, (int)XRIConfigForm.XriTabType.Multisite, selCon.LastKnownMelderiaInfo.GetMelderiaVersionLong);
+                        xriConfigForm.FormClosed += new FormClosedEventHandler(xriConfigForm_Closed);
+                        xriConfigForm.MdiParent = this;
+                        xriConfigForm.Tag = AddWindowButton(xriConfigForm);
+                        xriConfigForm.Show();
                     }
                     else
                     {
@@ -525,7 +525,7 @@ namespace SollaTra
                 }
                 else
                 {
-                    xriC.UpdateConfigForm(selCon, (int)XRIConfigForm.XriTabType.Multisite);
+                    xriConfigForm.UpdateConfigForm(selCon, (int)XRIConfigForm.XriTabType.Multisite);
                 }
             }
         }

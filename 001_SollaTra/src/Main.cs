@@ -32,21 +32,21 @@ namespace SollaTra
         private bool isDebugStart;
         private ToolStripTextBox childSearchBoxUR;
         private ToolStripTextBox childSearchBoxMS;
-        private CPFormsControlsLib.UserReg.UserRegForm ur;
-        private CPFormsControlsLib.MultiSite.MelderiaMultiSiteConfigSpreadsheet ms;
+        private CPFormsControlsLib.UserReg.UserRegForm userRegForm;
+        private CPFormsControlsLib.MultiSite.MelderiaMultiSiteConfigSpreadsheet multiSiteForm;
         private DataGridView childListUsersUR;
         private ListView childListUsersMS;
         private bool DisplayAdvancedTab;
         private MelderiaNetConnMgr netConnMgr;
-        private SollaTra.SiteDashboard.SiteDashboardForm sdb;
+        private SollaTra.SiteDashboard.SiteDashboardForm siteDashboard;
         private bool isDispalyUserRole;
         private int clickedRTDCnt;
         private FailoverRole selectedControlRole;
         private FailoverState selectedControlState;
         private bool isAllFormsClose;
         private ConDebugLauncher dbLauncher;
-        private AboutForm af;
-        private XRIConfigForm xriC;
+        private AboutForm aboutForm;
+        private XRIConfigForm xriConfigForm;
         private bool isOfflineMode;
         private SollaTra.Fgps.TrackingWindow.MelderiaFgpsRchTrackingForm fgpsTrackingWindow;
 
@@ -464,11 +464,11 @@ namespace SollaTra
                 if (args.NewSelConnection != null)
                 {
                     MelderiaSingleConnectionArgs conArgs = args.NewSelConnection.Args;
-                    if (sdb != null)
+                    if (siteDashboard != null)
                     {
-                        if (sdb.WindowState == FormWindowState.Minimized)
+                        if (siteDashboard.WindowState == FormWindowState.Minimized)
                         {
-                            sdb.WindowState = FormWindowState.Normal;
+                            siteDashboard.WindowState = FormWindowState.Normal;
                         }
 
                     }
@@ -514,11 +514,11 @@ namespace SollaTra
                     // dashboard is restored instead of reloaded.
                     if (args.NewSelConnection == null)
                     {
-                        if (this.sdb != null)
+                        if (this.siteDashboard != null)
                         {
-                            if (sdb.WindowState == FormWindowState.Minimized)
+                            if (siteDashboard.WindowState == FormWindowState.Minimized)
                             {
-                                sdb.WindowState = FormWindowState.Normal;
+                                siteDashboard.WindowState = FormWindowState.Normal;
                             }
                             else
                             {
