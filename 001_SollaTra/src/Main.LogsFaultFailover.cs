@@ -307,10 +307,10 @@ namespace SollaTra {
             // reset the menu stripitem's name
             featuresToolStripMenuItem.Text = featuresToolStripMenuItem.Text.Replace(OPEN_MENU_ITEM_SUFFIX, "");
             CPFormsControlsLib.Features.FrmFeatureStatus frm = (CPFormsControlsLib.Features.FrmFeatureStatus)sender;
-            Button tmp = (frm.Tag as Button);
-            if (tmp != null) {
+            Button windowButton = (frm.Tag as Button);
+            if (windowButton != null) {
                 // remove form taskbar button
-                this.flpWindowButtons.Controls.Remove((Button)tmp);
+                this.flpWindowButtons.Controls.Remove(windowButton);
             }
             // remove form binding
             frm.FormClosed -= new FormClosedEventHandler(nf_FormClosed);
