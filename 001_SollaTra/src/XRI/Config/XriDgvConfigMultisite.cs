@@ -220,7 +220,6 @@ namespace SollaTra.XRI.Config
             // Type is written into the bound list as soon as the selection changes, not when the
             // cell is committed, so the dirty check sees it at once.
             int rowIndex = CurrentCell.RowIndex;
-            int colIndex = CurrentCell.ColumnIndex;
 
             ComboBox combo = sender as ComboBox;           
            

@@ -346,7 +346,6 @@ namespace SollaTra.XRI.DeviceControl
             updateTimer.Dispose();
 
             string folderPath = sender.origFilePath;
-            string aFileType = sender.fileName;
 
             sender = null;
             HideProgressbar();
