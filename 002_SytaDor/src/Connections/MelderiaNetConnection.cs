@@ -699,13 +699,13 @@ namespace SytaDor.Connections
         {
             bool retVal = true;
             //if it's a standalone device using sockets, check to see if it is not aligned with its response
-            if (Args is MelderiaSocketConnectionArgs && @Args.Device == AppType.STANDALONE)
+            if (Args is MelderiaSocketConnectionArgs && Args.Device == AppType.STANDALONE)
             {
                 //convert the token to an int (since, 1 == STANDALONE), if the
                 //   int value and the device type do not match then the response
                 //   must not be from the same device
-                int bool_contains_XRI = prmToken.Contains(strXRI) ? AppType.STANDALONE : 0;
-                if (@Args.Device != bool_contains_XRI)
+                int tokenDevice = prmToken.Contains(strXRI) ? AppType.STANDALONE : 0;
+                if (Args.Device != tokenDevice)
                 {
                     retVal = false;
                 }
