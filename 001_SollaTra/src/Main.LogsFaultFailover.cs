@@ -198,7 +198,7 @@ namespace SollaTra {
             if (msg is SytaDor.CyritraNak) {
                 // for some reason our message is a "CyritraMessage.CyritraNak" so we know there's
                 // some access restrictions, so just close the form.
-                if (((SytaDor.CyritraNak)msg).NakReasonCode == 12) {
+                if (((SytaDor.CyritraNak)msg).NakReasonCode == CPFormsControlsLib.SiteControlReply.NAK_NO_PRIVILEGE) {
                     MessageBox.Show(this, Translator.Lang.GetString("@Main_KEY_54"));
                     keepOpen = false;
 

@@ -583,7 +583,7 @@ namespace SollaTra.XRI.Config
 			{
 				// Only reason code 12 is handled as a refusal. Any other NAK returns true here and
 				// is then rejected by the caller's type test.
-				if (((SytaDor.CyritraNak)msg).NakReasonCode == 12)
+				if (((SytaDor.CyritraNak)msg).NakReasonCode == CPFormsControlsLib.SiteControlReply.NAK_NO_PRIVILEGE)
 				{
 					MessageBox.Show(Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
 					accessAllowed = false;

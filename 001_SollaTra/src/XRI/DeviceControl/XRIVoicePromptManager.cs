@@ -542,7 +542,7 @@ namespace SollaTra.XRI.DeviceControl
             bool result = true;
             if (msg is CyritraNak)
             {
-                if (((CyritraNak)msg).NakReasonCode == 12)
+                if (((CyritraNak)msg).NakReasonCode == CPFormsControlsLib.SiteControlReply.NAK_NO_PRIVILEGE)
                 {
                     MessageBox.Show(Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
                     result = false;
