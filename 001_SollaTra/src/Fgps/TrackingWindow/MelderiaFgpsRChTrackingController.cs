@@ -143,7 +143,7 @@ namespace SollaTra.Fgps.TrackingWindow
             if (isTracked)
             {
                 // A superframe holds 16 frames, numbered 0 to 15.
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < MelderiaFgpsSuperframe.FRAME_COUNT; i++)
                 {
                     if (superframe.GetFrame(i).Count > 0)
                     {
@@ -400,7 +400,7 @@ namespace SollaTra.Fgps.TrackingWindow
                                 if (report.Superframe.Header.FrameIndex == 0 && report.Superframe.Header.HeaderFlags.HasFlag(FgpsHeaderFlag.CLEAR_AND_RESET))
                                 {
                                     melderiaFgpsSuperframe.ClearAllFramesExceptZero();
-                                    for (int i = 1; i < 16; i++)
+                                    for (int i = 1; i < MelderiaFgpsSuperframe.FRAME_COUNT; i++)
                                     {
                                         // Set this frame to empty and raise event.
                                         MelderiaFgpsFrameUpdatedEventArgs ev = new MelderiaFgpsFrameUpdatedEventArgs

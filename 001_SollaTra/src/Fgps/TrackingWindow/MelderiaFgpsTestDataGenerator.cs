@@ -110,7 +110,7 @@ namespace SollaTra.Fgps.TrackingWindow
                        
                     }
                     icWindows++; //Simulate one window is 30 seconds
-                    if (icWindows >= 16)
+                    if (icWindows >= MelderiaFgpsSuperframe.FRAME_COUNT)
                     {
                         icSuperframes++;
                         icWindows = 0;
