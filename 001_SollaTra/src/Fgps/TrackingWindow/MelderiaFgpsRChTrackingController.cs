@@ -198,8 +198,8 @@ namespace SollaTra.Fgps.TrackingWindow
         /// </summary>
         private void Con_CyritraReceived(object sender, MelderiaNetMsg msg)
         {
-            if (msg.OpCode == 1028 || msg.OpCode == 1034 ||
-                msg.OpCode == 1029)
+            if (msg.OpCode == CyritraFgpsFrameReport.OP_CODE || msg.OpCode == CyritraFgpsChannelAdded.OP_CODE ||
+                msg.OpCode == CyritraFgpsChannelRemoved.OP_CODE)
             {
                 lock (msgQ)
                 {
@@ -266,7 +266,7 @@ namespace SollaTra.Fgps.TrackingWindow
         {
             switch (msg.OpCode)
             {
-                case 1028:
+                case CyritraFgpsFrameReport.OP_CODE:
                     {
                         // The as-cast gives null for an unexpected type, and the handlers ignore
                         // null.
@@ -274,13 +274,13 @@ namespace SollaTra.Fgps.TrackingWindow
                         HandleFrameReport(report);
                         return;
                     }
-                case 1034:
+                case CyritraFgpsChannelAdded.OP_CODE:
                     {
                         CyritraFgpsChannelAdded chAdded = (msg as CyritraFgpsChannelAdded);
                         HandleChannelAdded(chAdded);
                         return;
                     }
-                case 1029:
+                case CyritraFgpsChannelRemoved.OP_CODE:
                     {
                         CyritraFgpsChannelRemoved chRemoved = (msg as CyritraFgpsChannelRemoved);
                         this.HandleChannelRemoved(chRemoved);
