@@ -645,7 +645,7 @@ namespace SollaTra.Fgps.HistoricalData
                 // display are left alone.
                 if (!mresCompletedSignal.IsSet)
                 {
-                    if (msg.OpCode == 133)
+                    if (msg.OpCode == CyritraFileXferHdr.OP_CODE)
                     {
                         hdr = msg as CyritraFileXferHdr;
                         // Only a header whose MessageId matches this request's id ends the wait.
@@ -655,7 +655,7 @@ namespace SollaTra.Fgps.HistoricalData
                             mresCompletedSignal.Set();
                         }
                     }
-                    else if (msg.OpCode == 784 && hdr != null && hdr.MessageId.Equals(fileStartId))
+                    else if (msg.OpCode == CyritraFileXferPrepStatus.OP_CODE && hdr != null && hdr.MessageId.Equals(fileStartId))
                     {
                         timer.Stop();
                         timer.Start();
