@@ -208,7 +208,7 @@ namespace SytaDor.FileXfer {
             CyritraTrans cyritraTrans = new CyritraTrans(remoteHost);
             MelderiaNetMsg resp = cyritraTrans.SendWait(xferReq);
 
-            if ((resp != null) && resp.OpCode == 0xFFFE) {
+            if ((resp != null) && resp.OpCode == CyritraAck.OP_CODE) {
                 // For file type 0x8004 the name is not taken from the path, so fileName keeps its
                 // current value.
                 if (xferReq.FileType != 0x8004) {
