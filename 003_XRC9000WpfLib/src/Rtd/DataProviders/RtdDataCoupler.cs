@@ -373,7 +373,7 @@ namespace XRC9000WpfLib.Rtd.DataProviders
                         break;
                     case (int)OpCodesEnum.RTD_Session_Unkey:
                     // This numeric op code is handled exactly like an unkey.
-                    case 32839: // "in error" op code
+                    case CyritraUnkeyRtdSr14.OP_CODE: // "in error" op code
                         HandleUnkey(msg as CyritraUnkeyRtd);
                         break;
                     case (int)OpCodesEnum.RTD_Resource_Add:
