@@ -5,8 +5,7 @@ namespace SytaDor.Fgps
         public const int OP_CODE = 0x406;
         public override int OpCode
         {
-            // A literal that must stay equal to OP_CODE.
-            get { return 0x406; }
+            get { return OP_CODE; }
         }
 
         /// <summary>

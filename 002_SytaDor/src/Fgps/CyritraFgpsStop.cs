@@ -5,13 +5,10 @@ namespace SytaDor.Fgps
     /// </summary>
     public class CyritraFgpsStop : MelderiaNetMsg
     {
-        /// <summary>
-        /// The OpCode getter repeats this literal, so the two must change together.
-        /// </summary>
         public new const int OP_CODE = 1025;
         public override int OpCode
         {
-            get { return 1025; }
+            get { return OP_CODE; }
         }
         public override void Accept(IMelderiaNetMsgElementVisitor visitor)
         {
