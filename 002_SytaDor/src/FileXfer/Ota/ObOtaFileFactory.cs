@@ -12,16 +12,16 @@ namespace SytaDor.FileXfer.Ota {
 
             switch (typecode)
 			{
-				case 1:
+				case ObFirmwareFileMatrix.FILE_TYPE:
 					rObject = new ObFirmwareFileMatrix();
 					break;
-                case 10:
+                case ObFirmwareFileMatrixEnhanced.FILE_TYPE:
                     rObject = new ObFirmwareFileMatrixEnhanced();
 					break;
-                case 17:
+                case ObFirmwareFileParadise.FILE_TYPE:
                     rObject = new ObFirmwareFileParadise();
                     break;
-				case 2:
+				case ObNetFrequencyFile.FILE_TYPE:
 					rObject = new ObNetFrequencyFile();
 					break;
 			}
