@@ -1131,7 +1131,7 @@ namespace SytaDor.Connections
                 CyritraMelderiaInfoResp temp = LastKnownMelderiaInfo;
                 if (temp != null)
                 {
-                    if (temp.GetMelderiaVersionLong >= 1103806595072L)
+                    if (temp.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERISON_SUPPORTING_11_FEATURES)
                     {
                         bool_retVal = true;
                     }
@@ -1179,7 +1179,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (lastKnownMelderiaInfo != null)
                 {
-                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= 1108101562368L)
+                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERISON_SUPPORTING_12_FEATURES)
                     {
                         bool_retVal = true;
                     }
@@ -1195,7 +1195,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (lastKnownMelderiaInfo != null)
                 {
-                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= 1112396529664L)
+                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERSION_SUPPORTING_13_FEATURES)
                     {
                         bool_retVal = true;
                     }
@@ -1228,7 +1228,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (lastKnownMelderiaInfo != null)
                 {
-                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= 1116691496960L)
+                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERSION_SUPPORTING_14_FEATURES)
                     {
                         bool_retVal = true;
                     }
@@ -1244,7 +1244,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (lastKnownMelderiaInfo != null)
                 {
-                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= 1117094150654L)
+                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERSION_SUPPORTING_VARIABLE_BLOCK_SIZES)
                     {
                         bool_retVal = true;
                     }
@@ -1264,7 +1264,7 @@ namespace SytaDor.Connections
 
                     if (lastKnownMelderiaInfo != null)
                     {
-                        if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= 1112698519752L)
+                        if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERSION_SUPPORTING_MULTISITE_ONE_SEND)
                         {
                             bool_retVal = true;
                         }
@@ -1293,7 +1293,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (lastKnownMelderiaInfo != null)
                 {
-                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= 1116725051618L)
+                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERSION_SUPPORTING_NEW_SITESTATUS_MSG)
                     {
                         bool_retVal = true;
                     }
@@ -1309,7 +1309,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
 
                 CyritraMelderiaInfoResp temp = LastKnownMelderiaInfo;
-                if (temp != null && temp.GetMelderiaVersionLong >= 1116725051623L)
+                if (temp != null && temp.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERSION_SUPPORTING_NEW_DATE_TIME_MSG)
                 {
                     bool_retVal = true;
                 }
@@ -1341,7 +1341,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (LastKnownConfiguration != null)
                 {
-                    if (LastKnownConfiguration.Version >= 1120986464256ul)
+                    if (LastKnownConfiguration.Version >= (ulong)CommonConfig.MINIMUM_VERSION_SUPPORTING_XRT_RTP_PROPERTIES_CHANGE_FILE)
                     {
                         bool_retVal = true;
                     }
@@ -1357,7 +1357,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (lastKnownMelderiaInfo != null)
                 {
-                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= 1120986464508L)
+                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERSION_SUPPORTING_15_FEATURES)
                     {
                         bool_retVal = true;
                     }
@@ -1373,7 +1373,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (lastKnownMelderiaInfo != null)
                 {
-                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= 1125281432103L)
+                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERSION_SUPPORTING_16_FEATURES)
                     {
                         bool_retVal = true;
                     }
@@ -1389,7 +1389,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (LastKnownConfiguration != null)
                 {
-                    if (LastKnownConfiguration.Version >= 1117094150654ul)
+                    if (LastKnownConfiguration.Version >= (ulong)CommonConfig.MINIMUM_VERSION_SUPPORTING_DIAGNOSTIC_ENHANCED_LOGGING)
                     {
                         bool_retVal = true;
                     }
@@ -1435,7 +1435,7 @@ namespace SytaDor.Connections
                 bool bool_retVal = false;
                 if (lastKnownMelderiaInfo != null)
                 {
-                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= 1125281432106L)
+                    if (lastKnownMelderiaInfo.GetMelderiaVersionLong >= CommonConfig.MINIMUM_VERSION_SUPPORTING_FAST_GPS)
                     {
                         bool_retVal = true;
                     }
