@@ -68,7 +68,7 @@ namespace SytaDor.EventLog
             // and older ones get version 0.
             if (config != null)
             {
-                if (config.Version >= 0x103130000C9UL)
+                if (config.Version >= (ulong)SytaDor.Util.CommonConfig.MINIMUM_VERSION_SUPPORTING_VERSION_1_EVENT_LOGS)
                     retFactory = new MelderiaEventFactoryVersion1();
                 else
                     retFactory = new MelderiaEventFactoryVersion0();
