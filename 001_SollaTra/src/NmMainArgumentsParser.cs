@@ -134,7 +134,7 @@ namespace SollaTra
             if (args.Length < 8)
             {
                 var list = args.ToList();
-                list.Insert(5, "0");
+                list.Insert((Int32)SOCKET_ARG_POSITIONS.DEVICE_TYPE, "0");
                 args = list.ToArray();
             }
 
@@ -229,7 +229,7 @@ namespace SollaTra
                     if (connInfo.Length < TOTAL_GROUP_FILE_TOKENS)
                     {
                         var list = connInfo.ToList();
-                        list.Insert(5, "0");
+                        list.Insert((Int32)GROUP_FILE_TOKEN_POSITIONS.DEVICE_OFFSET, "0");
                         connInfo = list.ToArray();
                     }
 
