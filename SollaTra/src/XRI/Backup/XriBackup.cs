@@ -123,7 +123,7 @@ namespace SollaTra
                     // Only a NAK with reason code 12 counts as refused access. Any other NAK
                     // passes here and then fails the type test in GetXriConfig, leaving config and
                     // configArr unset.
-                    if (msg is CyritraNak && ((CyritraNak)msg).NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE)
+                    if (SiteControlReply.IsNoPrivilege(msg))
                     {
                         MessageBox.Show(Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
                         retVal = false;

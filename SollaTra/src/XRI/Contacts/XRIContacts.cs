@@ -142,7 +142,7 @@ namespace SollaTra.XRI.Contacts
             bool ret = true;
             // Only a NAK with reason code 12 shows a message and closes the form; any other reply,
             // including other NAKs, passes here.
-            if (msg is CyritraNak && ((CyritraNak)msg).NakReasonCode == SiteControlReply.NAK_NO_PRIVILEGE)
+            if (SiteControlReply.IsNoPrivilege(msg))
             {
                 MessageBox.Show(this, Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
                 ret = false;

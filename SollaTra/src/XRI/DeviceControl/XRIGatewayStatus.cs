@@ -12,12 +12,6 @@ namespace SollaTra.XRI.DeviceControl
 
     public class XRIGatewayStatus : Form
     {
-        /// <summary>
-        /// NAK reason code that CheckAccess treats as a missing privilege; a NAK with any other
-        /// reason passes the check.
-        /// </summary>
-        private const int NakReasonNoPrivilege = 12;
-
         private bool accessDenied;
 
         private MelderiaNetConnection selConn;
@@ -127,13 +121,13 @@ namespace SollaTra.XRI.DeviceControl
         }
 
         /// <summary>
-        /// Only a NAK with reason NakReasonNoPrivilege returns false, after a message and closing
+        /// Only a no-privilege NAK returns false, after a message and closing
         /// the form.
         /// </summary>
         private bool CheckAccess(MelderiaNetMsg msg)
         {
             bool proceed = true;
-            if (msg is CyritraNak && ((CyritraNak)msg).NakReasonCode == NakReasonNoPrivilege)
+            if (CPFormsControlsLib.SiteControlReply.IsNoPrivilege(msg))
             {
                 MessageBox.Show(Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
                 proceed = false;

@@ -13,12 +13,6 @@ namespace SollaTra.XRI.DeviceControl
 
     public class XriSiteStatus : Form
     {
-        /// <summary>
-        /// NAK reason code that CheckAccess treats as a missing privilege; a NAK with any other
-        /// reason passes the check.
-        /// </summary>
-        private const int NakReasonNoPrivilege = 12;
-
         private bool accessDenied;
 
         private MelderiaNetConnection selConn;
@@ -125,7 +119,7 @@ namespace SollaTra.XRI.DeviceControl
         private bool CheckAccess(MelderiaNetMsg msg)
         {
             bool proceed = true;
-            if (msg is CyritraNak && ((CyritraNak)msg).NakReasonCode == NakReasonNoPrivilege)
+            if (CPFormsControlsLib.SiteControlReply.IsNoPrivilege(msg))
             {
                 MessageBox.Show(Translator.Lang.GetString("@MelderiaConfigForm_KEY_13"));
                 proceed = false;
