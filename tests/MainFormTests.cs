@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
+using SytaDor.Connections;
 using Xunit;
 using static SollaTra.Tests.FormRunner;
 
@@ -33,6 +34,20 @@ namespace SollaTra.Tests
 
                 Assert.Equal(standIn.State.SiteId, selectedSiteNumber);
             }
+        }
+
+        /// <summary>
+        /// A serial start line of the minimum seven arguments, without the device type, is a serial
+        /// connection to a CP controller (device 0).
+        /// </summary>
+        [Fact]
+        public void SerialStartLineWithoutDeviceTypeIsACpSerialConnection()
+        {
+            string[] startLine = { StandIn.TOKEN, StandIn.USER, "1", "/dev/ttyS0", "9600", "false", "null" };
+            MelderiaSerialConnectionArgs args = Assert.IsType<MelderiaSerialConnectionArgs>(new NmMainArgumentsParser().ParseArgs(startLine));
+
+            Assert.Equal("/dev/ttyS0", args.PortName);
+            Assert.Equal(0, args.Device);
         }
 
         /// <summary>

@@ -159,8 +159,8 @@ namespace SollaTra
         }
 
         /// <summary>
-        /// Needs all 8 arguments; the minimum of 7 lets the device type index fall off the end, and
-        /// bool.Parse throws on text other than true or false.
+        /// With the minimum of 7 arguments the device type is left 0; bool.Parse throws on text
+        /// other than true or false.
         /// </summary>
         MelderiaSerialConnectionArgs ParseSerialArgs(string[] args)
         {
@@ -189,7 +189,7 @@ namespace SollaTra
             connArgs.EnableModem = isModem;
 
             Int32 device = 0;
-            if (Int32.TryParse(args[(Int32)SERIAL_ARG_POSITIONS.DEVICE_TYPE], out device))
+            if (args.Length > (Int32)SERIAL_ARG_POSITIONS.DEVICE_TYPE && Int32.TryParse(args[(Int32)SERIAL_ARG_POSITIONS.DEVICE_TYPE], out device))
             {
                 connArgs.Device = device;
             }
