@@ -219,6 +219,30 @@ namespace SollaTra.Tests
         }
 
         /// <summary>
+        /// When the XRI's configuration read goes unanswered, Start Backup says there is no
+        /// configuration and writes no file.
+        /// </summary>
+        [Fact]
+        public void BackupWithoutTheConfigurationWritesNoFile()
+        {
+            using (StandIn standIn = new StandIn(isXri: true))
+            {
+                MelderiaNetConnection conn = standIn.Connect();
+                standIn.Controller.Stop();
+                string backup = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                string reported = null;
+                RunWindow(new XriBackup(conn, Path.GetTempPath()), form =>
+                {
+                    Find<TextBox>(form, "tbBackupFilename").Text = backup;
+                    reported = AnswerMessages(form, () => Click(form, "btnStartBackup"), DialogResult.OK);
+                });
+
+                Assert.Equal("@MelderiaConfigForm_KEY_55", reported);
+                Assert.False(File.Exists(backup));
+            }
+        }
+
+        /// <summary>
         /// A monitor's save of the XRI configuration is refused (NAK 12); the configuration window
         /// tells the user so (not as a failed save) and the XRI keeps its configuration.
         /// </summary>

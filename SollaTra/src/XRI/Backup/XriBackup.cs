@@ -169,7 +169,13 @@ namespace SollaTra
 
                 private void btnStartBackup_Click(object sender, EventArgs e)
                 {
-                    if (!String.IsNullOrEmpty(tbBackupFilename.Text))
+                    // Without the configuration, which the read when the window opened did not
+                    // bring, there is nothing to back up and no file is written.
+                    if (configArr == null)
+                    {
+                        MessageBox.Show(this, Translator.Lang.GetString("@MelderiaConfigForm_KEY_55"));
+                    }
+                    else if (!String.IsNullOrEmpty(tbBackupFilename.Text))
                     {
                         FileMode fileMode = FileMode.Create;
                         // FileMode.Create truncates an existing file; the save dialog already
