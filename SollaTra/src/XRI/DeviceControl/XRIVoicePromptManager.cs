@@ -214,13 +214,17 @@ namespace SollaTra.XRI.DeviceControl
 
             // If SendFileHeader returns false, the chunked transfer is dropped. Its handlers are
             // detached so fileUpload_TransferComplete never runs for it. The whole file then goes
-            // as one message, and progress comes from con.CyritraSent instead.
+            // as one message, and progress comes from con.CyritraSent instead until it has gone;
+            // then that handler and the progress timer, which fileUpload_TransferComplete would
+            // have stopped, are released here.
             if (!fileUpload.SendFileHeader())
             {
                 fileUpload.BytesUploaded -= new BytesUploadedHandler(fileUpload_BytesUploaded);
                 fileUpload.TransferComplete -= new TransferCompleteHandler(fileUpload_TransferComplete);
                 con.CyritraSent += new SytaDor.Connections.CyritraTransferProgress(con_CyritraSent);
                 LegacyUpload(fileUpload);
+                con.CyritraSent -= new SytaDor.Connections.CyritraTransferProgress(con_CyritraSent);
+                updateTimer.Dispose();
             }
         }
 
@@ -338,10 +342,17 @@ namespace SollaTra.XRI.DeviceControl
 
         /// <summary>
         /// Any failure offers a retry, but only while the form is not closing. FormClosing sets
-        /// isClosing first.
+        /// isClosing first. The upload raises this on the connection's or its timer's thread, so
+        /// it re-posts itself to the UI thread, where the retry's upload starts.
         /// </summary>
         void fileUpload_TransferComplete(MelderiaFileUpload sender, bool TransferSuccessful)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action(() => { fileUpload_TransferComplete(sender, TransferSuccessful); }));
+                return;
+            }
+
             sw.Stop();
             updateTimer.Dispose();
 
@@ -553,8 +564,9 @@ namespace SollaTra.XRI.DeviceControl
         }
 
         /// <summary>
-        /// The handlers are detached before StopUpload so that stopping raises no progress or retry
-        /// prompt against a form that is closing.
+        /// The handlers are detached and the progress timer disposed before StopUpload so that
+        /// stopping raises no progress or retry prompt against a form that is closing, and no tick
+        /// reaches it once it is gone.
         /// </summary>
         private void XRIVoicePromptManager_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -563,6 +575,7 @@ namespace SollaTra.XRI.DeviceControl
             {
                 fileUpload.BytesUploaded -= new BytesUploadedHandler(fileUpload_BytesUploaded);
                 fileUpload.TransferComplete -= new TransferCompleteHandler(fileUpload_TransferComplete);
+                updateTimer.Dispose();
                 sw.Stop();
                 fileUpload.StopUpload();
             }
