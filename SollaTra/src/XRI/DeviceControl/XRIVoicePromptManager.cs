@@ -383,8 +383,8 @@ namespace SollaTra.XRI.DeviceControl
         }
 
         /// <summary>
-        /// This can be called from the transfer's completion path, so it marshals to the UI thread
-        /// before touching controls.
+        /// The transfer's completion path calls this once it is on the UI thread; a call from any
+        /// other thread is re-posted there before controls are touched.
         /// </summary>
         private void HideProgressbar()
         {
@@ -401,8 +401,8 @@ namespace SollaTra.XRI.DeviceControl
         }
 
         /// <summary>
-        /// This can be reached off the UI thread, so it re-posts itself before touching the list
-        /// view.
+        /// Its callers run on the UI thread; a call from any other thread is re-posted there before
+        /// the list view is touched.
         /// </summary>
         private void UpdateListView(currentProcess process)
         {
